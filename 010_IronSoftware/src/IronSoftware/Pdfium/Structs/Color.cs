@@ -1,0 +1,100 @@
+using System;
+using System.Runtime.InteropServices;
+using IronSoftware.Pdfium.Marshalers;
+
+namespace IronSoftware.Pdfium.Structs
+{
+	internal partial class Color : IMarshalableStruct, IDisposable
+	{
+		#region Operator
+
+		/// <summary>
+		/// Each conversion allocates fresh native memory through GetPointer.
+		/// </summary>
+		public static implicit operator IntPtr(Color settings)
+		{
+			return settings.GetPointer();
+		}
+
+		#endregion
+
+		#region Properties
+
+		public Byte R { get; set; }
+		public Byte G { get; set; }
+		public Byte B { get; set; }
+		public Byte A { get; set; }
+		#endregion
+
+		#region Structs
+		/// <summary>
+		/// Sequential layout keeps the four bytes in R, G, B, A order for the native side.
+		/// </summary>
+		[StructLayout(LayoutKind.Sequential)]
+		private struct ColorStruct
+		{
+			public Byte R;
+			public Byte G;
+			public Byte B;
+			public Byte A;
+		}
+		#endregion
+
+
+        #region Constructor
+        /// <summary>
+        /// Defaults to opaque black.
+        /// </summary>
+        public Color()
+        {
+            R = 0;
+            G = 0;
+            B = 0;
+            A = 255;
+        }
+		#endregion
+
+		#region Pointers
+
+		private ColorStruct _currentStruct;
+		private IntPtr _currentPointer = IntPtr.Zero;
+
+        /// <summary>
+        /// The finalizer releases native memory through Dispose if the caller never did.
+        /// </summary>
+        ~Color()
+		{
+            Dispose();
+        }
+
+        public void Dispose()
+		{
+            DeletePointer();
+            GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// The ptr argument is ignored; a new block is always allocated with AllocHGlobal. Any
+        /// earlier block is handed to DeletePointer first.
+        /// </summary>
+        public IntPtr GetPointer(IntPtr? ptr = null)
+        {
+			DeletePointer();
+
+			_currentStruct = new ColorStruct {
+				R = this.R,
+				G = this.G,
+				B = this.B,
+				A = this.A
+			};
+
+            ptr = Marshal.AllocHGlobal(Marshal.SizeOf(_currentStruct));
+			_currentPointer = (IntPtr)ptr;
+
+			Marshal.StructureToPtr(_currentStruct, (IntPtr)ptr, false);
+            return (IntPtr)ptr;
+        }
+
+        #endregion
+    }
+}
