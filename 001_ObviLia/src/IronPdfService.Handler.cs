@@ -15,7 +15,7 @@ namespace ObviLia
 {
     public partial class IronPdfServiceHandler : IronPdfService.IronPdfServiceBase
     {
-        public override async Task<PdfDocumentResultP> ChromeImageFilesToPdf(IAsyncStreamReader<ChromeImageFilesToPdfRequestStreamP> requestStream, ServerCallContext context)
+        public override async Task<PdfDocumentResultP> Chrome_Image_ImageFilesToPdf(IAsyncStreamReader<ChromeImageFilesToPdfRequestStreamP> requestStream, ServerCallContext context)
         {
             var images = new List<RawImageChunkWithIndexAndFileTypeP>();
             ChromeImageFilesToPdfRequestStreamP.Types.InfoP? info = null;
@@ -92,7 +92,7 @@ namespace ObviLia
             }
         }
 
-        public override async Task<PdfDocumentResultP> ChromeImageToPdf(IAsyncStreamReader<ChromeImageToPdfRequestStreamP> requestStream, ServerCallContext context)
+        public override async Task<PdfDocumentResultP> Chrome_Image_ImageToPdf(IAsyncStreamReader<ChromeImageToPdfRequestStreamP> requestStream, ServerCallContext context)
         {
             List<MemoryStream> listOfMs = new();
 
@@ -172,7 +172,7 @@ namespace ObviLia
             }
         }
 
-        public override async Task<PdfDocumentResultP> ChromeRenderPdfDocumentFromHtml(IAsyncStreamReader<ChromeRenderPdfDocumentFromHtmlRequestStreamP> requestStream, ServerCallContext context)
+        public override async Task<PdfDocumentResultP> Chrome_Render_FromHtml(IAsyncStreamReader<ChromeRenderPdfDocumentFromHtmlRequestStreamP> requestStream, ServerCallContext context)
         {
             var htmlChunks = new List<string>();
             ChromeRenderPdfDocumentFromHtmlRequestStreamP.Types.InfoP? info = null;
@@ -226,7 +226,7 @@ namespace ObviLia
             }
         }
 
-        public override async Task<PdfDocumentResultP> ChromeRenderPdfDocumentFromZipFile(IAsyncStreamReader<ChromeRenderPdfDocumentFromZipFileRequestStreamP> requestStream, ServerCallContext context)
+        public override async Task<PdfDocumentResultP> Chrome_Render_FromZipFile(IAsyncStreamReader<ChromeRenderPdfDocumentFromZipFileRequestStreamP> requestStream, ServerCallContext context)
         {
             var zipArchiveChunks = new List<byte[]>();
             ChromeRenderPdfDocumentFromZipFileRequestStreamP.Types.InfoP? info = null;
@@ -277,7 +277,7 @@ namespace ObviLia
             }
         }
 
-        public override async Task<SizeResultP> ChromeRenderMeasureHtml(IAsyncStreamReader<ChromeRenderMeasureHtmlRequestStreamP> requestStream, ServerCallContext context)
+        public override async Task<SizeResultP> Chrome_Render_MeasureHtml(IAsyncStreamReader<ChromeRenderMeasureHtmlRequestStreamP> requestStream, ServerCallContext context)
         {
             var htmlChunks = new List<string>();
             ChromeRenderMeasureHtmlRequestStreamP.Types.InfoP? info = null;

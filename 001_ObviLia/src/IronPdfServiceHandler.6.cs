@@ -12,70 +12,12 @@ using IronPdf.Logging;
 using IronPdf.Pages;
 using IronPdf.Security;
 using IronSoftware;
-using static Dalranor.FixHtmlHeadersRequestP.Types;
 
 namespace ObviLia;
 
 public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServiceBase
 {
-    public override async Task<Dalranor.SizeResultP> ChromeRenderMeasureHtml(Grpc.Core.IAsyncStreamReader<Dalranor.ChromeRenderMeasureHtmlRequestStreamP> requestStream, Grpc.Core.ServerCallContext context)
-    {
-        // Any exception from reading, parsing or rendering is caught below and sent back in the
-        // reply's Exception field, so the call still completes with a normal reply instead of a
-        // failed gRPC status.
-        try
-        {
-            
-            var chunks = new List<string>();
-            Dalranor.ChromeRenderMeasureHtmlRequestStreamP.Types.InfoP info = null;
-
-            
-            while (await requestStream.MoveNext())
-            {
-                // Info and HTML chunks may arrive in any order. If several Info messages arrive,
-                // the last one wins. HTML chunks keep their arrival order.
-                switch (requestStream.Current.RequestCase)
-                {
-                    case Dalranor.ChromeRenderMeasureHtmlRequestStreamP.RequestOneofCase.Info:
-                        info = requestStream.Current.Info;
-                        break;
-                    case Dalranor.ChromeRenderMeasureHtmlRequestStreamP.RequestOneofCase.HtmlChunk:
-                        chunks.Add(requestStream.Current.HtmlChunk);
-                        break;
-                    case Dalranor.ChromeRenderMeasureHtmlRequestStreamP.RequestOneofCase.None:
-                    default:
-                        // A message with no oneof set, or with a case this handler does not know,
-                        // aborts the whole request. Chunks already read are discarded.
-                        throw new ArgumentOutOfRangeException();
-                }
-            }
-
-            while (await requestStream.MoveNext())
-                chunks.Add(requestStream.Current.HtmlChunk);
-
-            // Chunks are joined with no separator, so a client may split the HTML anywhere, even
-            // inside a tag. With no chunks this is an empty string.
-            var htmlString = string.Join("", chunks);
-
-            // With no Info message, info is null and null render options are passed, so the
-            // measurement uses whatever the client treats as defaults.
-            var result = ChromeClient.MeasureHTML(htmlString, null, null, info?.RenderOptions.FromProto(PdfClientAccessor.PdfClient));
-            
-            return new Dalranor.SizeResultP
-            {
-                Result = result.ToProto()
-            };
-        }
-        catch (Exception e)
-        {
-            return new Dalranor.SizeResultP
-            {
-                Exception = e.CreateRemoteException()
-            };
-        }
-    }
-
-    public override async Task<Dalranor.PdfDocumentResultP> ChromeRenderPdfDocumentFromRtfString(Grpc.Core.IAsyncStreamReader<Dalranor.ChromeRenderPdfDocumentFromRtfStringRequestStreamP> requestStream, Grpc.Core.ServerCallContext context)
+    public override async Task<Dalranor.PdfDocumentResultP> Chrome_Render_RtfToPdf(Grpc.Core.IAsyncStreamReader<Dalranor.ChromeRenderPdfDocumentFromRtfStringRequestStreamP> requestStream, Grpc.Core.ServerCallContext context)
     {
         try
         {
@@ -134,7 +76,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
         }
     }
 
-    public override async Task<Dalranor.EmptyResultP> ChromeApplyStamp(Grpc.Core.IAsyncStreamReader<Dalranor.ChromeApplyStampRequestStreamP> requestStream, Grpc.Core.ServerCallContext context)
+    public override async Task<Dalranor.EmptyResultP> Chrome_Stamp_ApplyStamp(Grpc.Core.IAsyncStreamReader<Dalranor.ChromeApplyStampRequestStreamP> requestStream, Grpc.Core.ServerCallContext context)
     {
         try
         {
@@ -171,10 +113,10 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
 
             Stamper stamper = info.StamperTypeInfoCase switch
             {
-                Dalranor.ChromeApplyStampRequestStreamP.Types.InfoP.StamperTypeInfoOneofCase.HtmlStampTypeInfo => new HtmlStamper(stampValueString),
-                Dalranor.ChromeApplyStampRequestStreamP.Types.InfoP.StamperTypeInfoOneofCase.ImageStampTypeInfo => new ImageStamper(stampImageBytesChunks.SelectMany(x => x).ToImage()),
-                Dalranor.ChromeApplyStampRequestStreamP.Types.InfoP.StamperTypeInfoOneofCase.TextStampTypeInfo => new TextStamper(stampValueString),
-                Dalranor.ChromeApplyStampRequestStreamP.Types.InfoP.StamperTypeInfoOneofCase.BarcodeStampTypeInfo => new BarcodeStamper(stampValueString),
+                Dalranor.ChromeApplyStampRequestStreamP.Types.InfoP.StamperTypeInfoOneofCase.HtmlStamper => new HtmlStamper(stampValueString),
+                Dalranor.ChromeApplyStampRequestStreamP.Types.InfoP.StamperTypeInfoOneofCase.ImageStamper => new ImageStamper(stampImageBytesChunks.SelectMany(x => x).ToImage()),
+                Dalranor.ChromeApplyStampRequestStreamP.Types.InfoP.StamperTypeInfoOneofCase.TextStamper => new TextStamper(stampValueString),
+                Dalranor.ChromeApplyStampRequestStreamP.Types.InfoP.StamperTypeInfoOneofCase.BarcodeStamper => new BarcodeStamper(stampValueString),
                 Dalranor.ChromeApplyStampRequestStreamP.Types.InfoP.StamperTypeInfoOneofCase.None => throw new ArgumentOutOfRangeException("No stamper type info provided"),
                 _ => throw new ArgumentOutOfRangeException("Unknown stamper type info provided")
             };
@@ -234,7 +176,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
         }
     }
 
-    public override async Task<Dalranor.ScanResultP> ScanPdf(Grpc.Core.IAsyncStreamReader<Dalranor.ScanPdfRequestStreamP> requestStream, Grpc.Core.ServerCallContext context)
+    public override async Task<Dalranor.ScanResultP> Cleaner_ScanPdf(Grpc.Core.IAsyncStreamReader<Dalranor.ScanPdfRequestStreamP> requestStream, Grpc.Core.ServerCallContext context)
     {
         try
         {
@@ -291,7 +233,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
 
     }
 
-    public override async Task<Dalranor.EmptyResultP> PdfiumSetPdfAttachmentData(Grpc.Core.IAsyncStreamReader<Dalranor.PdfiumSetPdfAttachmentDataRequestStreamP> requestStream, Grpc.Core.ServerCallContext context)
+    public override async Task<Dalranor.EmptyResultP> Pdfium_Attachment_SetPdfAttachmentData(Grpc.Core.IAsyncStreamReader<Dalranor.PdfiumSetPdfAttachmentDataRequestStreamP> requestStream, Grpc.Core.ServerCallContext context)
     {
         try
         {
@@ -343,59 +285,4 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
         }
     }
 
-    public override async Task<Dalranor.PdfDocumentResultP> PdfiumConvertToPdfA(Grpc.Core.IAsyncStreamReader<Dalranor.PdfiumConvertToPdfARequestStreamP> requestStream, Grpc.Core.ServerCallContext context)
-    {
-        try
-        {
-            var chunks = new List<byte[]>();
-            Dalranor.PdfiumConvertToPdfARequestStreamP.Types.InfoP info = null;
-
-            while (await requestStream.MoveNext())
-            {
-                switch (requestStream.Current.RequestCase)
-                {
-                    case Dalranor.PdfiumConvertToPdfARequestStreamP.RequestOneofCase.Info:
-                        info = requestStream.Current.Info;
-                        break;
-                    case Dalranor.PdfiumConvertToPdfARequestStreamP.RequestOneofCase.CalledByRendererChunk:
-                        // The PDF to convert arrives as raw bytes in the stream rather than as a
-                        // stored document id. Null chunks are skipped.
-                        var tmp = requestStream.Current.CalledByRendererChunk?.ToByteArray();
-                        if (tmp != null)
-                        {
-                            chunks.Add(tmp);
-                        }
-                        break;
-                    case Dalranor.PdfiumConvertToPdfARequestStreamP.RequestOneofCase.None:
-                    default:
-                        throw new ArgumentOutOfRangeException();
-                }
-            }
-
-            var pdfBytes = chunks.SelectMany(x => x).ToArray();
-
-            // The converted bytes become a new document, so the input is not stored. The client
-            // receives only the converted copy's id.
-            var finalPdf = new PdfDocument(
-                PdfClientAccessor.PdfClient.ConvertToPdfA(pdfBytes, info.PdfADocumentType.FromProto()));
-
-
-            var objectId = ObjectStore.AddDocument(finalPdf);
-
-            return new Dalranor.PdfDocumentResultP
-            {
-                Result = new Dalranor.PdfDocumentP
-                {
-                    DocumentId = objectId.RemoteId
-                }
-            };
-        }
-        catch (Exception e)
-        {
-            return new Dalranor.PdfDocumentResultP
-            {
-                Exception = e.CreateRemoteException()
-            };
-        }
-    }
 }

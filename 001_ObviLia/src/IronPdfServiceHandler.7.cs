@@ -20,7 +20,7 @@ namespace ObviLia
 {
     public partial class IronPdfServiceHandler : IronPdfService.IronPdfServiceBase
     {
-        public override async Task<PdfDocumentResultP> PdfiumConvertToPdfA(IAsyncStreamReader<PdfiumConvertToPdfARequestStreamP> requestStream, ServerCallContext context)
+        public override async Task<PdfDocumentResultP> Pdfium_ConvertToPdfA(IAsyncStreamReader<PdfiumConvertToPdfARequestStreamP> requestStream, ServerCallContext context)
         {
             try
             {
@@ -74,7 +74,7 @@ namespace ObviLia
             }
         }
 
-        public override async Task<PdfiumAddFontViaByteArrayResultP> PdfiumAddFontViaByteArray(IAsyncStreamReader<PdfiumAddFontViaByteArrayRequestStreamP> requestStream, ServerCallContext context)
+        public override async Task<PdfiumAddFontViaByteArrayResultP> Pdfium_Font_AddViaByteArray(IAsyncStreamReader<PdfiumAddFontViaByteArrayRequestStreamP> requestStream, ServerCallContext context)
         {
             try
             {
@@ -118,7 +118,7 @@ namespace ObviLia
             }
         }
 
-        public override async Task<PdfiumEmbedFontViaByteArrayResultP> PdfiumEmbedFontViaByteArray(IAsyncStreamReader<PdfiumEmbedFontViaByteArrayRequestStreamP> requestStream, ServerCallContext context)
+        public override async Task<PdfiumEmbedFontViaByteArrayResultP> Pdfium_Font_EmbedViaByteArray(IAsyncStreamReader<PdfiumEmbedFontViaByteArrayRequestStreamP> requestStream, ServerCallContext context)
         {
             try
             {
@@ -169,7 +169,7 @@ namespace ObviLia
             }
         }
 
-        public override async Task<PdfiumReplaceFontViaByteArrayResultP> PdfiumReplaceFontViaByteArray(IAsyncStreamReader<PdfiumReplaceFontViaByteArrayRequestStreamP> requestStream, ServerCallContext context)
+        public override async Task<PdfiumReplaceFontViaByteArrayResultP> Pdfium_Font_ReplaceViaByteArray(IAsyncStreamReader<PdfiumReplaceFontViaByteArrayRequestStreamP> requestStream, ServerCallContext context)
         {
             try
             {
@@ -213,7 +213,7 @@ namespace ObviLia
             }
         }
 
-        public override async Task<PdfDocumentResultP> PdfiumPdfDocumentConstructor(IAsyncStreamReader<PdfiumPdfDocumentConstructorStreamP> requestStream, ServerCallContext context)
+        public override async Task<PdfDocumentResultP> Pdfium_FromBytes(IAsyncStreamReader<PdfiumPdfDocumentConstructorStreamP> requestStream, ServerCallContext context)
         {
             try
             {
@@ -267,7 +267,7 @@ namespace ObviLia
             }
         }
 
-        public override async Task PdfiumGetBinaryData(IAsyncStreamReader<PdfiumGetBinaryDataRequestStreamP> requestStream, IServerStreamWriter<BytesResultStreamP> responseStream, ServerCallContext context)
+        public override async Task Pdfium_GetBinaryData(IAsyncStreamReader<PdfiumGetBinaryDataRequestStreamP> requestStream, IServerStreamWriter<BytesResultStreamP> responseStream, ServerCallContext context)
         {
             try
             {
@@ -275,7 +275,7 @@ namespace ObviLia
                 // keeps its signature index for the grouping below.
                 var rawSignatures = new List<PdfiumRawSignatureChunkWithIndexP>();
                 PdfiumGetBinaryDataRequestStreamP.Types.InfoP info = null;
-                PdfiumGetBinaryDataRequestStreamP.Types.PdfiumSavedSignaturesP signatures = null;
+                PdfiumPdfSignatureCollectionP signatures = null;
                 while (await requestStream.MoveNext())
                 {
                     switch (requestStream.Current.RequestCase)

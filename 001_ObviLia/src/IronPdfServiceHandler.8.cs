@@ -25,7 +25,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
     /// Decodes one streamed image and draws it on every chosen page of a stored document. The same
     /// position and size are used on each page.
     /// </summary>
-    public override async Task<Dalranor.EmptyResultP> DrawBitmaps(
+    public override async Task<Dalranor.EmptyResultP> Pdfium_Image_DrawBitmap(
         IAsyncStreamReader<Dalranor.PdfiumDrawBitmapRequestStreamP> requestStream,
         ServerCallContext context)
     {
@@ -81,7 +81,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
     /// Adds an image to an existing signature: the streamed image bytes go to the signature at
     /// SignatureIndex on PageIndex. Errors come back in the result instead of as a gRPC fault.
     /// </summary>
-    public override async Task<Dalranor.EmptyResultP> AddSignatureImage(IAsyncStreamReader<Dalranor.PdfiumAddSignatureImageRequestStreamP> requestStream, ServerCallContext context)
+    public override async Task<Dalranor.EmptyResultP> Pdfium_Signature_AddSignatureImage(IAsyncStreamReader<Dalranor.PdfiumAddSignatureImageRequestStreamP> requestStream, ServerCallContext context)
     {
         try
         {
@@ -121,7 +121,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
     /// Returns the signatures of a stored document with their verification state. The stream may
     /// carry document bytes to verify in place of the stored copy.
     /// </summary>
-    public override async Task<Dalranor.PdfiumGetVerifySignatureResultP> GetVerifiedSignature(
+    public override async Task<Dalranor.PdfiumGetVerifySignatureResultP> Pdfium_Signature_GetVerifiedSignature(
         IAsyncStreamReader<Dalranor.PdfiumGetVerifiedSignatureRequestStreamP> requestStream, ServerCallContext context)
     {
         try
@@ -170,7 +170,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
     /// come in on separate cases and are joined into separate buffers, so they may be interleaved
     /// in the stream.
     /// </summary>
-    public override async Task<Dalranor.PdfiumSignResultP> Sign(
+    public override async Task<Dalranor.PdfiumSignResultP> Pdfium_Signature_Sign(
         IAsyncStreamReader<Dalranor.PdfiumSignRequestStreamP> requestStream, ServerCallContext context)
     {
         try
@@ -245,7 +245,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
     /// <summary>
     /// Stamps the streamed image as a background watermark on the stored document.
     /// </summary>
-    public override async Task<Dalranor.EmptyResultP> StampBackgroundWatermark(IAsyncStreamReader<Dalranor.PdfiumStampBackgroundWatermarkRequestStreamP> requestStream, ServerCallContext context)
+    public override async Task<Dalranor.EmptyResultP> Pdfium_Stamp_StampBackgroundWatermark(IAsyncStreamReader<Dalranor.PdfiumStampBackgroundWatermarkRequestStreamP> requestStream, ServerCallContext context)
     {
         try
         {

@@ -13,7 +13,7 @@ namespace ObviLia
     public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServiceBase
     {
         /// <inheritdoc cref="StampFooterWatermark(Grpc.Core.IAsyncStreamReader{Dalranor.PdfiumStampFooterWatermarkRequestStreamP},Grpc.Core.ServerCallContext)"/>
-        public override async Task<Dalranor.EmptyResultP> ClientStampFooterWatermark(
+        public override async Task<Dalranor.EmptyResultP> Pdfium_Stamp_StampStampFooterWatermark(
             IAsyncStreamReader<Dalranor.PdfiumStampFooterWatermarkRequestStreamP> requestStream,
             ServerCallContext context)
         {
