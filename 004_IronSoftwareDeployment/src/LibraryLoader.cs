@@ -63,11 +63,11 @@ namespace IronSoftware.Deployment
         {
             switch (OSInformation.GetOSPlatform())
             {
-                case OSInformation.OSPlatform.Win32:
+                case OSInformation.OSPlatform.Windows:
                     return new Win32LibraryLoader();
                 case OSInformation.OSPlatform.Linux:
                 case OSInformation.OSPlatform.FreeBSD:
-                case OSInformation.OSPlatform.OSX:
+                case OSInformation.OSPlatform.macOS:
                 case OSInformation.OSPlatform.iOS:
                     return new UnixLibraryLoader();
                 default:

@@ -39,12 +39,12 @@ namespace IronSoftware.Deployment
         {
             switch (OSInformation.GetOSPlatform())
             {
-                case OSInformation.OSPlatform.Win32:
+                case OSInformation.OSPlatform.Windows:
                     return ".dll";
                 case OSInformation.OSPlatform.Linux:
                 case OSInformation.OSPlatform.FreeBSD:
                     return ".so";
-                case OSInformation.OSPlatform.OSX:
+                case OSInformation.OSPlatform.macOS:
                 case OSInformation.OSPlatform.iOS:
                     return ".dylib";
                 default:

@@ -374,7 +374,8 @@ namespace IronSoftware
             Android,
             macOS,
             iOS,
-            Unknown
+            Unknown,
+            FreeBSD
         }
         
         /// <summary>

@@ -3,7 +3,6 @@ using System.Linq;
 using Babel.Licensing;
 using IronSoftware.Internal;
 using IronSoftware.Licenses.Common;
-using IronSoftware.Logger;
 using Newtonsoft.Json;
 
 #nullable enable

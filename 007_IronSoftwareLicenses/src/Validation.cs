@@ -6,7 +6,6 @@ using Babel.Licensing;
 using IronSoftware.Internal;
 using IronSoftware.Licenses;
 using IronSoftware.Licenses.Common;
-using IronSoftware.Logger;
 using Newtonsoft.Json;
 
 #nullable enable

@@ -652,7 +652,7 @@ namespace IronSoftware.Licenses.Analytics.Collectors
 
             try
             {
-                var json = AnalyticsData<ApiUsageData>.SerializeList(cache.ApiUsageDataList, isRaw: false);
+                var json = AnalyticsData<ApiUsageData>.SerializeList(cache.ApiUsageDataList, pretty: false);
 
                 using (var client = new HttpClient())
                 {

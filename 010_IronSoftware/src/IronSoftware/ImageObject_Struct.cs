@@ -3,6 +3,7 @@ using IronSoftware.Exceptions;
 using IronSoftware.Extensions;
 using IronSoftware.Forms;
 using IronSoftware.PdfTextExtractor;
+using IronSoftware.Pdfium;
 using SixLabors.ImageSharp.Processing;
 using System;
 using System.Runtime.InteropServices;

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
+using IronSoftware.Pdfium;
 
 namespace IronSoftware
 {

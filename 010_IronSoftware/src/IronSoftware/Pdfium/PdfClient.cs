@@ -21,7 +21,7 @@ using IronSoftware.Drawing;
 using IronSoftware.Pdfium.Marshalers.Forms;
 using IronPdf.Signing.Inspection;
 using IronPdf.Logging;
-using StringMarshaler = IronSoftware.Pdfium.Marshalers.StringMarshaler;
+using StringMarshaler = IronSoftware.Pdfium.StringMarshaler;
 using Color = IronSoftware.Drawing.Color;
 using PointF = IronSoftware.Drawing.PointF;
 using RectangleF = SixLabors.ImageSharp.RectangleF;
@@ -37,7 +37,7 @@ namespace IronSoftware.Pdfium;
 /// Base client implementation for Pdfium native interop
 /// </summary>
 [Obfuscation(Exclude = true, ApplyToMembers = true)]
-public abstract class PdfClient<T> : IDisposable, IPdfClient
+public abstract partial class PdfClient<T> : IDisposable, IPdfClient
 where T : PdfiumDeploymentBase
 {
     /// <summary>
@@ -372,7 +372,7 @@ where T : PdfiumDeploymentBase
         }
         // The whole array is freed once after all records have been read; freeing earlier would
         // leave the factory reading released memory.
-        PdfiumInterop.FreeStruct(out pointer);
+        PdfiumInterop.FreeStruct(out pointer, (int)NativeStructTypes.AnnotationDataStruct);
         return ret;
     }
 
@@ -1024,7 +1024,7 @@ where T : PdfiumDeploymentBase
             }
             else if (page_text_length > 0)
             {
-                page_text = Marshalers.StringMarshaler.PointerToString(text_bytes, page_text_length);
+                page_text = StringMarshaler.PointerToString(text_bytes, page_text_length);
 
                 PdfiumInterop.FreeBytes(text_bytes);
             }

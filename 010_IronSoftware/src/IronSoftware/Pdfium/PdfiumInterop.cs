@@ -6,7 +6,7 @@ using System.Text;
 using IronPdf.Drawing;
 using IronPdf.Fonts;
 using IronSoftware.Logging;
-using IronSoftware.Pdfium.Marshalers.Color;
+using ColorStruct = IronSoftware.Pdfium.Marshalers.Color.ColorStruct;
 using IronSoftware.Shared;
 using NativeLibrary = IronSoftware.Deployment.NativeLibrary;
 
@@ -23,6 +23,15 @@ namespace IronSoftware.Pdfium
         /// Native library to invoke, initialized in LibraryLoader.
         /// </summary>
         internal static NativeLibrary _libInterop;
+
+        /// <summary>
+        /// Struct type codes for FreeStruct.
+        /// </summary>
+        internal static class Structure
+        {
+            internal const int FormField = (int)Structs.NativeStructTypes.FormInfoStruct;
+            internal const int ImageObject = (int)Structs.NativeStructTypes.ImageInfoStruct;
+        }
 
         /// <summary>
         /// Every wrapper below dereferences _libInterop. Calling one before Initialize fails with a
@@ -245,7 +254,7 @@ namespace IronSoftware.Pdfium
             return function(id, pageIndex, left, right, top, bottom);
         }
 
-        internal static void FreeBytes(IntPtr pointer, int isArray)
+        internal static void FreeBytes(IntPtr pointer, int isArray = 1)
         {
             var function = _libInterop.LoadFunction<UnmanagedDelegates.FreeBytes>("FreeBytes");
             function(pointer, isArray);

@@ -1,0 +1,5 @@
+// Namespaces the files import without using anything from them.
+
+namespace IronSoftware.Logging
+{
+}
