@@ -1,0 +1,215 @@
+/*
+ * Stand-in for the native PDF engine that IronSoftware.Pdfium.PdfiumInterop loads by export name.
+ * images.c: rendering a page and reading the images on a page, both handed out as PNG files (the
+ * managed side decodes them with ImageSharp).
+ */
+#include "engine.h"
+
+#include <stdlib.h>
+#include <string.h>
+
+static uint32_t crc_table[256];
+
+static uint32_t crc32_update(uint32_t crc, const unsigned char* p, size_t n)
+{
+    if (!crc_table[1])
+        for (uint32_t i = 0; i < 256; i++) {
+            uint32_t c = i;
+            for (int k = 0; k < 8; k++)
+                c = c & 1 ? 0xEDB88320u ^ (c >> 1) : c >> 1;
+            crc_table[i] = c;
+        }
+    crc = ~crc;
+    while (n--)
+        crc = crc_table[(crc ^ *p++) & 0xFF] ^ (crc >> 8);
+    return ~crc;
+}
+
+static void put32(pe_buf* b, uint32_t v)
+{
+    unsigned char c[4] = { (unsigned char)(v >> 24), (unsigned char)(v >> 16), (unsigned char)(v >> 8), (unsigned char)v };
+    pe_buf_put(b, c, 4);
+}
+
+static void png_chunk(pe_buf* b, const char* type, const unsigned char* data, size_t n)
+{
+    put32(b, (uint32_t)n);
+    size_t at = b->len;
+    pe_buf_put(b, type, 4);
+    pe_buf_put(b, data, n);
+    put32(b, crc32_update(0, b->data + at, n + 4));
+}
+
+/* Writes an 8-bit RGBA PNG (zlib stream of stored blocks) of a PDFium bitmap. */
+static int png_from_bitmap(FPDF_BITMAP bmp, int rgba_order, pe_buf* out)
+{
+    int w = FPDFBitmap_GetWidth(bmp), h = FPDFBitmap_GetHeight(bmp), stride = FPDFBitmap_GetStride(bmp);
+    int format = FPDFBitmap_GetFormat(bmp);
+    const unsigned char* px = FPDFBitmap_GetBuffer(bmp);
+    int bpp = format == FPDFBitmap_Gray ? 1 : format == FPDFBitmap_BGR ? 3 : 4;
+    if (!px || w <= 0 || h <= 0 || format < FPDFBitmap_Gray || format > 5)
+        return pe_fail("unsupported bpp value (bitmap format %d)", format);
+
+    size_t row = (size_t)w * 4 + 1, raw_len = row * (size_t)h;
+    unsigned char* raw = malloc(raw_len);
+    if (!raw)
+        return pe_fail("out of memory");
+    for (int y = 0; y < h; y++) {
+        unsigned char* o = raw + row * (size_t)y;
+        const unsigned char* s = px + (size_t)stride * (size_t)y;
+        *o++ = 0;
+        for (int x = 0; x < w; x++, s += bpp, o += 4) {
+            if (bpp == 1) {
+                o[0] = o[1] = o[2] = s[0];
+                o[3] = 255;
+            } else {
+                o[0] = rgba_order ? s[0] : s[2];
+                o[1] = s[1];
+                o[2] = rgba_order ? s[2] : s[0];
+                o[3] = format == FPDFBitmap_BGRA || format == 5 ? s[3] : 255;
+            }
+        }
+    }
+
+    static const unsigned char sig[8] = { 0x89, 'P', 'N', 'G', '\r', '\n', 0x1A, '\n' };
+    unsigned char ihdr[13] = { 0 };
+    ihdr[0] = (unsigned char)(w >> 24); ihdr[1] = (unsigned char)(w >> 16); ihdr[2] = (unsigned char)(w >> 8); ihdr[3] = (unsigned char)w;
+    ihdr[4] = (unsigned char)(h >> 24); ihdr[5] = (unsigned char)(h >> 16); ihdr[6] = (unsigned char)(h >> 8); ihdr[7] = (unsigned char)h;
+    ihdr[8] = 8;   /* bit depth */
+    ihdr[9] = 6;   /* RGBA */
+    out->len = 0;
+    pe_buf_put(out, sig, 8);
+    png_chunk(out, "IHDR", ihdr, sizeof ihdr);
+
+    pe_buf z = { 0 };
+    unsigned char zh[2] = { 0x78, 0x01 };
+    pe_buf_put(&z, zh, 2);
+    uint32_t a = 1, bsum = 0;
+    for (size_t i = 0; i < raw_len; i++) {
+        a = (a + raw[i]) % 65521;
+        bsum = (bsum + a) % 65521;
+    }
+    for (size_t at = 0; at < raw_len || raw_len == 0;) {
+        size_t n = raw_len - at > 65535 ? 65535 : raw_len - at;
+        unsigned char hdr[5] = { (unsigned char)(at + n == raw_len), (unsigned char)n, (unsigned char)(n >> 8),
+                                 (unsigned char)~n, (unsigned char)(~n >> 8) };
+        pe_buf_put(&z, hdr, 5);
+        pe_buf_put(&z, raw + at, n);
+        at += n;
+        if (raw_len == 0)
+            break;
+    }
+    put32(&z, (bsum << 16) | a);
+    free(raw);
+    png_chunk(out, "IDAT", z.data, z.len);
+    pe_buf_free(&z);
+    png_chunk(out, "IEND", NULL, 0);
+    return 0;
+}
+
+static int bitmap_out(FPDF_BITMAP bmp, int rgba_order, void** bytes)
+{
+    pe_buf b = { 0 };
+    int r = png_from_bitmap(bmp, rgba_order, &b);
+    if (r == 0) {
+        *bytes = pe_buf_out(&b, &r);
+        if (!*bytes)
+            r = pe_fail("out of memory");
+    }
+    pe_buf_free(&b);
+    return r;
+}
+
+/* Renders the page on white into width x height pixels; flags are PDFium's render flags. The
+ * page's own rotation (given as rotation, quarter turns) is applied by PDFium, so an odd quarter
+ * turn swaps the bitmap's sides. Out: PNG file; returns its length. */
+PE_EXPORT int32_t RenderPageBitmap(int32_t id, int32_t pageIndex, int32_t width, int32_t height, int32_t rotation,
+                                   int32_t flags, void** bytes)
+{
+    PE_GUARD;
+    *bytes = NULL;
+    if (width <= 0 || height <= 0)
+        return pe_fail("invalid bitmap size %dx%d", width, height);
+    pe_doc* d = pe_doc_get(id);
+    FPDF_PAGE page = d ? pe_page(d, pageIndex) : NULL;
+    if (!page)
+        return -1;
+    if (rotation & 1) {
+        int t = width;
+        width = height;
+        height = t;
+    }
+    FPDF_BITMAP bmp = FPDFBitmap_Create(width, height, 1);
+    if (!bmp) {
+        FPDF_ClosePage(page);
+        return pe_fail("cannot make a %dx%d bitmap", width, height);
+    }
+    FPDFBitmap_FillRect(bmp, 0, 0, width, height, 0xFFFFFFFF);
+    FPDF_RenderPageBitmap(bmp, page, 0, 0, width, height, 0, flags);
+    FPDF_ClosePage(page);
+    int r = bitmap_out(bmp, (flags & FPDF_REVERSE_BYTE_ORDER) != 0, bytes);
+    FPDFBitmap_Destroy(bmp);
+    return r;
+}
+
+static FPDF_PAGEOBJECT nth_image(FPDF_PAGE page, int n, int* count)
+{
+    int total = FPDFPage_CountObjects(page), k = 0;
+    FPDF_PAGEOBJECT found = NULL;
+    for (int i = 0; i < total; i++) {
+        FPDF_PAGEOBJECT obj = FPDFPage_GetObject(page, i);
+        if (FPDFPageObj_GetType(obj) != FPDF_PAGEOBJ_IMAGE)
+            continue;
+        if (k++ == n)
+            found = obj;
+    }
+    if (count)
+        *count = k;
+    return found;
+}
+
+PE_EXPORT int32_t GetPageImageCount(int32_t id, int32_t pageIndex)
+{
+    PE_GUARD;
+    pe_doc* d = pe_doc_get(id);
+    FPDF_PAGE page = d ? pe_page(d, pageIndex) : NULL;
+    if (!page)
+        return -1;
+    int count;
+    nth_image(page, -1, &count);
+    FPDF_ClosePage(page);
+    return count;
+}
+
+/* The imageIndex-th image of the page: options 0 = its own pixels, 1 = as drawn on the page.
+ * Out: PNG file and the image's box (left, bottom, right, top in points); returns the length. */
+PE_EXPORT int32_t GetPageImage(int32_t id, int32_t pageIndex, int32_t imageIndex, int32_t options, void** bytes,
+                               double* left, double* bottom, double* right, double* top)
+{
+    PE_GUARD;
+    *bytes = NULL;
+    *left = *bottom = *right = *top = 0;
+    pe_doc* d = pe_doc_get(id);
+    FPDF_PAGE page = d ? pe_page(d, pageIndex) : NULL;
+    if (!page)
+        return -1;
+    int count;
+    FPDF_PAGEOBJECT obj = nth_image(page, imageIndex, &count);
+    if (!obj) {
+        FPDF_ClosePage(page);
+        return pe_fail("image index %d out of range (page %d has %d images)", imageIndex, pageIndex, count);
+    }
+    float l, b, r, t;
+    if (FPDFPageObj_GetBounds(obj, &l, &b, &r, &t)) {
+        *left = l;
+        *bottom = b;
+        *right = r;
+        *top = t;
+    }
+    FPDF_BITMAP bmp = options == 1 ? FPDFImageObj_GetRenderedBitmap(d->doc, page, obj) : FPDFImageObj_GetBitmap(obj);
+    int res = bmp ? bitmap_out(bmp, 0, bytes) : pe_fail("unsupported bpp value: image %d could not be decoded", imageIndex);
+    if (bmp)
+        FPDFBitmap_Destroy(bmp);
+    FPDF_ClosePage(page);
+    return res;
+}
