@@ -221,9 +221,7 @@ namespace ObviLia
             try
             {
                 IronSoftware.IDocumentId doc= ObjectStore.FetchDocument(new IronSoftware.DocumentId(request.Document.DocumentId));
-                // The requested object number is not passed on, because null is given as the font
-                // argument.
-                var result = PdfClientAccessor.PdfClient.UnEmbedFont(doc, null);
+                var result = PdfClientAccessor.PdfClient.UnEmbedFont(doc, PdfClientAccessor.PdfClient.GetFontInfoAt(doc, request.ObjNum));
 
                 return Task.FromResult(new PdfiumUnEmbedFontViaObjNumResultP
                 {
@@ -401,7 +399,7 @@ namespace ObviLia
             try
             {   var doc = ObjectStore.FetchDocument(PdfDocumentApi.FromProto(request.Document));
                 // When no page indexes are given, every page is flattened.
-                PdfClientAccessor.PdfClient.FlattenPages(doc, GetPagesOrDefault(doc, request.PageIndexes));
+                PdfClientAccessor.PdfClient.FlattenPages(doc, GetPagesOrDefault(doc, request.PageIndexes), PdfFlattenStyles.Normal);
 
                 return Task.FromResult(new EmptyResultP
                 {

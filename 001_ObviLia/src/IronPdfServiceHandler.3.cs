@@ -10,7 +10,6 @@ using IronPdf.GrpcLayer;
 using IronPdf.GrpcLayer.Converters;
 using IronSoftware.Pdfium;
 using ChromePdfRenderOptions = IronPdf.ChromePdfRenderOptions;
-using PdfDocument = IronSoftware.Pdfium.PdfDocument;
 using ObviLia;
 using ObviLia.Converters;
 using ObviLia.Helpers;

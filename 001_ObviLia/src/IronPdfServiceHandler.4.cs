@@ -485,7 +485,7 @@ public partial class IronPdfServiceHandler : IronPdfService.IronPdfServiceBase
         try
         {
             var srcDoc = ObjectStore.FetchDocument(new DocumentId(request.SrcDocument.DocumentId));
-            var destDoc = new DocumentId(request.DestDocument.DocumentId);
+            var destDoc = ObjectStore.FetchDocument(new DocumentId(request.DestDocument.DocumentId));
             PdfClientAccessor.PdfClient.MergePageObjectsAppend(srcDoc, request.SrcPageIndex, destDoc, request.DestPageIndex,
                 request.CopyAnnotations);
 

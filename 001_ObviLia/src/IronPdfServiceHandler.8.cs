@@ -106,7 +106,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
             }
 
             var dataBytes = bytesArray.SelectMany(x => x).ToArray();
-            var documentId = new DocumentId(info.Document.DocumentId);
+            var documentId = this.ObjectStore.FetchDocument(new DocumentId(info.Document.DocumentId));
 
             this.PdfClientAccessor.PdfClient.AddSignatureImage(documentId, new AnyBitmap(dataBytes), info.PageIndex, info.SignatureIndex, info.X, info.Y, info.DesiredWidth, info.DesiredHeight);
             return new Dalranor.EmptyResultP() { Result = new() };
@@ -150,7 +150,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
             // document's own bytes are checked. Otherwise the uploaded bytes are checked against
             // the fetched document.
             var verifiedSignatures = dataBytes.Length == 0
-                ? this.PdfClientAccessor.PdfClient.GetVerifiedSignatures(this.ObjectStore.FetchDocument(documentId), this.PdfClientAccessor.PdfClient.GetBytes((IDocumentId)documentId, false, false, false, null))
+                ? this.PdfClientAccessor.PdfClient.GetVerifiedSignatures(this.ObjectStore.FetchDocument(documentId), this.PdfClientAccessor.PdfClient.GetBytes(this.ObjectStore.FetchDocument(documentId), false, false, false, null))
                 : this.PdfClientAccessor.PdfClient.GetVerifiedSignatures(this.ObjectStore.FetchDocument(documentId), dataBytes);
             var result = new Dalranor.PdfiumVerifiedSignatureCollectionP();
             // Each signature is converted to its proto form and kept in the order the client
@@ -268,9 +268,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
             }
 
             var dataBytes = bytesArray.SelectMany(x => x).ToArray();
-            var documentId = new DocumentId(info.Document.DocumentId);
-            // The document id is passed straight to the client here, without going through
-            // ObjectStore.FetchDocument as in DrawBitmaps and Sign.
+            var documentId = this.ObjectStore.FetchDocument(new DocumentId(info.Document.DocumentId));
             this.PdfClientAccessor.PdfClient.StampBackgroundWatermark(documentId, new AnyBitmap(dataBytes));
             return new Dalranor.EmptyResultP() { Result = new() };
         }

@@ -49,7 +49,7 @@ namespace ObviLia
                 var bytes = imageBytes.SelectMany(x => x).ToArray();
                 // Info must have been sent somewhere in the stream; without it this dereference
                 // throws and the error is returned to the client.
-                PdfClientAccessor.PdfClient.StampFooterWatermark(new IronSoftware.DocumentId(info!.Document.DocumentId), new IronSoftware.Drawing.AnyBitmap(bytes), null);
+                PdfClientAccessor.PdfClient.StampFooterWatermark(ObjectStore.FetchDocument(new IronSoftware.DocumentId(info!.Document.DocumentId)), new IronSoftware.Drawing.AnyBitmap(bytes), null);
                 return new Dalranor.EmptyResultP()
                 {
                     Result = new Dalranor.EmptyP()

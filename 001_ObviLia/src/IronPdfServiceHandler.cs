@@ -37,8 +37,8 @@ namespace ObviLia
                 // The same converted id is used both to fetch the document and to convert the
                 // annotation, so the annotation is tied to the document being edited.
                 var resultValue = PdfClientAccessor.PdfClient.AddTextAnnotation(
-                    document: ObjectStore.FetchDocument(documentId),
-                    annotation: AnnotationConverter.FromProto(request.Annotation, documentId));
+                    id: ObjectStore.FetchDocument(documentId),
+                    textAnnotation: AnnotationConverter.FromProto(request.Annotation, documentId));
 
                 var result = new IntResultP() { Result = resultValue }; 
                 return Task.FromResult(result);
@@ -56,8 +56,8 @@ namespace ObviLia
             {
                 var documentId = PdfDocumentApi.FromProto(request.Document);
                 PdfClientAccessor.PdfClient.EditTextAnnotation(
-                    document: ObjectStore.FetchDocument(documentId),
-                    annotation: AnnotationConverter.FromProto(request.Annotation, documentId));
+                    id: ObjectStore.FetchDocument(documentId),
+                    annot: AnnotationConverter.FromProto(request.Annotation, documentId));
 
                 var result = new EmptyResultP { Result = new EmptyP() };
                 return Task.FromResult(result);
@@ -74,7 +74,7 @@ namespace ObviLia
             try
             {
                 var resultValue = PdfClientAccessor.PdfClient.RemoveAnnotation(
-                    document: ObjectStore.FetchDocument(PdfDocumentApi.FromProto(request.Document)),
+                    id: ObjectStore.FetchDocument(PdfDocumentApi.FromProto(request.Document)),
                     pageIndex: request.PageIndex,
                     annotIndex: request.AnnotIndex);
 
@@ -93,9 +93,9 @@ namespace ObviLia
             try
             {
                 var resultValue = PdfClientAccessor.PdfClient.GetTextAnnotation(
-                    document: ObjectStore.FetchDocument(PdfDocumentApi.FromProto(request.Document)),
+                    id: ObjectStore.FetchDocument(PdfDocumentApi.FromProto(request.Document)),
                     pageIndex: request.PageIndex,
-                    annotIndex: request.AnnotIndex);
+                    annotationIndex: request.AnnotIndex);
 
                 var result = new PdfiumGetTextAnnotationResultP() { Result = AnnotationConverter.ToProto(resultValue) };
                 return Task.FromResult(result);
@@ -112,8 +112,8 @@ namespace ObviLia
             try
             {
                 var resultValue = PdfClientAccessor.PdfClient.GetAnnotationCount(
-                    document: ObjectStore.FetchDocument(PdfDocumentApi.FromProto(request.Document)),
-                    pageIndex: request.PageIndex);
+                    id: ObjectStore.FetchDocument(PdfDocumentApi.FromProto(request.Document)),
+                    index: request.PageIndex);
 
                 var result = new IntResultP() { Result = resultValue };
                 return Task.FromResult(result);
@@ -131,7 +131,7 @@ namespace ObviLia
             {
                 var documentId = PdfDocumentApi.FromProto(request.Document);
                 PdfClientAccessor.PdfClient.AddLinkAnnotation(
-                    document: ObjectStore.FetchDocument(documentId),
+                    id: ObjectStore.FetchDocument(documentId),
                     name: request.Name,
                     url: request.Url,
                     pageIndex: request.PageIndex,
@@ -156,7 +156,7 @@ namespace ObviLia
             {
                 var documentId = PdfDocumentApi.FromProto(request.Document);
                 var resultValue = PdfClientAccessor.PdfClient.GetAnnotations(
-                    document: ObjectStore.FetchDocument(documentId),
+                    id: ObjectStore.FetchDocument(documentId),
                     pageIndex: request.PageIndex);
 
                 var result = new PdfiumGetAnnotationsResultP() { Result = AnnotationConverter.ToProto(resultValue) };
@@ -185,7 +185,7 @@ namespace ObviLia
                 // Attachment handlers build the id straight from the raw document id string. The
                 // annotation handlers go through PdfDocumentApi.FromProto instead.
                 var resultValue = PdfClientAccessor.PdfClient.GetAttachmentName(
-                    document: ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)),
+                    id: ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)),
                     index: request.Index);
 
                 var result = new PdfiumGetPdfAttachmentNameResultP() { Result = resultValue };
@@ -203,7 +203,7 @@ namespace ObviLia
             try
             {
                 var resultValue = PdfClientAccessor.PdfClient.GetAttachmentCount(
-                    document: ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)));
+                    id: ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)));
 
                 var result = new PdfiumGetPdfAttachmentCountResultP() { Result = resultValue };
                 return Task.FromResult(result);
@@ -220,7 +220,7 @@ namespace ObviLia
             try
             {
                 var resultValue = PdfClientAccessor.PdfClient.AddAttachment(
-                    document: ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)),
+                    id: ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)),
                     name: request.Name);
 
                 var result = new PdfiumAddPdfAttachmentResultP() { Result = resultValue };
@@ -238,7 +238,7 @@ namespace ObviLia
             try
             {
                 var resultValue = PdfClientAccessor.PdfClient.GetAttachmentData(
-                    document: ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)),
+                    id: ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)),
                     index: request.Index);
 
                 // Splits the attachment bytes into pieces of at most ChunkSize (65536) bytes, each
@@ -266,7 +266,7 @@ namespace ObviLia
             try
             {
                 PdfClientAccessor.PdfClient.RemoveAttachment(
-                    document: ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)),
+                    id: ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)),
                     index: request.Index);
 
                 var result = new EmptyResultP { Result = new EmptyP() };
@@ -288,11 +288,11 @@ namespace ObviLia
                 // The destination and source are both fetched from the same store. Layers from one
                 // page of the source are applied to every listed destination page.
                 PdfClientAccessor.PdfClient.AddLayersFromAnotherPdf(
-                    destDocument: ObjectStore.FetchDocument(destPdf),
-                    layer: EnumConverter.FromProto(request.LayerMode),
-                    destPageIndices: request.DestPageIndices,
-                    srcDocument: ObjectStore.FetchDocument(srcPdf),
-                    srcPageIndex: request.SrcPageIndex);
+                    destId: ObjectStore.FetchDocument(destPdf),
+                    layermode: EnumConverter.FromProto(request.LayerMode),
+                    toPageIndexes: request.DestPageIndices,
+                    srcId: ObjectStore.FetchDocument(srcPdf),
+                    backgroundPdfPageIndex: request.SrcPageIndex);
 
                 var result = new EmptyResultP { Result = new EmptyP() };
                 return Task.FromResult(result);
@@ -333,7 +333,7 @@ namespace ObviLia
             try
             {
                 var resultValue = PdfClientAccessor.PdfClient.GetBookmarks(
-                    document: ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)));
+                    id: ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)));
 
                 var result = new PdfiumGetBookmarksDescriptorResultP() { Result = BookmarkConverter.ToProto(resultValue) };
                 return Task.FromResult(result);
@@ -350,7 +350,7 @@ namespace ObviLia
             try
             {
                 PdfClientAccessor.PdfClient.AddBookmark(
-                    document: ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)),
+                    id: ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)),
                     text: request.Text,
                     parentText: request.ParentText,
                     previousText: request.PreviousText,
@@ -373,9 +373,9 @@ namespace ObviLia
             try
             {
                 var documentId = new DocumentId(request.DocumentId);
-                // Builds a standalone document from the stored one, passing empty data and hash
-                // values. The result is then given to the cleaner.
-                var stored = ObjectStore.FetchDocument(documentId).ToDocument(data: "", hash: "");
+                // Builds a standalone document from the stored one, passing empty user and owner
+                // passwords. The result is then given to the cleaner.
+                var stored = ObjectStore.FetchDocument(documentId).ToDocument("", "");
                 var result = Cleaner.SanitizeWithBitmap(stored);
                 // Sanitizing stores a new document and returns its id. The source document in the
                 // store is left in place and the caller receives a different id.
@@ -398,7 +398,7 @@ namespace ObviLia
                 var documentId = new DocumentId(request.DocumentId);
                 // Same flow as the bitmap variant: fetch, convert, sanitize, then store as a new
                 // document.
-                var stored = ObjectStore.FetchDocument(documentId).ToDocument(data: "", hash: "");
+                var stored = ObjectStore.FetchDocument(documentId).ToDocument("", "");
                 var result = Cleaner.SanitizeWithSvg(stored);
                 var storedid = ObjectStore.AddDocument(result);
 
@@ -423,10 +423,10 @@ namespace ObviLia
                 // Quality, scaling and sampling flags are passed through unchanged. The document
                 // is compressed in place in the store, and no new id is returned.
                 PdfClientAccessor.PdfClient.CompressImages(
-                    document: ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)),
+                    id: ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)),
                     quality: request.Quality,
-                    scaleToVisibleSize: request.ScaleToVisibleSize,
-                    useHqSampling: request.UseHqSampling);
+                    useVisible: request.ScaleToVisibleSize,
+                    useHighQualitySampling: request.UseHqSampling);
 
                 var result = new EmptyResultP { Result = new EmptyP() };
                 return Task.FromResult(result);
@@ -444,7 +444,7 @@ namespace ObviLia
             {
                 // Removes the structure tree from the stored document in place.
                 PdfClientAccessor.PdfClient.RemoveStructTree(
-                    document: ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)));
+                    id: ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)));
 
                 var result = new EmptyResultP { Result = new EmptyP() };
                 return Task.FromResult(result);
@@ -503,8 +503,8 @@ namespace ObviLia
                 // Converts the stored document in place, using the language tag supplied by the
                 // caller.
                 PdfClientAccessor.PdfClient.ConvertToPdfUA(
-                    document: ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)),
-                    lang: request.Lang);
+                    id: ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)),
+                    naturalLanguage: request.Lang);
 
                 var result = new EmptyResultP { Result = new EmptyP() };
                 return Task.FromResult(result);
@@ -543,7 +543,7 @@ namespace ObviLia
             try
             {
                 var document = ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId));
-                var resultValue = PdfClientAccessor.PdfClient.GetFontInfo(document: document);
+                var resultValue = PdfClientAccessor.PdfClient.GetFontInfo(id: document);
 
                 var result = new PdfiumGetFontInfoCollectionResultP { Result = new PdfiumFontInfoCollectionP() };
                 // Each font info entry becomes one proto entry in the same order. A document with

@@ -27,3 +27,71 @@ namespace IronSoftware.Pdfium.Fpdf.NativeEntities
 namespace IronSoftware.Pdfium.Marshalers.Forms
 {
 }
+
+namespace IronPdf.Bridge
+{
+}
+
+namespace IronPdf.Engine.Signing
+{
+}
+
+namespace IronPdf.Events
+{
+}
+
+namespace IronPdf.Forms
+{
+}
+
+namespace IronPdf.Internal.Pooling
+{
+}
+
+namespace IronPdf.Security
+{
+}
+
+namespace IronPdf.Services
+{
+}
+
+namespace IronSoftware.Async
+{
+}
+
+namespace IronSoftware.Extensions.Pdfium.Dto
+{
+}
+
+namespace IronSoftware.Pdf
+{
+}
+
+namespace IronSoftware.ThumbnailGenerator
+{
+}
+
+namespace IronPdf.GrpcLayer.Api
+{
+}
+
+namespace IronPdf.GrpcLayer.Drawing
+{
+}
+
+namespace IronPdf.GrpcLayer.Extensions
+{
+}
+
+namespace IronPdf.GrpcLayer.Forms
+{
+}
+
+namespace IronPdf.GrpcLayer.Rendering
+{
+}
+
+namespace IronPdf.GrpcLayer.Security
+{
+}

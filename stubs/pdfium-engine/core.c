@@ -215,6 +215,7 @@ int pe_doc_add(FPDF_DOCUMENT doc, unsigned char* src, size_t src_len, const char
     d->doc = doc;
     d->src = src;
     d->src_len = src_len;
+    d->keep = src_len;
     d->password = pe_strdup(password);
     g_docs.items[g_docs.count++] = d;
     pe_log("document %d opened", d->id);
@@ -249,11 +250,12 @@ static void doc_slots_free(pe_doc* d)
     }
 }
 
+/* Slots go first: some hold PDFium handles of the document (fonts). */
 static void doc_destroy(pe_doc* d)
 {
+    doc_slots_free(d);
     if (d->doc)
         FPDF_CloseDocument(d->doc);
-    doc_slots_free(d);
     free(d->src);
     free(d->password);
     free(d);
@@ -295,14 +297,43 @@ int pe_doc_reload(pe_doc* d, const unsigned char* data, size_t len, const char* 
         free(copy);
         return pe_fail_pdfium("reopening the PDF document");
     }
+    doc_slots_free(d);
     FPDF_CloseDocument(d->doc);
     free(d->src);
     free(d->password);
-    doc_slots_free(d);
     d->doc = doc;
     d->src = copy;
     d->src_len = len;
+    d->keep = len;
     d->password = pe_strdup(password);
+    return 0;
+}
+
+int pe_doc_swap(pe_doc* d, const unsigned char* data, size_t len, unsigned drop_mask)
+{
+    unsigned char* copy = malloc(len ? len : 1);
+    if (!copy)
+        return pe_fail("out of memory");
+    memcpy(copy, data, len);
+    FPDF_DOCUMENT doc = FPDF_LoadMemDocument64(copy, len, d->password);
+    if (!doc) {
+        free(copy);
+        return pe_fail_pdfium("reopening the edited PDF document");
+    }
+    for (int i = 0; i < PE_SLOT_COUNT; i++)
+        if (drop_mask & (1u << i) && d->slot[i]) {
+            if (d->slot_free[i])
+                d->slot_free[i](d->slot[i]);
+            else
+                free(d->slot[i]);
+            d->slot[i] = NULL;
+            d->slot_free[i] = NULL;
+        }
+    FPDF_CloseDocument(d->doc);
+    free(d->src);
+    d->doc = doc;
+    d->src = copy;
+    d->src_len = len;
     return 0;
 }
 

@@ -9,7 +9,7 @@
 #include <stdlib.h>
 #include <string.h>
 
-/* What the engine keeps beside PDFium and writes into saved bytes. Part 2 appends its writers. */
+/* What the engine keeps beside PDFium and writes into saved bytes. */
 static const pe_writer pe_writers[] = {
     { pe_info_dirty, pe_info_write },
     { pe_outline_dirty, pe_outline_write },
@@ -22,16 +22,21 @@ int pe_doc_save(pe_doc* d, int incremental, pe_buf* out)
     return pe_doc_save_ex(d, incremental, NULL, 0, out);
 }
 
-/* set_crypt: write a full file encrypted with crypt (NULL: not encrypted) whatever the document
- * had; else keep the document's encryption (PDFium's, or the engine's own from its state). */
-int pe_doc_save_ex(pe_doc* d, int incremental, const pe_crypt* crypt, int set_crypt, pe_buf* out)
+/* The document's bytes: PDFium's save with what the writers (and an edit) add. *appended tells
+ * whether they were appended to the given bytes (incremental) or written whole. */
+static int doc_write(pe_doc* d, int incremental, const pe_crypt* crypt, int set_crypt, pe_edit_fn edit, void* ctx,
+                     pe_buf* out, int* appended)
 {
     int dirty = 0;
     for (int i = 0; i < WRITER_COUNT; i++)
         dirty |= pe_writers[i].dirty(d) ? 1 << i : 0;
-    incremental = incremental && d->src && !set_crypt;
-    if (!dirty && !set_crypt)
-        return pe_save_pdfium(d->doc, incremental ? FPDF_INCREMENTAL : FPDF_NO_INCREMENTAL, out);
+    incremental = incremental && d->keep && !set_crypt;
+    *appended = 0;
+    if (!dirty && !set_crypt && !edit) {
+        int r = pe_save_pdfium(d->doc, incremental ? FPDF_INCREMENTAL : FPDF_NO_INCREMENTAL, out);
+        *appended = incremental;
+        return r == 0 && incremental && d->keep < d->src_len ? pe_pdf_squash(out, d->keep) : r;
+    }
 
     /* The engine's additions need the objects as PDFium writes them in a full save. */
     if (!set_crypt)
@@ -57,9 +62,14 @@ int pe_doc_save_ex(pe_doc* d, int incremental, const pe_crypt* crypt, int set_cr
     for (int i = 0; r == 0 && i < WRITER_COUNT; i++)
         if (dirty & (1 << i))
             r = pe_writers[i].write(d, &w);
+    if (r == 0 && edit)
+        r = edit(d, &w, ctx);
     if (r == 0) {
         if (append) {
             r = pe_pdfw_append(&w, prev.data, prev.len, d->src_len, encrypted ? crypt : NULL, out);
+            if (r == 0 && d->keep < d->src_len)
+                r = pe_pdf_squash(out, d->keep);
+            *appended = 1;
         } else {
             if (encrypted && !crypt && !set_crypt)
                 pe_log("document %d: saved without its encryption (the engine cannot re-encrypt it)", d->id);
@@ -71,6 +81,39 @@ int pe_doc_save_ex(pe_doc* d, int incremental, const pe_crypt* crypt, int set_cr
     pe_pdf_free(&base);
     pe_buf_free(&full);
     return r;
+}
+
+/* set_crypt: write a full file encrypted with crypt (NULL: not encrypted) whatever the document
+ * had; else keep the document's encryption (PDFium's, or the engine's own from its state). */
+int pe_doc_save_ex(pe_doc* d, int incremental, const pe_crypt* crypt, int set_crypt, pe_buf* out)
+{
+    int appended;
+    return doc_write(d, incremental, crypt, set_crypt, NULL, NULL, out, &appended);
+}
+
+int pe_doc_edit(pe_doc* d, pe_edit_fn edit, void* ctx)
+{
+    pe_buf b = { 0 };
+    int appended;
+    int r = doc_write(d, 1, NULL, 0, edit, ctx, &b, &appended);
+    /* What the writers kept is in the bytes now; font handles belong to the old document. */
+    if (r == 0) {
+        pe_fonts_release(d);
+        r = pe_doc_swap(d, b.data, b.len, 1u << PE_SLOT_INFO | 1u << PE_SLOT_OUTLINE);
+    }
+    if (r == 0 && !appended)
+        d->keep = 0;
+    pe_buf_free(&b);
+    return r;
+}
+
+int pe_doc_parse(pe_doc* d, pe_buf* full, pe_pdf* p)
+{
+    int encrypted = FPDF_GetSecurityHandlerRevision(d->doc) != -1;
+    memset(p, 0, sizeof *p);
+    if (pe_save_pdfium(d->doc, encrypted ? FPDF_REMOVE_SECURITY : FPDF_NO_INCREMENTAL, full) < 0)
+        return -1;
+    return pe_pdf_parse(p, full->data, full->len);
 }
 
 PE_EXPORT int32_t OpenDocumentFromBytes(const void* data, int32_t size, const char* password, int32_t trackChanges)
@@ -208,6 +251,7 @@ PE_EXPORT int32_t GetDocumentBytes(int32_t id, void** bytes, int32_t incremental
     pe_buf b = { 0 };
     int r = pe_doc_save(d, incremental, &b);
     if (r == 0) {
+        pe_signatures_patch(d, &b);
         *bytes = pe_buf_out(&b, &r);
         if (!*bytes)
             r = pe_fail("out of memory");
@@ -221,7 +265,7 @@ PE_EXPORT int32_t GetDocumentBytes(int32_t id, void** bytes, int32_t incremental
 static int revision_ends(pe_doc* d, unsigned int** ends)
 {
     *ends = NULL;
-    if (!d->src)
+    if (!d->keep)
         return 1;
     unsigned long n = FPDF_GetTrailerEnds(d->doc, NULL, 0);
     if (n == 0)
@@ -230,6 +274,8 @@ static int revision_ends(pe_doc* d, unsigned int** ends)
     if (!*ends)
         return pe_fail("out of memory");
     FPDF_GetTrailerEnds(d->doc, *ends, n);
+    while (n > 1 && (*ends)[n - 1] > d->keep)   /* updates the engine's edits appended */
+        n--;
     return (int)n;
 }
 
@@ -263,9 +309,9 @@ PE_EXPORT int32_t GetRevision(int32_t id, int32_t index, void** bytes)
     pe_buf b = { 0 };
     int r = 0;
     if (!ends)
-        r = d->src ? pe_buf_put(&b, d->src, d->src_len) : pe_doc_save(d, 0, &b);
+        r = d->keep ? pe_buf_put(&b, d->src, d->keep) : pe_doc_save(d, 0, &b);
     else
-        r = pe_buf_put(&b, d->src, ends[index] <= d->src_len ? ends[index] : d->src_len);
+        r = pe_buf_put(&b, d->src, ends[index] <= d->keep ? ends[index] : d->keep);
     free(ends);
     if (r == 0) {
         *bytes = pe_buf_out(&b, &r);

@@ -306,6 +306,36 @@ typedef struct pe_char_object {      /* IronSoftware.CharObjectStruct (GetCharIn
     uint32_t Unicode;
 } pe_char_object;
 
+typedef struct pe_path_segment {     /* IronSoftware.PathSegmentStruct */
+    int32_t Type;                    /* FPDF_SEGMENT_*: 0 LineTo, 1 BezierTo, 2 MoveTo */
+    int32_t Close;
+    float X, Y;
+    int32_t IsManagedMemory;
+} pe_path_segment;
+
+typedef struct pe_path_object {      /* IronSoftware.PathObjectStruct */
+    uint32_t PageIndex, ObjNum;      /* ObjNum as for text objects */
+    double Left, Right, Top, Bottom, ScaleX, ScaleY, TranslateX, TranslateY;
+    double MatrixA, MatrixB, MatrixC, MatrixD, MatrixE, MatrixF;
+    uint32_t FillR, FillG, FillB, FillA;
+    int32_t FillMode;                /* 0 none, 1 alternate, 2 winding */
+    uint32_t StrokeR, StrokeG, StrokeB, StrokeA;
+    int32_t IsStroked, SegmentCount;
+    pe_path_segment* Segments;
+    int32_t IsManagedMemory;
+} pe_path_object;
+
+typedef struct pe_image_object {     /* IronSoftware.ImageObjectStruct */
+    uint32_t PageIndex, ObjNum;
+    int32_t ContentLength; void* Content;                /* an encoded image file */
+    double Left, Right, Top, Bottom, ScaleX, ScaleY, TranslateX, TranslateY;
+    double MatrixA, MatrixB, MatrixC, MatrixD, MatrixE, MatrixF;
+    int32_t ImageWidth, ImageHeight, BitsPerPixel, NumComponents, ImageFormat, ImageChanged, IsManagedMemory;
+} pe_image_object;
+
+_Static_assert(sizeof(pe_path_segment) == 20, "PathSegmentStruct");
+_Static_assert(sizeof(pe_path_object) == 184, "PathObjectStruct");
+_Static_assert(sizeof(pe_image_object) == 168, "ImageObjectStruct");
 _Static_assert(sizeof(pe_annotation) == 80, "PdfAnnotationStruct");
 _Static_assert(sizeof(pe_font_object) == 416, "FontObjectStruct");
 _Static_assert(sizeof(pe_text_object) == 600, "TextObjectStruct");
@@ -362,7 +392,9 @@ enum {
     PE_SLOT_INFO,       /* metadata.c: the Info dictionary */
     PE_SLOT_OUTLINE,    /* bookmarks.c: the outline tree */
     PE_SLOT_SECURITY,   /* security.c: encryption the engine wrote */
-    PE_SLOT_COUNT = 16  /* part 2 takes the numbers after PE_SLOT_SECURITY */
+    PE_SLOT_FONTS,      /* fonts.c: font handles loaded into this document */
+    PE_SLOT_SIGNATURES, /* signatures.c: signatures added, their byte ranges in the last save */
+    PE_SLOT_COUNT = 16
 };
 
 typedef struct pe_doc {
@@ -371,6 +403,8 @@ typedef struct pe_doc {
     FPDF_DOCUMENT doc;
     unsigned char* src;      /* bytes the document was opened from (kept while open), or NULL */
     size_t src_len;
+    size_t keep;             /* leading bytes of src that were given (revisions, incremental saves);
+                                0 for documents made in memory. Edits append after them. */
     char* password;          /* password it was opened with ("" if none) */
     int track;               /* ChangeTrackingModes given at open */
     void* slot[PE_SLOT_COUNT];
@@ -382,6 +416,8 @@ int pe_doc_add(FPDF_DOCUMENT doc, unsigned char* src, size_t src_len, const char
 pe_doc* pe_doc_get(int id);
 int pe_doc_open(const void* data, size_t len, const char* password, int track); /* copies data */
 int pe_doc_reload(pe_doc* d, const unsigned char* data, size_t len, const char* password);
+/* As pe_doc_reload, keeping password, keep and the slots not in drop_mask (bits 1 << slot). */
+int pe_doc_swap(pe_doc* d, const unsigned char* data, size_t len, unsigned drop_mask);
 void* pe_slot(pe_doc* d, int slot, size_t size, void (*free_fn)(void*));
 /* Job results (the "jobs" collection): PDF bytes another engine leaves, read back by id. */
 int pe_job_add(const void* data, size_t len);                              /* copies -> job id */
@@ -392,11 +428,20 @@ FPDF_PAGE pe_page(pe_doc* d, int index);
 int pe_save_pdfium(FPDF_DOCUMENT doc, FPDF_DWORD flags, pe_buf* out);
 int pe_doc_save(pe_doc* d, int incremental, pe_buf* out);
 typedef struct pe_crypt pe_crypt;   /* security.c */
+typedef struct pe_pdf pe_pdf;
+struct pe_pdfw;
 int pe_doc_save_ex(pe_doc* d, int incremental, const pe_crypt* crypt, int set_crypt, pe_buf* out);
+/* Object edits PDFium's API cannot make: edit() puts new or replaced objects into a pe_pdfw over
+ * a full save (with what the writers add); the result is appended as an update when the document
+ * has given bytes (else written whole) and the document reopened from it (pe_doc_swap). */
+typedef int (*pe_edit_fn)(pe_doc* d, struct pe_pdfw* w, void* ctx);
+int pe_doc_edit(pe_doc* d, pe_edit_fn edit, void* ctx);
+/* A full save (unencrypted) parsed for reading objects; free both after. */
+int pe_doc_parse(pe_doc* d, pe_buf* full, pe_pdf* p);
 
 /* ---------------------------------------------------------------- raw PDF (pdfwrite.c) */
 
-typedef struct pe_pdf {
+struct pe_pdf {
     const unsigned char* buf;
     size_t len;
     size_t* off;             /* offset of object n ("n g obj"), 0 if absent */
@@ -405,7 +450,7 @@ typedef struct pe_pdf {
     const char* trailer;     /* last trailer dictionary "<<...>>" */
     size_t trailer_len;
     size_t startxref;        /* offset of the last cross-reference section */
-} pe_pdf;
+};
 
 int pe_pdf_parse(pe_pdf* p, const unsigned char* buf, size_t len);
 int pe_pdf_parse_trailer(pe_pdf* p, const unsigned char* buf, size_t len); /* last section only */
@@ -454,6 +499,9 @@ int pe_pdfw_page_num(pe_pdfw* w, int index);                               /* pa
 int pe_pdfw_append(pe_pdfw* w, const unsigned char* prev, size_t prev_len, size_t keep, const pe_crypt* crypt,
                    pe_buf* out);
 int pe_pdfw_rewrite(pe_pdfw* w, const pe_crypt* crypt, pe_buf* out);
+/* out = its first keep bytes plus one update holding every object the updates after them
+ * (classic cross-reference sections) define last. */
+int pe_pdf_squash(pe_buf* out, size_t keep);
 
 /* Save writers (document.c calls each: dirty() says whether it has state to write, write() adds
  * its objects). Part 2 adds its writers to pe_writers in document.c. */
@@ -462,10 +510,35 @@ typedef struct pe_writer {
     int (*write)(pe_doc* d, pe_pdfw* w);
 } pe_writer;
 
+/* ---------------------------------------------------------------- object editing (objects.c) */
+
+int pe_value_ref(const char* v, size_t vlen);                              /* "n g R" -> n, else -1 */
+/* The value of key in dictionary d, following a reference to its object; -1 when absent. */
+int pe_pdfw_value(pe_pdfw* w, const char* d, size_t n, const char* key, const char** v, size_t* vlen);
+long pe_dict_long(pe_pdfw* w, const char* d, size_t n, const char* key, long fallback);
+char* pe_pdf_text(const char* v, size_t vlen);           /* text string or name -> malloc'd UTF-8 */
+void pe_buf_pdf_name(pe_buf* b, const char* utf8);
+char* pe_wide_utf8(const void* p, int32_t bytes);         /* wide struct field in -> malloc'd UTF-8 */
+int pe_ref_array(const char* v, size_t vlen, int** nums); /* references of an array -> count */
+int pe_pdfw_set(pe_pdfw* w, int num, const char* key, const char* value); /* NULL value removes */
+/* Adds add and/or removes remove ("n 0 R") in the array under key of object num (made if absent;
+ * an array object of its own is changed in place). */
+int pe_pdfw_array_ref(pe_pdfw* w, int num, const char* key, int add, int remove);
+int pe_pdfw_root(pe_pdfw* w);                                              /* catalog object */
+int pe_pdfw_page_index(pe_pdfw* w, int objnum, int pages);                 /* page object -> index */
+int pe_pdfw_stream(pe_pdfw* w, const char* dict_entries, const void* data, size_t len); /* new stream */
+int pe_pdfw_dict_obj(pe_pdfw* w, int num, const char* key, int make);     /* dictionary value as object */
+
 int pe_info_dirty(pe_doc* d);
 int pe_info_write(pe_doc* d, pe_pdfw* w);
 int pe_outline_dirty(pe_doc* d);
 int pe_outline_write(pe_doc* d, pe_pdfw* w);
 const pe_crypt* pe_security_crypt(pe_doc* d);   /* encryption the engine wrote for d, or NULL */
+void pe_fonts_release(pe_doc* d);               /* fonts.c: closes the font handles PDFium lent */
+void pe_signatures_patch(pe_doc* d, pe_buf* out); /* signatures.c: byte ranges into saved bytes */
+/* fonts.c: a text object in font object objnum, else in the standard font name stands for. */
+FPDF_PAGEOBJECT pe_font_text(pe_doc* d, uint32_t objnum, const char* name, float size);
+int pe_png(FPDF_BITMAP bmp, int rgba_order, pe_buf* out);      /* images.c: bitmap -> PNG file */
+FPDF_PAGEOBJECT pe_path_make(const pe_path_object* p);         /* draw.c: path object of the struct */
 
 #endif

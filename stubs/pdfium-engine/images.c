@@ -41,7 +41,7 @@ static void png_chunk(pe_buf* b, const char* type, const unsigned char* data, si
 }
 
 /* Writes an 8-bit RGBA PNG (zlib stream of stored blocks) of a PDFium bitmap. */
-static int png_from_bitmap(FPDF_BITMAP bmp, int rgba_order, pe_buf* out)
+int pe_png(FPDF_BITMAP bmp, int rgba_order, pe_buf* out)
 {
     int w = FPDFBitmap_GetWidth(bmp), h = FPDFBitmap_GetHeight(bmp), stride = FPDFBitmap_GetStride(bmp);
     int format = FPDFBitmap_GetFormat(bmp);
@@ -110,7 +110,7 @@ static int png_from_bitmap(FPDF_BITMAP bmp, int rgba_order, pe_buf* out)
 static int bitmap_out(FPDF_BITMAP bmp, int rgba_order, void** bytes)
 {
     pe_buf b = { 0 };
-    int r = png_from_bitmap(bmp, rgba_order, &b);
+    int r = pe_png(bmp, rgba_order, &b);
     if (r == 0) {
         *bytes = pe_buf_out(&b, &r);
         if (!*bytes)

@@ -833,8 +833,19 @@ static void write_encrypted(const pe_pdf* p, const pe_crypt* crypt, int num, int
     size_t dlen;
     split_stream(p, body, e, &vend, &data, &dlen, &end);
     pe_buf bytes = { 0 };
+    /* A signature's /Contents stays plain: the signer writes it into the saved bytes. */
+    const char* sig_contents = NULL;
+    const char* v;
+    size_t vlen;
+    if (pe_dict_find(body, (size_t)(vend - body), "/ByteRange", &v, &vlen) == 0 &&
+        pe_dict_find(body, (size_t)(vend - body), "/Contents", &v, &vlen) == 0)
+        sig_contents = v;
     for (const char* s = body; s < vend;) {
-        if (*s == '(' || (*s == '<' && !(s + 1 < vend && s[1] == '<'))) {
+        if (s == sig_contents) {
+            const char* t = pe_skip_obj(s, vend);
+            pe_buf_put(out, s, (size_t)(t - s));
+            s = t;
+        } else if (*s == '(' || (*s == '<' && !(s + 1 < vend && s[1] == '<'))) {
             s = pe_pdf_string(s, vend, &bytes);
             pe_crypt_data(crypt, num, gen, bytes.data, bytes.len);
             put_hex(out, bytes.data, bytes.len);
@@ -928,5 +939,63 @@ int pe_pdfw_rewrite(pe_pdfw* w, const pe_crypt* crypt, pe_buf* out)
         snprintf(extra, sizeof extra, " /Encrypt %d 0 R /ID %s", encrypt_num, pe_crypt_id(crypt));
     write_trailer(w, p, size, extra, crypt ? skip_crypt : skip_plain, out);
     pe_buf_printf(out, "startxref\n%zu\n%%%%EOF\n", xref);
+    return 0;
+}
+
+/* ---------------------------------------------------------------- squashing updates */
+
+int pe_pdf_squash(pe_buf* out, size_t keep)
+{
+    pe_pdf p;
+    if (keep == 0 || keep >= out->len || find_startxref(&p, out->data, out->len) < 0)
+        return 0;
+    long off = (long)p.startxref, prev = -1;
+    for (int guard = 0; off >= 0 && (size_t)off >= keep && (size_t)off < out->len && guard < 1000; guard++)
+        off = prev = read_section(&p, (size_t)off);
+    if (prev < 0 || !p.trailer || !p.gen) {   /* nothing appended after keep, or not readable */
+        pe_pdf_free(&p);
+        return 0;
+    }
+    pe_buf b = { 0 };
+    size_t* offs = calloc((size_t)p.count + 1, sizeof *offs);
+    if (!offs || pe_buf_put(&b, out->data, keep) < 0) {
+        free(offs);
+        pe_pdf_free(&p);
+        pe_buf_free(&b);
+        return pe_fail("out of memory");
+    }
+    if (b.data[b.len - 1] != '\n' && b.data[b.len - 1] != '\r')
+        pe_buf_puts(&b, "\n");
+    for (int num = 1; num < p.count; num++) {
+        const char* body;
+        size_t len;
+        if (p.gen[num] < 0 || !p.off[num] || pe_pdf_body(&p, num, &body, &len) < 0)
+            continue;
+        offs[num] = b.len;
+        pe_buf_printf(&b, "%d %d obj\n", num, p.gen[num]);
+        pe_buf_put(&b, body, len);
+        pe_buf_puts(&b, "\nendobj\n");
+    }
+    size_t xref = b.len;
+    pe_buf_puts(&b, "xref\n");
+    for (int num = 0; num < p.count; num++) {
+        if (p.gen[num] < 0)
+            continue;
+        if (offs[num])
+            pe_buf_printf(&b, "%d 1\n%010zu %05d n\r\n", num, offs[num], p.gen[num]);
+        else
+            pe_buf_printf(&b, "%d 1\n0000000000 %05d f\r\n", num, p.gen[num]);
+    }
+    free(offs);
+    pe_pdfw w;
+    memset(&w, 0, sizeof w);
+    static const char* const skip[] = { "/Size", "/Prev", "/XRefStm", NULL };
+    char prevref[40];
+    snprintf(prevref, sizeof prevref, " /Prev %ld", prev);
+    write_trailer(&w, &p, pe_pdf_size(&p), prevref, skip, &b);
+    pe_buf_printf(&b, "startxref\n%zu\n%%%%EOF\n", xref);
+    pe_pdf_free(&p);
+    pe_buf_free(out);
+    *out = b;
     return 0;
 }

@@ -1,19 +1,38 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using SixLabors.ImageSharp;
+using SixLabors.ImageSharp.Formats;
+using SixLabors.ImageSharp.Formats.Jpeg;
+using SixLabors.ImageSharp.Formats.Png;
+using SixLabors.ImageSharp.Formats.Tiff;
 using SixLabors.ImageSharp.PixelFormats;
 
 namespace IronSoftware.Drawing
 {
     /// <summary>
-    /// A decoded image of any format ImageSharp reads, held as 32-bit RGBA pixels.
+    /// A decoded image of any format ImageSharp reads, held as 32-bit RGBA pixels. It is saved in
+    /// the format it was read from (PNG for an image made from pixels).
     /// </summary>
     public class AnyBitmap : IAnyImage
     {
         private readonly Image<Rgba32> _image;
+        private readonly IImageFormat _format;
 
         public AnyBitmap(byte[] bytes)
         {
-            _image = Image.Load<Rgba32>(bytes);
+            _image = Image.Load<Rgba32>(bytes, out _format);
+        }
+
+        public AnyBitmap(Stream stream)
+        {
+            _image = Image.Load<Rgba32>(stream, out _format);
+        }
+
+        private AnyBitmap(Image<Rgba32> image, IImageFormat format)
+        {
+            _image = image;
+            _format = format;
         }
 
         public int Width => _image.Width;
@@ -39,6 +58,20 @@ namespace IronSoftware.Drawing
             }
         }
 
+        /// <summary>
+        /// One TIFF image holding the images as its frames, in order.
+        /// </summary>
+        public static AnyBitmap CreateMultiFrameTiff(IEnumerable<AnyBitmap> images)
+        {
+            var frames = images.ToList();
+            var tiff = frames[0]._image.Clone();
+            foreach (var frame in frames.Skip(1))
+            {
+                tiff.Frames.AddFrame(frame._image.Frames.RootFrame);
+            }
+            return new AnyBitmap(tiff, TiffFormat.Instance);
+        }
+
         public byte[] ExportBytesAsJpg()
         {
             using (var ms = new MemoryStream())
@@ -49,11 +82,57 @@ namespace IronSoftware.Drawing
         }
 
         /// <summary>
+        /// The image encoded in its own format.
+        /// </summary>
+        public byte[] GetBytes()
+        {
+            return Encode(75);
+        }
+
+        /// <summary>
+        /// The image encoded in the format; quality (1-100) applies when that format is JPEG.
+        /// </summary>
+        public MemoryStream ToStream(ImageFormat format, int quality)
+        {
+            return new MemoryStream(Encode(quality));
+        }
+
+        private byte[] Encode(int quality)
+        {
+            var encoder = Configuration.Default.ImageFormatsManager.FindEncoder(_format ?? PngFormat.Instance);
+            if (encoder is JpegEncoder)
+            {
+                encoder = new JpegEncoder { Quality = quality };
+            }
+            using (var ms = new MemoryStream())
+            {
+                _image.Save(ms, encoder);
+                return ms.ToArray();
+            }
+        }
+
+        public enum ImageFormat
+        {
+            /// <summary>
+            /// The image's own format.
+            /// </summary>
+            Default
+        }
+
+        /// <summary>
         /// Gives a copy, so the caller may change or dispose it freely.
         /// </summary>
-        public static explicit operator Image<Rgba32>(AnyBitmap bitmap)
+        public static implicit operator Image<Rgba32>(AnyBitmap bitmap)
         {
             return bitmap._image.Clone();
+        }
+
+        /// <summary>
+        /// Takes a copy of the pixels; saved as PNG.
+        /// </summary>
+        public static explicit operator AnyBitmap(Image<Rgba32> image)
+        {
+            return new AnyBitmap(image.Clone(), PngFormat.Instance);
         }
     }
 }

@@ -24,6 +24,18 @@ namespace IronSoftware.Drawing
         }
 
         /// <summary>
+        /// A colour by its CSS hex code ("#RGB", "#RRGGBB", "#RRGGBBAA") or CSS name ("red").
+        /// </summary>
+        public Color(string color)
+        {
+            var rgba = SixLabors.ImageSharp.Color.Parse(color).ToPixel<SixLabors.ImageSharp.PixelFormats.Rgba32>();
+            R = rgba.R;
+            G = rgba.G;
+            B = rgba.B;
+            A = rgba.A;
+        }
+
+        /// <summary>
         /// "#RRGGBB" for an opaque colour, "#RRGGBBAA" otherwise.
         /// </summary>
         public string ToHtmlCssColorCode()

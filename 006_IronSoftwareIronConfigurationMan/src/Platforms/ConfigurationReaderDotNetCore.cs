@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Xml;
 using IronSoftware.IronConfigurationManager.Infrastructure;
 using Microsoft.Extensions.Configuration;
+using ConfigurationManager = System.Configuration.ConfigurationManager;
 
 namespace IronSoftware.IronConfigurationManager.Platforms
 {

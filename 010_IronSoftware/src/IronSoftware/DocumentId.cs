@@ -1,7 +1,7 @@
 namespace IronSoftware
 {
     /// <summary>
-    /// Identifies a document opened in the native engine.
+    /// Identifies a document opened in the native engine, or one kept by a server under a remote id.
     /// </summary>
     public interface IDocumentId
     {
@@ -11,6 +11,11 @@ namespace IronSoftware
         int NativeId { get; }
 
         bool IsValid { get; }
+
+        /// <summary>
+        /// The id a server hands its clients for the document; null for an engine id.
+        /// </summary>
+        string RemoteId { get; }
     }
 
     public class DocumentId : IDocumentId
@@ -19,14 +24,25 @@ namespace IronSoftware
 
         public bool IsValid => NativeId >= 0;
 
+        public string RemoteId { get; }
+
         public DocumentId(int nativeId)
         {
             NativeId = nativeId;
         }
 
+        /// <summary>
+        /// A remote id only; the engine id is -1 (not valid) until the document is looked up.
+        /// </summary>
+        public DocumentId(string remoteId)
+        {
+            NativeId = -1;
+            RemoteId = remoteId;
+        }
+
         public override string ToString()
         {
-            return NativeId.ToString();
+            return RemoteId ?? NativeId.ToString();
         }
     }
 }

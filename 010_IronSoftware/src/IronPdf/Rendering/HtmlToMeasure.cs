@@ -1,0 +1,7 @@
+namespace IronPdf.Rendering
+{
+    public class HtmlToMeasure
+    {
+        public string Html { get; set; }
+    }
+}
