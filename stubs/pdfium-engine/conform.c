@@ -14,7 +14,7 @@
 
 FPDF_FONT FPDFText_LoadFont(FPDF_DOCUMENT doc, const uint8_t* data, uint32_t size, int font_type, FPDF_BOOL cid);
 void FPDFFont_Close(FPDF_FONT font);
-FPDF_BOOL FPDFCatalog_SetLanguage(FPDF_DOCUMENT doc, FPDF_BYTESTRING language);
+FPDF_BOOL FPDFCatalog_SetLanguage(FPDF_DOCUMENT doc, FPDF_WIDESTRING language);
 int32_t GetMetadataProperty(int32_t id, const char* name, void** bytes);   /* metadata.c */
 
 typedef struct {
@@ -39,18 +39,52 @@ static void xml_text(pe_buf* b, const char* s)
     }
 }
 
+/* The value of <tag> in the document's (unfiltered) XMP stream, copied into out; "" if none. */
+static void xmp_value(pe_pdfw* w, int root, const char* tag, char* out, size_t n)
+{
+    const char *body, *mv, *f;
+    size_t len, mlen, flen;
+    out[0] = 0;
+    int meta = pe_pdfw_get(w, root, &body, &len) == 0 ? pe_dict_ref(body, len, "/Metadata") : -1;
+    if (meta <= 0 || pe_pdfw_get(w, meta, &mv, &mlen) < 0 || pe_dict_find(mv, mlen, "/Filter", &f, &flen) == 0)
+        return;
+    char open[64];
+    snprintf(open, sizeof open, "<%s>", tag);
+    for (const char* s = mv; s + strlen(open) < mv + mlen; s++)
+        if (memcmp(s, open, strlen(open)) == 0) {
+            s += strlen(open);
+            size_t k = 0;
+            while (s + k < mv + mlen && s[k] != '<' && k + 1 < n)
+                k++;
+            memcpy(out, s, k);
+            out[k] = 0;
+            return;
+        }
+}
+
+/* The XMP metadata: this conformance and any the document already declared. */
 static int put_xmp(pe_pdfw* w, int root, conform* c)
 {
+    char part[8], level[8], ua[8];
+    xmp_value(w, root, "pdfaid:part", part, sizeof part);
+    xmp_value(w, root, "pdfaid:conformance", level, sizeof level);
+    xmp_value(w, root, "pdfuaid:part", ua, sizeof ua);
+    if (c->part) {
+        snprintf(part, sizeof part, "%d", c->part);
+        snprintf(level, sizeof level, "%s", c->level_a ? "A" : "B");
+    } else {
+        snprintf(ua, sizeof ua, "1");
+    }
     pe_buf x = { 0 };
     pe_buf_puts(&x, "<?xpacket begin=\"\xEF\xBB\xBF\" id=\"W5M0MpCehiHzreSzNTczkc9d\"?>\n"
                     "<x:xmpmeta xmlns:x=\"adobe:ns:meta/\">\n<rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\">\n"
                     "<rdf:Description rdf:about=\"\" xmlns:dc=\"http://purl.org/dc/elements/1.1/\""
-                    " xmlns:pdf=\"http://ns.adobe.com/pdf/1.3/\" xmlns:xmp=\"http://ns.adobe.com/xap/1.0/\"");
-    if (c->part)
-        pe_buf_printf(&x, " xmlns:pdfaid=\"http://www.aiim.org/pdfa/ns/id/\">\n<pdfaid:part>%d</pdfaid:part>"
-                          "<pdfaid:conformance>%s</pdfaid:conformance>\n", c->part, c->level_a ? "A" : "B");
-    else
-        pe_buf_puts(&x, " xmlns:pdfuaid=\"http://www.aiim.org/pdfua/ns/id/\">\n<pdfuaid:part>1</pdfuaid:part>\n");
+                    " xmlns:pdf=\"http://ns.adobe.com/pdf/1.3/\" xmlns:xmp=\"http://ns.adobe.com/xap/1.0/\""
+                    " xmlns:pdfaid=\"http://www.aiim.org/pdfa/ns/id/\" xmlns:pdfuaid=\"http://www.aiim.org/pdfua/ns/id/\">\n");
+    if (*part)
+        pe_buf_printf(&x, "<pdfaid:part>%s</pdfaid:part><pdfaid:conformance>%s</pdfaid:conformance>\n", part, level);
+    if (*ua)
+        pe_buf_printf(&x, "<pdfuaid:part>%s</pdfuaid:part>\n", ua);
     if (*c->values[0]) {
         pe_buf_puts(&x, "<dc:title><rdf:Alt><rdf:li xml:lang=\"x-default\">");
         xml_text(&x, c->values[0]);
@@ -207,8 +241,13 @@ PE_EXPORT int32_t PdfUACompliance(int32_t id, const void* fontBytes, int32_t fon
     pe_doc* d = pe_doc_get(id);
     if (!d)
         return -1;
-    if (langIdentifier && *langIdentifier && !FPDFCatalog_SetLanguage(d->doc, langIdentifier))
-        return pe_fail("setting the language '%s' failed", langIdentifier);
+    if (langIdentifier && *langIdentifier) {
+        uint16_t* lang = pe_u16(langIdentifier);
+        int ok = lang && FPDFCatalog_SetLanguage(d->doc, lang);
+        free(lang);
+        if (!ok)
+            return pe_fail("setting the language '%s' failed", langIdentifier);
+    }
     conform c;
     memset(&c, 0, sizeof c);
     return run_conform(id, &c, fontBytes, fontBytesCount);

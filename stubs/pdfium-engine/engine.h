@@ -4,9 +4,11 @@
  * built into PdfiumEngine.so by pdfium-engine.targets (every *.c of this folder).
  *
  * Files: core.c (lock, errors, log, start, document table, memory handed out, strings, buffers),
- * pdfwrite.c (raw PDF reading/writing), document.c (open, copy, merge, save, revisions), pages.c,
- * text.c, images.c, attachments.c, annotations.c, bookmarks.c, metadata.c, security.c. Further
- * areas go in further files using the core below.
+ * pdfwrite.c (raw PDF reading/writing), document.c (open, copy, merge, save, edits, revisions),
+ * objects.c (object editing helpers), pages.c, text.c, images.c, attachments.c, annotations.c,
+ * bookmarks.c, metadata.c, security.c, draw.c (images, lines, rectangles, paths), pageobjects.c
+ * (image/path/text objects, pages over pages, n-up), forms.c, fonts.c, redact.c, signatures.c,
+ * conform.c (PDF/A, PDF/UA, structure tree), jpeg.c (image compression), jobs.c.
  *
  *  Exports and the lock
  *    Each export is written `PE_EXPORT int32_t Name(...) { PE_GUARD; ... }`. PE_GUARD takes the one
@@ -24,10 +26,18 @@
  *    open as PDFium reads them lazily; NULL for documents made in memory) under a new id (ids are
  *    never reused; reference count 1). pe_doc_get(id) returns the entry or NULL with the error set.
  *    pe_doc_reload(d, bytes, len, password) swaps in a document opened from new bytes (same id,
- *    state dropped). pe_ready() fails unless InitializePdfEngine ran.
+ *    state dropped). pe_ready() fails unless InitializePdfEngine ran. keep = the leading bytes of
+ *    src the caller gave (0 for documents made in memory): revisions and incremental saves keep
+ *    them as a prefix.
+ *    Edits: what PDFium's API cannot change (form fields, signatures, font dictionaries, catalog
+ *    entries) is changed by pe_doc_edit(d, fn, ctx): fn puts objects into a pe_pdfw over a full
+ *    save, the result is appended after the given bytes (else written whole) and the document
+ *    reopened from it (pe_doc_swap keeps the state). Updates after keep are squashed into one
+ *    when the document is saved incrementally (pe_pdf_squash). Objects nothing refers to are
+ *    dropped when PDFium saves a document it read, so edits anchor what they add.
  *    Per-document state of what PDFium cannot write lives in slots: pe_slot(d, PE_SLOT_x, size,
  *    free_fn) returns the slot's zeroed block (made on first use; free_fn NULL = free()),
- *    pe_slot_peek(d, slot) returns it or NULL. Part 2 adds slot numbers after PE_SLOT_SECURITY.
+ *    pe_slot_peek(d, slot) returns it or NULL. Slots are freed before the document is closed.
  *    Job results (the "jobs" collection): pe_job_add(bytes) -> job id, pe_job_get(id, &data, &len).
  *
  *  Pages
@@ -55,9 +65,11 @@
  *    pe_buf_put / pe_buf_puts / pe_buf_printf / pe_buf_out (copy into a root);
  *    pe_save_pdfium(doc, flags, &buf) = FPDF_SaveAsCopy. pe_doc_save(d, incremental, &buf) is the
  *    document's save: PDFium's bytes plus what the engine's state adds. Each pe_writer (pe_writers
- *    in document.c; part 2 appends its own) says whether it has state to write and adds its objects
+ *    in document.c) says whether it has state to write and adds its objects
  *    to a pe_pdfw built on a full save; the result is appended to PDFium's incremental save or
- *    written as a whole new file, encrypted like the document (pe_security_crypt).
+ *    written as a whole new file, encrypted like the document (pe_security_crypt); a signature's
+ *    /Contents stays plain. GetDocumentBytes then writes the signatures' byte ranges
+ *    (pe_signatures_patch).
  *
  *  Raw PDF (pdfwrite.c)
  *    pe_pdf parses a saved file (cross-reference tables, trailer) to read objects by number
@@ -504,7 +516,7 @@ int pe_pdfw_rewrite(pe_pdfw* w, const pe_crypt* crypt, pe_buf* out);
 int pe_pdf_squash(pe_buf* out, size_t keep);
 
 /* Save writers (document.c calls each: dirty() says whether it has state to write, write() adds
- * its objects). Part 2 adds its writers to pe_writers in document.c. */
+ * its objects). */
 typedef struct pe_writer {
     int (*dirty)(pe_doc* d);
     int (*write)(pe_doc* d, pe_pdfw* w);

@@ -459,6 +459,30 @@ PE_EXPORT int32_t IRS_GetFontInfoAt(int32_t id, uint32_t objNum, void** fontInfo
     return res;
 }
 
+static int resource_font(pe_pdfw* w, int res, int num, char* res_name, size_t res_len);
+
+/* A font dictionary nothing refers to is dropped when PDFium saves a document it read, so a font
+ * added to the document goes into the default resources of its form (made when missing). */
+static int doc_font_resource(pe_pdfw* w, int num)
+{
+    const char *body, *v;
+    size_t len, vlen;
+    char name[16];
+    int root = pe_pdfw_root(w);
+    int acro = root < 0 ? -1 : pe_pdfw_dict_obj(w, root, "/AcroForm", 1);
+    if (acro < 0 || pe_pdfw_get(w, acro, &body, &len) < 0)
+        return -1;
+    if (pe_dict_find(body, len, "/Fields", &v, &vlen) < 0 && pe_pdfw_set(w, acro, "/Fields", "[]") < 0)
+        return -1;
+    return resource_font(w, pe_pdfw_dict_obj(w, acro, "/DR", 1), num, name, sizeof name);
+}
+
+static int edit_reference(pe_doc* d, pe_pdfw* w, void* ctx)
+{
+    (void)d;
+    return doc_font_resource(w, *(int*)ctx);
+}
+
 static int edit_add_standard(pe_doc* d, pe_pdfw* w, void* ctx)
 {
     (void)d;
@@ -471,7 +495,7 @@ static int edit_add_standard(pe_doc* d, pe_pdfw* w, void* ctx)
     pe_buf_puts(&b, " >>");
     f->num = pe_pdfw_add(w, (const char*)b.data, b.len);
     pe_buf_free(&b);
-    return f->num < 0 ? -1 : 0;
+    return f->num < 0 ? -1 : doc_font_resource(w, f->num);
 }
 
 /* A font dictionary of the standard font (PDFium's stock fonts have none of their own). */
@@ -514,12 +538,13 @@ PE_EXPORT int32_t IRS_AddFontViaBytes(int32_t id, const uint8_t* fontData, uint3
         return pe_fail("the font data could not be loaded");
     if (loaded_font_out(d, font, fontInfo) < 0)
         return -1;
-    font_entry* e = table_entry(d, (int)g_info.ObjNum, 1);
+    int num = (int)g_info.ObjNum;
+    font_entry* e = table_entry(d, num, 1);
     if (e && !e->data && (e->data = malloc(size))) {
         memcpy(e->data, fontData, size);
         e->len = size;
     }
-    return 0;
+    return pe_doc_edit(d, edit_reference, &num);
 }
 
 static unsigned char* read_file(const char* path, size_t* len)
@@ -828,17 +853,34 @@ static int edit_remove(pe_doc* d, pe_pdfw* w, void* ctx)
     return r;
 }
 
-static int edit_page_resource(pe_doc* d, pe_pdfw* w, void* ctx)
+/* Puts font object num into the resources dictionary res's fonts under a new name (written to
+ * res_name). */
+static int resource_font(pe_pdfw* w, int res, int num, char* res_name, size_t res_len)
 {
-    font_edit* e = ctx;
-    font_rec f;
-    if (edit_font(w, e, &f) < 0)
+    const char *body, *v;
+    size_t len, vlen;
+    int fonts = res > 0 ? pe_pdfw_dict_obj(w, res, "/Font", 1) : -1;
+    if (fonts < 0 || pe_pdfw_get(w, fonts, &body, &len) < 0)
         return -1;
-    free(f.name);
+    for (int i = 1;; i++) {
+        char key[16];
+        snprintf(key, sizeof key, "/IRF%d", i);
+        if (pe_dict_find(body, len, key, &v, &vlen) == 0 && pe_value_ref(v, vlen) != num)
+            continue;
+        char ref[32];
+        snprintf(ref, sizeof ref, "%d 0 R", num);
+        snprintf(res_name, res_len, "%s", key + 1);
+        return pe_pdfw_set(w, fonts, key, ref);
+    }
+}
+
+/* Puts font object num into the page's font resources under a new name (written to res_name). */
+static int page_font_resource(pe_doc* d, pe_pdfw* w, int pageIndex, int num, char* res_name, size_t res_len)
+{
     int pages = FPDF_GetPageCount(d->doc);
-    if (e->page < 0 || e->page >= pages)
-        return pe_fail("page index %d out of range (document has %d pages)", e->page, pages);
-    int page = pe_pdfw_page_num(w, e->page);
+    if (pageIndex < 0 || pageIndex >= pages)
+        return pe_fail("page index %d out of range (document has %d pages)", pageIndex, pages);
+    int page = pe_pdfw_page_num(w, pageIndex);
     const char *body, *v;
     size_t len, vlen;
     if (pe_pdfw_get(w, page, &body, &len) < 0)
@@ -862,20 +904,17 @@ static int edit_page_resource(pe_doc* d, pe_pdfw* w, void* ctx)
         if (r < 0)
             return -1;
     }
-    int res = pe_pdfw_dict_obj(w, page, "/Resources", 1);
-    int fonts = res > 0 ? pe_pdfw_dict_obj(w, res, "/Font", 1) : -1;
-    if (fonts < 0 || pe_pdfw_get(w, fonts, &body, &len) < 0)
+    return resource_font(w, pe_pdfw_dict_obj(w, page, "/Resources", 1), num, res_name, res_len);
+}
+
+static int edit_page_resource(pe_doc* d, pe_pdfw* w, void* ctx)
+{
+    font_edit* e = ctx;
+    font_rec f;
+    if (edit_font(w, e, &f) < 0)
         return -1;
-    for (int i = 1;; i++) {
-        char key[16];
-        snprintf(key, sizeof key, "/IRF%d", i);
-        if (pe_dict_find(body, len, key, &v, &vlen) == 0)
-            continue;
-        char ref[32];
-        snprintf(ref, sizeof ref, "%d 0 R", f.num);
-        snprintf(e->res_name, sizeof e->res_name, "%s", key + 1);
-        return pe_pdfw_set(w, fonts, key, ref);
-    }
+    free(f.name);
+    return page_font_resource(d, w, e->page, f.num, e->res_name, sizeof e->res_name);
 }
 
 static int run_edit(int32_t id, pe_edit_fn fn, font_edit* e, uint32_t* out)

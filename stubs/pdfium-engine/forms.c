@@ -606,18 +606,25 @@ static int edit_add_field(pe_doc* d, pe_pdfw* w, void* ctx)
     for (int i = 0; r == 0 && i < f.n; i++)
         if (strcmp(f.f[i].full, name) == 0)
             r = pe_fail("a form field named '%s' already exists", name);
-    int acro = r == 0 ? acroform(w, 0) : -1;
-    if (r == 0 && acro == 0) {   /* a new form, with Helvetica as its default font */
+    int acro = r == 0 ? acroform(w, 1) : -1;
+    int dr = acro > 0 ? pe_pdfw_dict_obj(w, acro, "/DR", 1) : -1;
+    int dr_fonts = dr > 0 ? pe_pdfw_dict_obj(w, dr, "/Font", 1) : -1;
+    const char *ab, *av;
+    size_t alen, avlen;
+    if (r == 0 && (dr_fonts < 0 || pe_pdfw_get(w, acro, &ab, &alen) < 0))
+        r = -1;
+    if (r == 0 && pe_dict_find(ab, alen, "/Fields", &av, &avlen) < 0)
+        r = pe_pdfw_set(w, acro, "/Fields", "[]");
+    if (r == 0 && pe_dict_find(ab, alen, "/DA", &av, &avlen) < 0)
+        r = pe_pdfw_set(w, acro, "/DA", "(/Helv 0 Tf 0 g)");
+    if (r == 0 && pe_pdfw_get(w, dr_fonts, &ab, &alen) == 0 && pe_dict_find(ab, alen, "/Helv", &av, &avlen) < 0) {
+        /* Helvetica as the form's default font */
         static const char font[] = "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding >>";
         int helv = pe_pdfw_add(w, font, sizeof font - 1);
-        char body[160];
-        snprintf(body, sizeof body, "<< /Fields [] /DR << /Font << /Helv %d 0 R >> >> /DA (/Helv 0 Tf 0 g) >>", helv);
-        acro = pe_pdfw_add(w, body, strlen(body));
-        snprintf(body, sizeof body, "%d 0 R", acro);
-        if (helv < 0 || acro < 0 || pe_pdfw_set(w, pe_pdfw_root(w), "/AcroForm", body) < 0)
-            r = -1;
+        char ref[32];
+        snprintf(ref, sizeof ref, "%d 0 R", helv);
+        r = helv < 0 ? -1 : pe_pdfw_set(w, dr_fonts, "/Helv", ref);
     }
-    r = acro < 0 ? -1 : r;
 
     pe_buf keys = { 0 };
     if (r == 0) {
