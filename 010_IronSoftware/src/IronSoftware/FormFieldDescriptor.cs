@@ -77,6 +77,8 @@ namespace IronSoftware
             this.ObjType = value.ObjType;
             this.Name = value.Name;
             this.Value = value.Value;
+            this.MaxLength = value.MaxLength;
+            this.RichText = value.RichText;
         }
         /// <summary>
         /// Reads a native FormFieldStruct; every string is trimmed, and a null string pointer
@@ -94,6 +96,8 @@ namespace IronSoftware
             this.FullName = StringMarshaler.PointerToString(fs.FullName, fs.FullNameLength)?.Trim();
             this.ObjType = StringMarshaler.PointerToString(fs.ObjType, fs.ObjTypeLength)?.Trim();
             this.Value = StringMarshaler.PointerToString(fs.Value, fs.ValueLength)?.Trim();
+            this.MaxLength = fs.MaxLen;
+            this.RichText = StringMarshaler.PointerToString(fs.RichTextValue, fs.RichTextValueLength)?.Trim();
 
             // Choices arrive as two parallel native arrays, one of string pointers and one of
             // their lengths, both ChoiceCount long; a count of zero leaves Choices empty.
