@@ -152,17 +152,36 @@ PE_EXPORT int32_t RenderPageBitmap(int32_t id, int32_t pageIndex, int32_t width,
     return r;
 }
 
-static FPDF_PAGEOBJECT nth_image(FPDF_PAGE page, int n, int* count)
+int FPDFFormObj_CountObjects(FPDF_PAGEOBJECT form);
+FPDF_PAGEOBJECT FPDFFormObj_GetObject(FPDF_PAGEOBJECT form, unsigned long index);
+
+/* Images of the page or of a form object on it (DrawImages places its image in one), in content
+ * order; *within is set to the matrix from the found image's form space to the page. */
+static void find_images(FPDF_PAGE page, FPDF_PAGEOBJECT form, FS_MATRIX m, int n, int* k, FPDF_PAGEOBJECT* found,
+                        FS_MATRIX* within)
 {
-    int total = FPDFPage_CountObjects(page), k = 0;
-    FPDF_PAGEOBJECT found = NULL;
+    int total = form ? FPDFFormObj_CountObjects(form) : FPDFPage_CountObjects(page);
     for (int i = 0; i < total; i++) {
-        FPDF_PAGEOBJECT obj = FPDFPage_GetObject(page, i);
-        if (FPDFPageObj_GetType(obj) != FPDF_PAGEOBJ_IMAGE)
-            continue;
-        if (k++ == n)
-            found = obj;
+        FPDF_PAGEOBJECT obj = form ? FPDFFormObj_GetObject(form, (unsigned long)i) : FPDFPage_GetObject(page, i);
+        int type = FPDFPageObj_GetType(obj);
+        FS_MATRIX f;
+        if (type == FPDF_PAGEOBJ_FORM && FPDFPageObj_GetMatrix(obj, &f)) {
+            FS_MATRIX t = { f.a * m.a + f.b * m.c, f.a * m.b + f.b * m.d, f.c * m.a + f.d * m.c,
+                            f.c * m.b + f.d * m.d, f.e * m.a + f.f * m.c + m.e, f.e * m.b + f.f * m.d + m.f };
+            find_images(page, obj, t, n, k, found, within);
+        } else if (type == FPDF_PAGEOBJ_IMAGE && (*k)++ == n) {
+            *found = obj;
+            *within = m;
+        }
     }
+}
+
+static FPDF_PAGEOBJECT nth_image(FPDF_PAGE page, int n, int* count, FS_MATRIX* within)
+{
+    int k = 0;
+    FPDF_PAGEOBJECT found = NULL;
+    FS_MATRIX identity = { 1, 0, 0, 1, 0, 0 }, m = identity;
+    find_images(page, NULL, identity, n, &k, &found, within ? within : &m);
     if (count)
         *count = k;
     return found;
@@ -176,7 +195,7 @@ PE_EXPORT int32_t GetPageImageCount(int32_t id, int32_t pageIndex)
     if (!page)
         return -1;
     int count;
-    nth_image(page, -1, &count);
+    nth_image(page, -1, &count, NULL);
     FPDF_ClosePage(page);
     return count;
 }
@@ -194,17 +213,25 @@ PE_EXPORT int32_t GetPageImage(int32_t id, int32_t pageIndex, int32_t imageIndex
     if (!page)
         return -1;
     int count;
-    FPDF_PAGEOBJECT obj = nth_image(page, imageIndex, &count);
+    FS_MATRIX m;
+    FPDF_PAGEOBJECT obj = nth_image(page, imageIndex, &count, &m);
     if (!obj) {
         FPDF_ClosePage(page);
         return pe_fail("image index %d out of range (page %d has %d images)", imageIndex, pageIndex, count);
     }
     float l, b, r, t;
     if (FPDFPageObj_GetBounds(obj, &l, &b, &r, &t)) {
-        *left = l;
-        *bottom = b;
-        *right = r;
-        *top = t;
+        /* the box of the image's corners on the page */
+        float xs[4] = { l, r, l, r }, ys[4] = { b, b, t, t };
+        *left = *bottom = 1e30;
+        *right = *top = -1e30;
+        for (int i = 0; i < 4; i++) {
+            double x = m.a * xs[i] + m.c * ys[i] + m.e, y = m.b * xs[i] + m.d * ys[i] + m.f;
+            *left = x < *left ? x : *left;
+            *right = x > *right ? x : *right;
+            *bottom = y < *bottom ? y : *bottom;
+            *top = y > *top ? y : *top;
+        }
     }
     FPDF_BITMAP bmp = options == 1 ? FPDFImageObj_GetRenderedBitmap(d->doc, page, obj) : FPDFImageObj_GetBitmap(obj);
     int res = bmp ? bitmap_out(bmp, 0, bytes) : pe_fail("unsupported bpp value: image %d could not be decoded", imageIndex);

@@ -7,6 +7,7 @@ using SixLabors.ImageSharp.Formats.Jpeg;
 using SixLabors.ImageSharp.Formats.Png;
 using SixLabors.ImageSharp.Formats.Tiff;
 using SixLabors.ImageSharp.PixelFormats;
+using SixLabors.ImageSharp.Processing;
 
 namespace IronSoftware.Drawing
 {
@@ -59,15 +60,18 @@ namespace IronSoftware.Drawing
         }
 
         /// <summary>
-        /// One TIFF image holding the images as its frames, in order.
+        /// One TIFF image holding the images as its frames, in order. Frames share one size, so
+        /// each image is centred unscaled on a white canvas of the largest width and height.
         /// </summary>
         public static AnyBitmap CreateMultiFrameTiff(IEnumerable<AnyBitmap> images)
         {
-            var frames = images.ToList();
-            var tiff = frames[0]._image.Clone();
+            var list = images.ToList();
+            var size = new Size(list.Max(i => i.Width), list.Max(i => i.Height));
+            var frames = list.Select(i => i._image.Clone(x => x.Resize(new ResizeOptions { Size = size, Mode = ResizeMode.BoxPad, PadColor = SixLabors.ImageSharp.Color.White }))).ToList();
+            var tiff = frames[0];
             foreach (var frame in frames.Skip(1))
             {
-                tiff.Frames.AddFrame(frame._image.Frames.RootFrame);
+                tiff.Frames.AddFrame(frame.Frames.RootFrame);
             }
             return new AnyBitmap(tiff, TiffFormat.Instance);
         }

@@ -60,9 +60,9 @@ namespace ObviLia.Tests.Engine
                               new List<double> { 300, 0, 0 }, new List<double> { 20, 100, 100 }, new List<double> { 10, 100, 100 });
 
             id = Reopen(id);
-            var image = Client.GetPageImages(id, new[] { 0 }, PdfImageExtractionOptions.GetBitmap, out var rects, out _).Single();
+            var image = Client.GetPageImages(id, new[] { 0 }, PdfImageExtractionOptions.GetBitmap, out var rects, out _)[0];
             Assert.Equal((255, 0, 0, 0, 0, 255), (image[0, 0].R, image[0, 0].G, image[0, 0].B, image[1, 0].R, image[1, 0].G, image[1, 0].B));
-            Assert.Equal((10f, 20f), (rects[0].X, rects[0].Y));
+            Assert.Equal((2, 10f, 20f, 300f, 300f), (rects.Count, rects[0].X, rects[0].Y, rects[1].X, rects[1].Y));
             var page = Render(id, 1);
             Assert.Equal(new Rgba32(255, 0, 0), page[20, 792 - 50]);
             Assert.Equal(new Rgba32(0, 0, 255), page[280, 792 - 50]);
