@@ -23,7 +23,7 @@ public class LicenseKey
   /// <summary>
   /// The data the key carries. It is signed by the key's issuer, and the key that verifies that
   /// signature is not part of this code (none may be made), so no key's data can be trusted and
-  /// none is read: this is null for every key, and the members below describe no key.
+  /// none is read: this is null for every key, and the members below fall back to their defaults.
   /// </summary>
   public KeyData Decode()
   {
@@ -32,7 +32,11 @@ public class LicenseKey
 
   public bool CanToggleApiUsageTracking => Decode()?.CanToggleApiUsageTracking ?? false;
 
-  public bool IsApiUsageTrackable => Decode()?.IsApiUsageTrackable ?? false;
+  /// <summary>
+  /// Usage is counted unless the key's data says otherwise; whether anything is counted and sent
+  /// at all is the user's setting (Installation.SendAnonymousAnalyticsAndCrashData).
+  /// </summary>
+  public bool IsApiUsageTrackable => Decode()?.IsApiUsageTrackable ?? true;
 
   public bool IsDevSeatTrackable => Decode()?.IsDevSeatTrackable ?? false;
 
