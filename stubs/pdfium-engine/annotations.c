@@ -65,7 +65,7 @@ PE_EXPORT int32_t GetAnnotationCount(int32_t id, int32_t pageIndex)
 }
 
 static int add_annotation(int id, int pageIndex, int subtype, int x, int y, int width, int height,
-                          FPDF_ANNOTATION* out, FPDF_PAGE* page_out, pe_doc** dp)
+                          FPDF_ANNOTATION* out, FPDF_PAGE* page_out)
 {
     pe_doc* d = pe_doc_get(id);
     FPDF_PAGE page = d ? pe_page(d, pageIndex) : NULL;
@@ -84,8 +84,6 @@ static int add_annotation(int id, int pageIndex, int subtype, int x, int y, int 
     FPDFAnnot_SetRect(a, &rect);
     *out = a;
     *page_out = page;
-    if (dp)
-        *dp = d;
     return 0;
 }
 
@@ -97,7 +95,7 @@ PE_EXPORT int32_t AddTextAnnotation(int32_t id, int32_t pageIndex, const char* n
     PE_GUARD;
     FPDF_ANNOTATION a;
     FPDF_PAGE page;
-    if (add_annotation(id, pageIndex, free_ ? FPDF_ANNOT_FREETEXT : FPDF_ANNOT_TEXT, x, y, width, height, &a, &page, NULL) < 0)
+    if (add_annotation(id, pageIndex, free_ ? FPDF_ANNOT_FREETEXT : FPDF_ANNOT_TEXT, x, y, width, height, &a, &page) < 0)
         return -1;
     set_value(a, "T", name);
     set_value(a, "Contents", contents);
@@ -116,7 +114,7 @@ PE_EXPORT int32_t AddLinkAnnotation(int32_t id, int32_t pageIndex, const char* n
     PE_GUARD;
     FPDF_ANNOTATION a;
     FPDF_PAGE page;
-    if (add_annotation(id, pageIndex, FPDF_ANNOT_LINK, x, y, width, height, &a, &page, NULL) < 0)
+    if (add_annotation(id, pageIndex, FPDF_ANNOT_LINK, x, y, width, height, &a, &page) < 0)
         return -1;
     int ok = FPDFAnnot_SetURI(a, url ? url : "");
     set_value(a, "NM", name);

@@ -394,11 +394,5 @@ int pe_outline_write(pe_doc* d, pe_pdfw* w)
         free(nums);
         snprintf(ref, sizeof ref, "%d 0 R", top);
     }
-    size_t len;
-    char* cat2 = pe_dict_set(cat, cat_len, "/Outlines", total > 0 ? ref : NULL, &len);
-    if (!cat2)
-        return pe_fail("the catalog could not be read");
-    pe_pdfw_put(w, root, cat2, len);
-    free(cat2);
-    return r;
+    return pe_pdfw_set(w, root, "/Outlines", total > 0 ? ref : NULL) < 0 ? -1 : r;
 }

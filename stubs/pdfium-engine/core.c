@@ -238,9 +238,12 @@ pe_doc* pe_doc_get(int id)
     return g_docs.items[id];
 }
 
-static void doc_slots_free(pe_doc* d)
+/* Frees the slots in mask (bits 1 << slot). */
+static void doc_slots_free(pe_doc* d, unsigned mask)
 {
     for (int i = 0; i < PE_SLOT_COUNT; i++) {
+        if (!(mask & (1u << i)))
+            continue;
         if (d->slot[i] && d->slot_free[i])
             d->slot_free[i](d->slot[i]);
         else
@@ -253,7 +256,7 @@ static void doc_slots_free(pe_doc* d)
 /* Slots go first: some hold PDFium handles of the document (fonts). */
 static void doc_destroy(pe_doc* d)
 {
-    doc_slots_free(d);
+    doc_slots_free(d, ~0u);
     if (d->doc)
         FPDF_CloseDocument(d->doc);
     free(d->src);
@@ -297,7 +300,7 @@ int pe_doc_reload(pe_doc* d, const unsigned char* data, size_t len, const char* 
         free(copy);
         return pe_fail_pdfium("reopening the PDF document");
     }
-    doc_slots_free(d);
+    doc_slots_free(d, ~0u);
     FPDF_CloseDocument(d->doc);
     free(d->src);
     free(d->password);
@@ -320,15 +323,7 @@ int pe_doc_swap(pe_doc* d, const unsigned char* data, size_t len, unsigned drop_
         free(copy);
         return pe_fail_pdfium("reopening the edited PDF document");
     }
-    for (int i = 0; i < PE_SLOT_COUNT; i++)
-        if (drop_mask & (1u << i) && d->slot[i]) {
-            if (d->slot_free[i])
-                d->slot_free[i](d->slot[i]);
-            else
-                free(d->slot[i]);
-            d->slot[i] = NULL;
-            d->slot_free[i] = NULL;
-        }
+    doc_slots_free(d, drop_mask);
     FPDF_CloseDocument(d->doc);
     free(d->src);
     d->doc = doc;
@@ -362,6 +357,13 @@ FPDF_PAGE pe_page(pe_doc* d, int index)
     if (!page)
         pe_fail_pdfium("loading the page");
     return page;
+}
+
+int pe_page_finish(FPDF_PAGE page)
+{
+    int ok = FPDFPage_GenerateContent(page);
+    FPDF_ClosePage(page);
+    return ok ? 0 : pe_fail("writing the page content failed");
 }
 
 PE_EXPORT int32_t IncrementReference(int32_t id)

@@ -43,11 +43,9 @@ static int doc_write(pe_doc* d, int incremental, const pe_crypt* crypt, int set_
         crypt = pe_security_crypt(d);
     int encrypted = FPDF_GetSecurityHandlerRevision(d->doc) != -1;
     pe_buf full = { 0 };
-    pe_pdf base = { 0 };
+    pe_pdf base;
     pe_pdfw w;
-    int r = pe_save_pdfium(d->doc, encrypted ? FPDF_REMOVE_SECURITY : FPDF_NO_INCREMENTAL, &full);
-    if (r == 0)
-        r = pe_pdf_parse(&base, full.data, full.len);
+    int r = pe_doc_parse(d, &full, &base);
     pe_pdfw_init(&w, &base);
     /* An incremental save appends to PDFium's own incremental save; new objects number after it. */
     int append = incremental && (!encrypted || crypt);
@@ -124,18 +122,25 @@ PE_EXPORT int32_t OpenDocumentFromBytes(const void* data, int32_t size, const ch
     return pe_doc_open(data, (size_t)size, password, trackChanges);
 }
 
-PE_EXPORT int32_t OpenDocumentFromPath(const char* path, const char* password, int32_t trackChanges)
+int pe_read_file(const char* path, pe_buf* out)
 {
-    PE_GUARD;
     FILE* f = fopen(path ? path : "", "rb");
     if (!f)
         return pe_fail("cannot open file '%s'", path ? path : "");
-    pe_buf b = { 0 };
     char chunk[65536];
     size_t n;
     while ((n = fread(chunk, 1, sizeof chunk, f)) > 0)
-        pe_buf_put(&b, chunk, n);
+        pe_buf_put(out, chunk, n);
     fclose(f);
+    return 0;
+}
+
+PE_EXPORT int32_t OpenDocumentFromPath(const char* path, const char* password, int32_t trackChanges)
+{
+    PE_GUARD;
+    pe_buf b = { 0 };
+    if (pe_read_file(path, &b) < 0)
+        return -1;
     int id = pe_doc_open(b.data, b.len, password, trackChanges);
     pe_buf_free(&b);
     return id;

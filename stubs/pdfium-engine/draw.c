@@ -74,13 +74,6 @@ static double size_or(double desired, double pixels)
     return desired > 0 ? desired : pixels;
 }
 
-static int finish_page(FPDF_PAGE page)
-{
-    int ok = FPDFPage_GenerateContent(page);
-    FPDF_ClosePage(page);
-    return ok ? 0 : pe_fail("writing the page content failed");
-}
-
 /* Draws the image with its lower left corner at x, y (points), desiredWidth x desiredHeight. */
 PE_EXPORT int32_t DrawImage(int32_t id, int32_t pageIndex, const void* data, int32_t dataLength, double x, double y,
                             double width, double height, double desiredWidth, double desiredHeight, int32_t bytesPerPixel)
@@ -103,7 +96,7 @@ PE_EXPORT int32_t DrawImage(int32_t id, int32_t pageIndex, const void* data, int
     FPDFBitmap_Destroy(bmp);
     FPDFImageObj_SetMatrix(obj, size_or(desiredWidth, width), 0, 0, size_or(desiredHeight, height), x, y);
     FPDFPage_InsertObject(page, obj);
-    return finish_page(page);
+    return pe_page_finish(page);
 }
 
 /* Stamps one image count times (page, x, y, size from the parallel arrays). The image is stored
@@ -154,7 +147,7 @@ PE_EXPORT int32_t DrawImages(int32_t id, int32_t count, const int32_t* pageIndic
     FPDF_PAGE page = NULL;
     for (int i = 0; i < count && r == 0; i++) {
         if (pageIndices[i] != current) {
-            if (page && (r = finish_page(page)) < 0) {
+            if (page && (r = pe_page_finish(page)) < 0) {
                 page = NULL;
                 break;
             }
@@ -174,7 +167,7 @@ PE_EXPORT int32_t DrawImages(int32_t id, int32_t count, const int32_t* pageIndic
     }
     if (page) {
         if (r == 0)
-            r = finish_page(page);
+            r = pe_page_finish(page);
         else
             FPDF_ClosePage(page);
     }
@@ -195,7 +188,7 @@ static int insert_path(int32_t id, int32_t pageIndex, FPDF_PAGEOBJECT path)
         return -1;
     }
     FPDFPage_InsertObject(page, path);
-    return finish_page(page);
+    return pe_page_finish(page);
 }
 
 /* Returns 1. */
@@ -250,7 +243,7 @@ PE_EXPORT int32_t DrawDividerLine(int32_t id, int32_t pageIndex, double height, 
     FPDFPageObj_SetStrokeWidth(path, 1);
     FPDFPath_SetDrawMode(path, 0, 1);
     FPDFPage_InsertObject(page, path);
-    return finish_page(page);
+    return pe_page_finish(page);
 }
 
 /* A path object of the struct's segments (three BezierTo segments make one curve), fill mode,

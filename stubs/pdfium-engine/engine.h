@@ -41,8 +41,8 @@
  *    Job results (the "jobs" collection): pe_job_add(bytes) -> job id, pe_job_get(id, &data, &len).
  *
  *  Pages
- *    pe_page(d, index) loads a page or fails with "page index out of range"; close with FPDF_ClosePage
- *    (FPDFPage_GenerateContent first when page objects changed). Page objects are addressed as
+ *    pe_page(d, index) loads a page or fails with "page index out of range"; close with FPDF_ClosePage,
+ *    or with pe_page_finish (FPDFPage_GenerateContent first) when page objects changed. Page objects are addressed as
  *    ObjNum = 1-based index in the page's object list (FPDFPage_GetObject(page, ObjNum - 1)), as
  *    GetTextInfo hands them out.
  *
@@ -436,6 +436,8 @@ int pe_job_add(const void* data, size_t len);                              /* co
 int pe_job_get(int id, const unsigned char** data, size_t* len);
 void* pe_slot_peek(pe_doc* d, int slot);
 FPDF_PAGE pe_page(pe_doc* d, int index);
+int pe_page_finish(FPDF_PAGE page);                 /* writes the page content, closes the page */
+int pe_read_file(const char* path, pe_buf* out);    /* document.c: the whole file appended to out */
 
 int pe_save_pdfium(FPDF_DOCUMENT doc, FPDF_DWORD flags, pe_buf* out);
 int pe_doc_save(pe_doc* d, int incremental, pe_buf* out);
@@ -475,6 +477,7 @@ const char* pe_skip_ws(const char* s, const char* e);
 const char* pe_skip_obj(const char* s, const char* e);
 int pe_dict_find(const char* d, size_t n, const char* key, const char** v, size_t* vlen);
 int pe_dict_ref(const char* d, size_t n, const char* key);                 /* "n g R" -> n, else -1 */
+int pe_value_ref(const char* v, size_t vlen);                              /* "n g R" -> n, else -1 */
 char* pe_dict_set(const char* d, size_t n, const char* key, const char* value, size_t* out_len);
 typedef int (*pe_dict_fn)(const char* key, size_t klen, const char* v, size_t vlen, void* ctx);
 int pe_dict_each(const char* d, size_t n, pe_dict_fn fn, void* ctx);      /* top-level entries */
@@ -524,7 +527,6 @@ typedef struct pe_writer {
 
 /* ---------------------------------------------------------------- object editing (objects.c) */
 
-int pe_value_ref(const char* v, size_t vlen);                              /* "n g R" -> n, else -1 */
 /* The value of key in dictionary d, following a reference to its object; -1 when absent. */
 int pe_pdfw_value(pe_pdfw* w, const char* d, size_t n, const char* key, const char** v, size_t* vlen);
 long pe_dict_long(pe_pdfw* w, const char* d, size_t n, const char* key, long fallback);
@@ -550,6 +552,10 @@ void pe_fonts_release(pe_doc* d);               /* fonts.c: closes the font hand
 void pe_signatures_patch(pe_doc* d, pe_buf* out); /* signatures.c: byte ranges into saved bytes */
 /* fonts.c: a text object in font object objnum, else in the standard font name stands for. */
 FPDF_PAGEOBJECT pe_font_text(pe_doc* d, uint32_t objnum, const char* name, float size);
+/* text.c: sets obj's text, colour (RGBA, may be NULL) and placement, puts it on the page and
+ * finishes the page (pe_page_finish). */
+int pe_text_draw(FPDF_PAGE page, FPDF_PAGEOBJECT obj, const char* text, double x, double y, const uint8_t* color,
+                 double scale, double rotation);
 int pe_png(FPDF_BITMAP bmp, int rgba_order, pe_buf* out);      /* images.c: bitmap -> PNG file */
 FPDF_PAGEOBJECT pe_path_make(const pe_path_object* p);         /* draw.c: path object of the struct */
 

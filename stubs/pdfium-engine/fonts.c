@@ -7,7 +7,6 @@
  */
 #include "engine.h"
 
-#include <math.h>
 #include <regex.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -483,16 +482,22 @@ static int edit_reference(pe_doc* d, pe_pdfw* w, void* ctx)
     return doc_font_resource(w, *(int*)ctx);
 }
 
+/* The font dictionary of a standard font. */
+static void standard_dict(pe_buf* b, const char* name)
+{
+    pe_buf_puts(b, "<< /Type /Font /Subtype /Type1 /BaseFont ");
+    pe_buf_pdf_name(b, name);
+    if (strcmp(name, "Symbol") && strcmp(name, "ZapfDingbats"))
+        pe_buf_puts(b, " /Encoding /WinAnsiEncoding");
+    pe_buf_puts(b, " >>");
+}
+
 static int edit_add_standard(pe_doc* d, pe_pdfw* w, void* ctx)
 {
     (void)d;
     font_rec* f = ctx;
     pe_buf b = { 0 };
-    pe_buf_puts(&b, "<< /Type /Font /Subtype /Type1 /BaseFont ");
-    pe_buf_pdf_name(&b, f->name);
-    if (strcmp(f->name, "Symbol") && strcmp(f->name, "ZapfDingbats"))
-        pe_buf_puts(&b, " /Encoding /WinAnsiEncoding");
-    pe_buf_puts(&b, " >>");
+    standard_dict(&b, f->name);
     f->num = pe_pdfw_add(w, (const char*)b.data, b.len);
     pe_buf_free(&b);
     return f->num < 0 ? -1 : doc_font_resource(w, f->num);
@@ -547,34 +552,16 @@ PE_EXPORT int32_t IRS_AddFontViaBytes(int32_t id, const uint8_t* fontData, uint3
     return pe_doc_edit(d, edit_reference, &num);
 }
 
-static unsigned char* read_file(const char* path, size_t* len)
-{
-    FILE* f = fopen(path ? path : "", "rb");
-    if (!f) {
-        pe_fail("cannot open file '%s'", path ? path : "");
-        return NULL;
-    }
-    pe_buf b = { 0 };
-    char chunk[65536];
-    size_t n;
-    while ((n = fread(chunk, 1, sizeof chunk, f)) > 0)
-        pe_buf_put(&b, chunk, n);
-    fclose(f);
-    *len = b.len;
-    return b.data;
-}
-
 PE_EXPORT int32_t IRS_AddFontViaFilePath(int32_t id, const char* fontFilePath, void** fontInfo)
 {
     PE_GUARD;
-    size_t len = 0;
-    unsigned char* data = read_file(fontFilePath, &len);
-    if (!data) {
+    pe_buf b = { 0 };
+    if (pe_read_file(fontFilePath, &b) < 0 || !b.data) {
         *fontInfo = NULL;
         return -1;
     }
-    int r = IRS_AddFontViaBytes(id, data, (uint32_t)len, fontInfo);
-    free(data);
+    int r = IRS_AddFontViaBytes(id, b.data, (uint32_t)b.len, fontInfo);
+    pe_buf_free(&b);
     return r;
 }
 
@@ -669,17 +656,7 @@ PE_EXPORT int32_t IRS_DrawTextViaFontInfo(int32_t id, int32_t page_index, const 
         FPDF_ClosePage(page);
         return -1;
     }
-    uint16_t* u = pe_u16(text);
-    FPDFText_SetText(obj, u);
-    free(u);
-    if (color)
-        FPDFPageObj_SetFillColor(obj, color[0], color[1], color[2], color[3]);
-    double s = scale > 0 ? scale : 1, a = rotation * M_PI / 180;
-    FPDFPageObj_Transform(obj, s * cos(a), s * sin(a), -s * sin(a), s * cos(a), x, y);
-    FPDFPage_InsertObject(page, obj);
-    int ok = FPDFPage_GenerateContent(page);
-    FPDF_ClosePage(page);
-    return ok ? 0 : pe_fail("writing the page content failed");
+    return pe_text_draw(page, obj, text, x, y, color, scale, rotation);
 }
 
 /* ---------------------------------------------------------------- exports: edits */
@@ -783,11 +760,7 @@ static int edit_replace(pe_doc* d, pe_pdfw* w, void* ctx)
     int r;
     if (e->standard) {
         pe_buf b = { 0 };
-        pe_buf_puts(&b, "<< /Type /Font /Subtype /Type1 /BaseFont ");
-        pe_buf_pdf_name(&b, e->standard);
-        if (strcmp(e->standard, "Symbol") && strcmp(e->standard, "ZapfDingbats"))
-            pe_buf_puts(&b, " /Encoding /WinAnsiEncoding");
-        pe_buf_puts(&b, " >>");
+        standard_dict(&b, e->standard);
         r = pe_pdfw_put(w, f.num, (const char*)b.data, b.len) < 0 ? -1 : 0;
         pe_buf_free(&b);
     } else {
@@ -1001,14 +974,13 @@ PE_EXPORT int32_t IRS_ReplaceFontAutoViaFilePath(int32_t id, uint32_t objNum, co
                                                  int32_t replacingFontType, uint32_t* replacedObjNum)
 {
     PE_GUARD;
-    size_t len = 0;
-    unsigned char* data = read_file(fontFilePath, &len);
-    if (!data) {
+    pe_buf b = { 0 };
+    if (pe_read_file(fontFilePath, &b) < 0 || !b.data) {
         *replacedObjNum = 0;
         return -1;
     }
-    int r = IRS_ReplaceFontAutoViaBytes(id, objNum, data, (uint32_t)len, replacingFontType, replacedObjNum);
-    free(data);
+    int r = IRS_ReplaceFontAutoViaBytes(id, objNum, b.data, (uint32_t)b.len, replacingFontType, replacedObjNum);
+    pe_buf_free(&b);
     return r;
 }
 

@@ -587,6 +587,19 @@ static int widget_entries(pe_pdfw* w, const pe_form_annot* a, const char* ft, in
     return pn;
 }
 
+/* The struct's choices as an array of text strings. */
+static void choices_array(pe_buf* b, const pe_form_field* s)
+{
+    pe_buf_puts(b, "[");
+    for (int i = 0; i < s->ChoiceCount; i++) {
+        char* c = pe_wide_utf8(s->Choices[i], s->ChoiceLengths[i]);
+        pe_buf_puts(b, " ");
+        pe_buf_pdf_text(b, c);
+        free(c);
+    }
+    pe_buf_puts(b, " ]");
+}
+
 static int edit_add_field(pe_doc* d, pe_pdfw* w, void* ctx)
 {
     form_edit* e = ctx;
@@ -646,14 +659,8 @@ static int edit_add_field(pe_doc* d, pe_pdfw* w, void* ctx)
         if (s->MaxLen > 0)
             pe_buf_printf(&keys, " /MaxLen %d", s->MaxLen);
         if (s->ChoiceCount > 0) {
-            pe_buf_puts(&keys, " /Opt [");
-            for (int i = 0; i < s->ChoiceCount; i++) {
-                char* c = pe_wide_utf8(s->Choices[i], s->ChoiceLengths[i]);
-                pe_buf_puts(&keys, " ");
-                pe_buf_pdf_text(&keys, c);
-                free(c);
-            }
-            pe_buf_puts(&keys, " ]");
+            pe_buf_puts(&keys, " /Opt ");
+            choices_array(&keys, s);
         }
     }
     int num = r == 0 ? pe_pdfw_add(w, NULL, 0) : -1;
@@ -887,14 +894,7 @@ static int edit_update_field(pe_doc* d, pe_pdfw* w, void* ctx)
     }
     if (r == 0 && s->ChoiceCount > 0 && strcmp(x->ft, "Ch") == 0) {
         b.len = 0;
-        pe_buf_puts(&b, "[");
-        for (int i = 0; i < s->ChoiceCount; i++) {
-            char* c = pe_wide_utf8(s->Choices[i], s->ChoiceLengths[i]);
-            pe_buf_puts(&b, " ");
-            pe_buf_pdf_text(&b, c);
-            free(c);
-        }
-        pe_buf_puts(&b, " ]");
+        choices_array(&b, s);
         r = pe_pdfw_set(w, x->num, "/Opt", (const char*)b.data);
     }
     if (r == 0 && value && strcmp(value, x->value ? x->value : "") != 0 && strcmp(x->ft, "Sig") != 0 &&

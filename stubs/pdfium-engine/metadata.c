@@ -18,16 +18,20 @@ typedef struct info {
     char** values;
 } info;
 
-static void info_free(void* p)
+static void info_clear(info* m)
 {
-    info* m = p;
     for (int i = 0; i < m->count; i++) {
         free(m->keys[i]);
         free(m->values[i]);
     }
     free(m->keys);
     free(m->values);
-    free(m);
+}
+
+static void info_free(void* p)
+{
+    info_clear(p);
+    free(p);
 }
 
 static int find(info* m, const char* key)
@@ -97,20 +101,9 @@ static int load_key(const char* key, size_t klen, const char* v, size_t vlen, vo
     (void)v;
     (void)vlen;
     load_ctx* c = ctx;
-    char* name = malloc(klen + 1);
+    char* name = pe_pdf_text(key, klen);
     if (!name)
         return -1;
-    size_t k = 0;
-    for (size_t i = 1; i < klen; i++) {   /* drop the slash, decode #xx */
-        if (key[i] == '#' && i + 2 < klen) {
-            char hex[3] = { key[i + 1], key[i + 2], 0 };
-            name[k++] = (char)strtol(hex, NULL, 16);
-            i += 2;
-        } else {
-            name[k++] = key[i];
-        }
-    }
-    name[k] = 0;
     meta_ctx mc = { c->d->doc, name };
     char* value = pe_get_utf8(meta_getter, &mc);
     set(c->m, name, value ? value : "");
@@ -131,10 +124,8 @@ static info* get_info(pe_doc* d)
         return NULL;
     }
     pe_buf full = { 0 };
-    pe_pdf p = { 0 };
-    int encrypted = FPDF_GetSecurityHandlerRevision(d->doc) != -1;
-    if (pe_save_pdfium(d->doc, encrypted ? FPDF_REMOVE_SECURITY : FPDF_NO_INCREMENTAL, &full) == 0 &&
-        pe_pdf_parse(&p, full.data, full.len) == 0) {
+    pe_pdf p;
+    if (pe_doc_parse(d, &full, &p) == 0) {
         int num = pe_pdf_trailer_ref(&p, "/Info");
         const char* body;
         size_t len;
@@ -259,12 +250,7 @@ PE_EXPORT int32_t SetMetadataDict(int32_t id, const char* dictionary)
         char* kv = strstr(pair, KV_SEP);
         if (!kv) {
             free(pair);
-            for (int i = 0; i < fresh.count; i++) {
-                free(fresh.keys[i]);
-                free(fresh.values[i]);
-            }
-            free(fresh.keys);
-            free(fresh.values);
+            info_clear(&fresh);
             return pe_fail("metadata entry without a value separator");
         }
         *kv = 0;
@@ -275,16 +261,8 @@ PE_EXPORT int32_t SetMetadataDict(int32_t id, const char* dictionary)
         if (end)
             s += strlen(PAIR_SEP);
     }
-    for (int i = 0; i < m->count; i++) {
-        free(m->keys[i]);
-        free(m->values[i]);
-    }
-    free(m->keys);
-    free(m->values);
-    m->keys = fresh.keys;
-    m->values = fresh.values;
-    m->count = fresh.count;
-    m->cap = fresh.cap;
+    info_clear(m);
+    *m = fresh;
     m->dirty = 1;
     return 0;
 }
@@ -295,17 +273,6 @@ int pe_info_dirty(pe_doc* d)
 {
     info* m = pe_slot_peek(d, PE_SLOT_INFO);
     return m && m->dirty;
-}
-
-static void put_name(pe_buf* b, const char* key)
-{
-    pe_buf_puts(b, "/");
-    for (const unsigned char* p = (const unsigned char*)key; *p; p++) {
-        if (*p > 0x20 && *p < 0x7F && !strchr("#/()<>[]{}%", *p))
-            pe_buf_put(b, p, 1);
-        else
-            pe_buf_printf(b, "#%02X", *p);
-    }
 }
 
 int pe_info_write(pe_doc* d, pe_pdfw* w)
@@ -319,7 +286,7 @@ int pe_info_write(pe_doc* d, pe_pdfw* w)
     pe_buf_puts(&b, "<<");
     for (int i = 0; i < m->count; i++) {
         pe_buf_puts(&b, " ");
-        put_name(&b, m->keys[i]);
+        pe_buf_pdf_name(&b, m->keys[i]);
         pe_buf_puts(&b, " ");
         pe_buf_pdf_text(&b, m->values[i]);
     }

@@ -10,28 +10,11 @@
 #include <stdlib.h>
 #include <string.h>
 
-static int parse_ref(const char* v, size_t n)
-{
-    char tmp[40];
-    if (!v || n == 0 || n >= sizeof tmp)
-        return -1;
-    memcpy(tmp, v, n);
-    tmp[n] = 0;
-    int num, gen;
-    char r;
-    return sscanf(tmp, "%d %d %c", &num, &gen, &r) == 3 && r == 'R' ? num : -1;
-}
-
-int pe_value_ref(const char* v, size_t vlen)
-{
-    return parse_ref(v, vlen);
-}
-
 int pe_pdfw_value(pe_pdfw* w, const char* d, size_t n, const char* key, const char** v, size_t* vlen)
 {
     if (!d || pe_dict_find(d, n, key, v, vlen) < 0)
         return -1;
-    int ref = parse_ref(*v, *vlen);
+    int ref = pe_value_ref(*v, *vlen);
     if (ref > 0) {
         const char* body;
         size_t len;
@@ -142,7 +125,7 @@ int pe_ref_array(const char* v, size_t vlen, int** nums)
         const char* n = pe_skip_obj(s, e);
         if (n == s)
             break;
-        int ref = parse_ref(s, (size_t)(n - s));
+        int ref = pe_value_ref(s, (size_t)(n - s));
         if (ref > 0) {
             if (count == cap) {
                 cap = cap ? cap * 2 : 8;
@@ -195,9 +178,8 @@ int pe_pdfw_array_ref(pe_pdfw* w, int num, const char* key, int add, int remove)
         return -1;
     const char* v = NULL;
     size_t vlen = 0;
-    int target = num;
     if (pe_dict_find(body, len, key, &v, &vlen) == 0) {
-        int ref = parse_ref(v, vlen);
+        int ref = pe_value_ref(v, vlen);
         if (ref > 0) {   /* an array object of its own */
             const char* ab;
             size_t alen;
@@ -212,7 +194,7 @@ int pe_pdfw_array_ref(pe_pdfw* w, int num, const char* key, int add, int remove)
     }
     pe_buf b = { 0 };
     ref_array_text(&b, v, vlen, add, remove);
-    int r = pe_pdfw_set(w, target, key, (const char*)b.data);
+    int r = pe_pdfw_set(w, num, key, (const char*)b.data);
     pe_buf_free(&b);
     return r;
 }
@@ -253,7 +235,7 @@ int pe_pdfw_dict_obj(pe_pdfw* w, int num, const char* key, int make)
     const char* v;
     size_t vlen;
     if (pe_dict_find(body, len, key, &v, &vlen) == 0) {
-        int ref = parse_ref(v, vlen);
+        int ref = pe_value_ref(v, vlen);
         if (ref > 0)
             return ref;
         if (vlen >= 2 && v[0] == '<' && v[1] == '<')

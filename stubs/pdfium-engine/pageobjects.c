@@ -217,9 +217,7 @@ static FPDF_PAGEOBJECT find_object(int32_t id, uint32_t pageIndex, uint32_t objN
 
 static int finish(page_ref* p)
 {
-    int ok = FPDFPage_GenerateContent(p->page);
-    FPDF_ClosePage(p->page);
-    return ok ? 1 : pe_fail("writing the page content failed");
+    return pe_page_finish(p->page) < 0 ? -1 : 1;
 }
 
 static int remove_object(int32_t id, uint32_t pageIndex, uint32_t objNum, int type)
@@ -450,9 +448,7 @@ static int merge_page(int32_t srcId, int32_t srcPg, int32_t dstId, int32_t dstPg
     }
     if (from)
         FPDF_ClosePage(from);
-    int ok = FPDFPage_GenerateContent(page);
-    FPDF_ClosePage(page);
-    return ok ? 0 : pe_fail("writing the page content failed");
+    return pe_page_finish(page);
 }
 
 PE_EXPORT int32_t MergePageObjectsAppend(int32_t srcId, int32_t srcPg, int32_t dstId, int32_t dstPg, int32_t copyAnnots)

@@ -176,10 +176,10 @@ int pe_dict_find(const char* d, size_t n, const char* key, const char** v, size_
     return 0;
 }
 
-static int parse_ref(const char* v, size_t n)
+int pe_value_ref(const char* v, size_t n)
 {
     char tmp[40];
-    if (n >= sizeof tmp)
+    if (!v || n == 0 || n >= sizeof tmp)
         return -1;
     memcpy(tmp, v, n);
     tmp[n] = 0;
@@ -192,7 +192,7 @@ int pe_dict_ref(const char* d, size_t n, const char* key)
 {
     const char* v;
     size_t vlen;
-    return pe_dict_find(d, n, key, &v, &vlen) == 0 ? parse_ref(v, vlen) : -1;
+    return pe_dict_find(d, n, key, &v, &vlen) == 0 ? pe_value_ref(v, vlen) : -1;
 }
 
 typedef struct {
@@ -418,7 +418,7 @@ static void split_stream(const pe_pdf* p, const char* body, const char* e, const
     const char* lv;
     size_t llen;
     if (pe_dict_find(v, (size_t)(ve - v), "/Length", &lv, &llen) == 0) {
-        int ref = parse_ref(lv, llen);
+        int ref = pe_value_ref(lv, llen);
         if (ref < 0) {
             length = read_long(&lv, lv + llen);
         } else if (p && ref < p->count && p->off[ref]) {
@@ -601,7 +601,7 @@ static int page_walk(pe_pdfw* w, int node, int* index, int depth)
         if (s >= e || *s == ']')
             return -1;
         const char* n = pe_skip_obj(s, e);
-        int ref = parse_ref(s, (size_t)(n - s));
+        int ref = pe_value_ref(s, (size_t)(n - s));
         if (ref > 0) {
             int r = page_walk(w, ref, index, depth + 1);
             if (r > 0 || *index < 0)

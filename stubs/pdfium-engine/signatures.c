@@ -264,10 +264,8 @@ PE_EXPORT int32_t AddSignatureImage(int32_t id, int32_t pageIndex, int32_t signa
     double dw = desiredWidth > 0 ? desiredWidth : width, dh = desiredHeight > 0 ? desiredHeight : height;
     FPDFImageObj_SetMatrix(obj, dw, 0, 0, dh, x, y);
     FPDFPage_InsertObject(page, obj);
-    int ok = FPDFPage_GenerateContent(page);
-    FPDF_ClosePage(page);
-    if (!ok)
-        return pe_fail("writing the page content failed");
+    if (pe_page_finish(page) < 0)
+        return -1;
     sig_entry* e = entry_of(d, signatureIndex);
     double rect[5] = { e ? e->field : 0, x, y, dw, dh };
     return e ? pe_doc_edit(d, edit_rect, rect) : 0;

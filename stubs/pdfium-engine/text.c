@@ -15,7 +15,7 @@ typedef struct {
     FPDF_TEXTPAGE text;
 } text_page;
 
-static int text_open(int id, int pageIndex, pe_doc** dp, text_page* tp)
+static int text_open(int id, int pageIndex, text_page* tp)
 {
     pe_doc* d = pe_doc_get(id);
     tp->page = d ? pe_page(d, pageIndex) : NULL;
@@ -26,8 +26,6 @@ static int text_open(int id, int pageIndex, pe_doc** dp, text_page* tp)
         FPDF_ClosePage(tp->page);
         return pe_fail_pdfium("reading the page text");
     }
-    if (dp)
-        *dp = d;
     return 0;
 }
 
@@ -41,7 +39,7 @@ PE_EXPORT int32_t GetPageTextLength(int32_t id, int32_t pageIndex)
 {
     PE_GUARD;
     text_page tp;
-    if (text_open(id, pageIndex, NULL, &tp) < 0)
+    if (text_open(id, pageIndex, &tp) < 0)
         return -1;
     int n = FPDFText_CountChars(tp.text);
     text_close(&tp);
@@ -54,7 +52,7 @@ PE_EXPORT int32_t GetPageText(int32_t id, int32_t pageIndex, void** bytes)
     PE_GUARD;
     *bytes = NULL;
     text_page tp;
-    if (text_open(id, pageIndex, NULL, &tp) < 0)
+    if (text_open(id, pageIndex, &tp) < 0)
         return -1;
     int n = FPDFText_CountChars(tp.text);
     uint16_t* u = calloc((size_t)(n > 0 ? n : 0) + 1, sizeof *u);
@@ -74,7 +72,7 @@ PE_EXPORT int32_t GetCharInfo(int32_t id, int32_t page_index, void** objects)
     PE_GUARD;
     *objects = NULL;
     text_page tp;
-    if (text_open(id, page_index, NULL, &tp) < 0)
+    if (text_open(id, page_index, &tp) < 0)
         return -1;
     int n = FPDFText_CountChars(tp.text);
     pe_char_object* chars = pe_out((size_t)(n > 0 ? n : 0) * sizeof *chars);
@@ -154,7 +152,7 @@ PE_EXPORT int32_t GetTextInfo(int32_t id, int32_t page_index, void** objects)
     PE_GUARD;
     *objects = NULL;
     text_page tp;
-    if (text_open(id, page_index, NULL, &tp) < 0)
+    if (text_open(id, page_index, &tp) < 0)
         return -1;
     int total = FPDFPage_CountObjects(tp.page), n = 0;
     for (int i = 0; i < total; i++)
@@ -225,6 +223,12 @@ PE_EXPORT int32_t DrawText(int32_t id, int32_t pageIndex, const char* text, doub
         FPDF_ClosePage(page);
         return pe_fail("unknown standard font '%s'", font ? font : "");
     }
+    return pe_text_draw(page, obj, text, x, y, color, scale, rotation);
+}
+
+int pe_text_draw(FPDF_PAGE page, FPDF_PAGEOBJECT obj, const char* text, double x, double y, const uint8_t* color,
+                 double scale, double rotation)
+{
     uint16_t* u = pe_u16(text);
     FPDFText_SetText(obj, u);
     free(u);
@@ -233,7 +237,5 @@ PE_EXPORT int32_t DrawText(int32_t id, int32_t pageIndex, const char* text, doub
     double s = scale > 0 ? scale : 1, a = rotation * M_PI / 180;
     FPDFPageObj_Transform(obj, s * cos(a), s * sin(a), -s * sin(a), s * cos(a), x, y);
     FPDFPage_InsertObject(page, obj);
-    int ok = FPDFPage_GenerateContent(page);
-    FPDF_ClosePage(page);
-    return ok ? 0 : pe_fail("writing the page content failed");
+    return pe_page_finish(page);
 }
