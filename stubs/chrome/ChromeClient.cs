@@ -17,6 +17,7 @@ using IronPdf.Rendering;
 using IronSoftware;
 using IronSoftware.Drawing;
 using IronSoftware.Pdfium;
+using IronSoftware.Pdfium.Helpers;
 using SixLabors.ImageSharp;
 using SixLabors.ImageSharp.PixelFormats;
 using SixLabors.ImageSharp.Processing;
@@ -27,8 +28,6 @@ namespace IronPdf.Engines.Chrome
 {
     public class ChromeClient : IChromeClient
     {
-        private const double MillimetreToPoint = 72 / 25.4;
-
         /// <summary>
         /// Font size of HTML headers and footers, in points.
         /// </summary>
@@ -67,10 +66,7 @@ namespace IronPdf.Engines.Chrome
                 var page = Client.GetPageCount(document) - 1;
 
                 // The printable area: the page inside the margins.
-                var left = crop ? 0 : options.MarginLeft * MillimetreToPoint;
-                var bottom = crop ? 0 : options.MarginBottom * MillimetreToPoint;
-                var areaWidth = pageWidth - left - (crop ? 0 : options.MarginRight * MillimetreToPoint);
-                var areaHeight = pageHeight - bottom - (crop ? 0 : options.MarginTop * MillimetreToPoint);
+                var (areaWidth, areaHeight, left, _, bottom) = crop ? (pageWidth, pageHeight, 0, 0, 0) : ContentBox(options, pageWidth, pageHeight);
                 var fit = Math.Min(areaWidth / imageWidth, areaHeight / imageHeight);
                 var shrink = Math.Min(1, fit);
 
@@ -133,7 +129,8 @@ namespace IronPdf.Engines.Chrome
         public System.Drawing.Size RenderMeasureHtml(HtmlToMeasure html, ChromePdfRenderOptions options, ChromeHttpLoginCredentials login)
         {
             options ??= new ChromePdfRenderOptions();
-            var (width, height, _, _, _) = ContentBox(options);
+            var (pageWidth, pageHeight) = PaperSize(options);
+            var (width, height, _, _, _) = ContentBox(options, pageWidth, pageHeight);
             var items = HtmlTextLayout.Layout(HtmlTextLayout.Parse(html?.Html, out _), width, height, src => LoadAsset(src, null, login));
             items.ForEach(item => item.Image?.Dispose());
             return new System.Drawing.Size(
@@ -235,7 +232,7 @@ namespace IronPdf.Engines.Chrome
         {
             options ??= new ChromePdfRenderOptions();
             var (pageWidth, pageHeight) = PaperSize(options);
-            var (width, height, left, top, bottom) = ContentBox(options);
+            var (width, height, left, top, bottom) = ContentBox(options, pageWidth, pageHeight);
             var items = HtmlTextLayout.Layout(HtmlTextLayout.Parse(html, out var htmlTitle), width, height, src => LoadAsset(src, basePath, login));
             var document = HtmlTextLayout.Draw(Client, items, pageWidth, pageHeight, left, top, bottom);
             Finish(document, options, url, htmlTitle ?? "");
@@ -270,8 +267,8 @@ namespace IronPdf.Engines.Chrome
             double width, height;
             if (options.PaperSize == PdfPaperSize.Custom)
             {
-                width = options.CustomPaperWidth * MillimetreToPoint;
-                height = options.CustomPaperHeight * MillimetreToPoint;
+                width = options.CustomPaperWidth.ConvertMMToPoint();
+                height = options.CustomPaperHeight.ConvertMMToPoint();
             }
             else
             {
@@ -283,15 +280,14 @@ namespace IronPdf.Engines.Chrome
         }
 
         /// <summary>
-        /// The size of the page inside the margins and the margins, in points.
+        /// The size of a page of the given size inside the margins and the margins, in points.
         /// </summary>
-        private static (double Width, double Height, double Left, double Top, double Bottom) ContentBox(ChromePdfRenderOptions options)
+        private static (double Width, double Height, double Left, double Top, double Bottom) ContentBox(ChromePdfRenderOptions options, double pageWidth, double pageHeight)
         {
-            var (pageWidth, pageHeight) = PaperSize(options);
-            var left = options.MarginLeft * MillimetreToPoint;
-            var top = options.MarginTop * MillimetreToPoint;
-            var bottom = options.MarginBottom * MillimetreToPoint;
-            return (pageWidth - left - options.MarginRight * MillimetreToPoint, pageHeight - top - bottom, left, top, bottom);
+            var left = options.MarginLeft.ConvertMMToPoint();
+            var top = options.MarginTop.ConvertMMToPoint();
+            var bottom = options.MarginBottom.ConvertMMToPoint();
+            return (pageWidth - left - options.MarginRight.ConvertMMToPoint(), pageHeight - top - bottom, left, top, bottom);
         }
 
         /// <summary>
@@ -306,12 +302,12 @@ namespace IronPdf.Engines.Chrome
             {
                 return;
             }
-            var left = options.MarginLeft * MillimetreToPoint;
-            var right = options.MarginRight * MillimetreToPoint;
-            var area = (header ? options.MarginTop : options.MarginBottom) * MillimetreToPoint;
+            var left = options.MarginLeft.ConvertMMToPoint();
+            var right = options.MarginRight.ConvertMMToPoint();
+            var area = (header ? options.MarginTop : options.MarginBottom).ConvertMMToPoint();
             if (part.MaxHeight != null)
             {
-                area = Math.Min(area, part.MaxHeight.Value * MillimetreToPoint);
+                area = Math.Min(area, UnitConverter.ConvertMMToPoint(part.MaxHeight.Value));
             }
 
             var fragment = (part.HtmlFragment ?? "").ReplacePdfVariableText(count, options.FirstPageNumber, page, url ?? "", htmlTitle ?? "", pdfTitle ?? "");
@@ -376,7 +372,7 @@ namespace IronPdf.Engines.Chrome
             return length.Unit switch
             {
                 MeasurementUnit.Pixel => length.Value * HtmlTextLayout.PixelToPoint,
-                MeasurementUnit.Millimeter => length.Value * MillimetreToPoint,
+                MeasurementUnit.Millimeter => length.Value.ConvertMMToPoint(),
                 MeasurementUnit.Inch => length.Value * 72,
                 MeasurementUnit.Percentage => length.Value * whole / 100,
                 _ => length.Value

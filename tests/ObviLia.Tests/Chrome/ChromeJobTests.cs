@@ -1,14 +1,12 @@
 using System.IO.Compression;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using Dalranor;
 using Google.Protobuf;
-using Grpc.Core;
 using ObviLia.Tests.Server;
-using SixLabors.ImageSharp;
-using SixLabors.ImageSharp.PixelFormats;
 using Xunit;
+using static ObviLia.Tests.Pdfium2.Rpc;
+using static ObviLia.Tests.Server.ServerFixture;
 
 namespace ObviLia.Tests.Chrome
 {
@@ -28,35 +26,6 @@ namespace ObviLia.Tests.Chrome
 
         private IronPdfService.IronPdfServiceClient Client => _server.Client;
 
-        private static async Task<TResponse> Send<TRequest, TResponse>(AsyncClientStreamingCall<TRequest, TResponse> call, IEnumerable<TRequest> requests)
-        {
-            using (call)
-            {
-                foreach (var request in requests)
-                {
-                    await call.RequestStream.WriteAsync(request);
-                }
-                await call.RequestStream.CompleteAsync();
-                return await call.ResponseAsync;
-            }
-        }
-
-        private static PdfDocumentP Document(PdfDocumentResultP result)
-        {
-            Assert.Null(result.Exception?.Message);
-            return result.Result;
-        }
-
-        /// <summary>
-        /// The page count and the first page's size in points, rounded.
-        /// </summary>
-        private (int Pages, double Width, double Height) Layout(PdfDocumentP document)
-        {
-            var bounds = Client.Pdfium_Page_GetPageBounds(new PdfiumGetPageBoundsRequestP { Document = document }).Result;
-            return (Client.Pdfium_Page_GetPageCount(new PdfiumGetPageCountRequestP { Document = document }).Result,
-                Math.Round(bounds.Right - bounds.Left), Math.Round(bounds.Top - bounds.Bottom));
-        }
-
         /// <summary>
         /// The page's text without the notice unlicensed extraction appends.
         /// </summary>
@@ -67,27 +36,7 @@ namespace ObviLia.Tests.Chrome
             return result.Result.Split("\n\n\n\n")[0];
         }
 
-        private int ImageCount(PdfDocumentP document)
-        {
-            using var call = Client.Pdfium_Image_ExtractAllImages(new PdfiumExtractAllImagesRequestP { Document = document });
-            var images = new HashSet<int>();
-            while (call.ResponseStream.MoveNext().Result)
-            {
-                Assert.Null(call.ResponseStream.Current.Exception?.Message);
-                images.Add(call.ResponseStream.Current.RawImagesChunk.ImageIndex);
-            }
-            return images.Count;
-        }
-
-        private static byte[] Png(int width, int height)
-        {
-            using var image = new Image<Rgba32>(width, height, new Rgba32(200, 30, 30));
-            using var stream = new MemoryStream();
-            image.SaveAsPng(stream);
-            return stream.ToArray();
-        }
-
-        private Task<PdfDocumentResultP> FromHtml(string html, ChromePdfRenderOptionsP options)
+        private PdfDocumentResultP FromHtml(string html, ChromePdfRenderOptionsP options)
         {
             var requests = new[] { new ChromeRenderPdfDocumentFromHtmlRequestStreamP { Info = new() { RenderOptions = options } } }
                 .Concat(html.Chunk(7).Select(chunk => new ChromeRenderPdfDocumentFromHtmlRequestStreamP { HtmlChunk = new string(chunk) }));
@@ -108,7 +57,7 @@ namespace ObviLia.Tests.Chrome
             return stream.ToArray();
         }
 
-        private Task<PdfDocumentResultP> FromZip(byte[] zip, string mainFile)
+        private PdfDocumentResultP FromZip(byte[] zip, string mainFile)
         {
             var requests = new[] { new ChromeRenderPdfDocumentFromZipFileRequestStreamP { Info = new() { MainFile = mainFile, RenderOptions = new() { PaperSize = new() { EnumValue = 4 } } } } }
                 .Concat(zip.Chunk(100).Select(chunk => new ChromeRenderPdfDocumentFromZipFileRequestStreamP { ZipChunk = ByteString.CopyFrom(chunk) }));
@@ -124,10 +73,7 @@ namespace ObviLia.Tests.Chrome
 
             public Site()
             {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                Url = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/";
-                probe.Stop();
+                Url = FreeLoopbackUrl();
                 _listener.Prefixes.Add(Url);
                 _listener.Start();
                 Task.Run(async () =>
@@ -149,7 +95,7 @@ namespace ObviLia.Tests.Chrome
 
         private PdfDocumentP FromUri(string url, ChromeHttpLoginCredentialsP login = null)
         {
-            return Document(Client.Chrome_Render_FromUri(new ChromeRenderPdfDocumentFromUriRequestP
+            return Result(Client.Chrome_Render_FromUri(new ChromeRenderPdfDocumentFromUriRequestP
             {
                 Uri = url,
                 RenderOptions = new() { PaperSize = new() { EnumValue = 2 } },
@@ -158,7 +104,7 @@ namespace ObviLia.Tests.Chrome
         }
 
         [Fact]
-        public async Task FromHtmlLaysTextAndImagesOutOnPagesOfTheOptions()
+        public void FromHtmlLaysTextAndImagesOutOnPagesOfTheOptions()
         {
             var image = Convert.ToBase64String(Png(40, 20));
             var html = $"<html><head><title>Report</title></head><body><h1>Quarterly report</h1><img src=\"data:image/png;base64,{image}\">"
@@ -174,34 +120,34 @@ namespace ObviLia.Tests.Chrome
                 TextFooter = new() { CenterText = "page {page} of {total-pages}" }
             };
 
-            var document = Document(await FromHtml(html, options));
+            var document = Result(FromHtml(html, options));
 
-            Assert.Equal((2, 792, 612), Layout(document));
+            Assert.Equal((2, 792, 612), _server.Layout(document));
             Assert.Matches(@"^Quarterly report\s+First\s+Second\s+Third\s+page 3 of 4$", Text(document, 0));
             Assert.Matches(@"^Fourth\s+page 4 of 4$", Text(document, 1));
-            Assert.Equal(1, ImageCount(document));
+            Assert.Equal(1, _server.ImageCount(document));
             Assert.Equal("Report", Client.Pdfium_Metadata_GetMetadata(new PdfiumGetMetadataRequestP { Document = document, Key = "Title" }).Result.Value);
         }
 
         [Fact]
-        public async Task FromZipFileRendersTheNamedFileWithItsAssets()
+        public void FromZipFileRendersTheNamedFileWithItsAssets()
         {
             var zip = Zip(("site/index.html", Encoding.UTF8.GetBytes("<html><body><p>Zipped page</p><img src='img/dot.png'></body></html>")),
                 ("site/img/dot.png", Png(20, 20)));
 
-            var document = Document(await FromZip(zip, "site/index.html"));
+            var document = Result(FromZip(zip, "site/index.html"));
 
-            Assert.Equal((1, 420, 595), Layout(document));
+            Assert.Equal((1, 420, 595), _server.Layout(document));
             Assert.Equal("Zipped page", Text(document));
-            Assert.Equal(1, ImageCount(document));
+            Assert.Equal(1, _server.ImageCount(document));
         }
 
         [Fact]
-        public async Task FromZipFileWithoutTheNamedFileAnswersWithAnException()
+        public void FromZipFileWithoutTheNamedFileAnswersWithAnException()
         {
             var zip = Zip(("index.html", Encoding.UTF8.GetBytes("<p>Zipped page</p>")));
 
-            var result = await FromZip(zip, "missing.html");
+            var result = FromZip(zip, "missing.html");
 
             Assert.Contains("missing.html", result.Exception.Message);
         }
@@ -213,7 +159,7 @@ namespace ObviLia.Tests.Chrome
 
             var document = FromUri(site.Url, new ChromeHttpLoginCredentialsP { CustomCookies = new() { Items = { new StringDictionaryEntryP { Key = "visit", Value = "first" } } } });
 
-            Assert.Equal((1, 612, 1008), Layout(document));
+            Assert.Equal((1, 612, 1008), _server.Layout(document));
             Assert.Matches(@"^Served page\s+Cookie: .*visit=first", Text(document));
         }
 
@@ -241,20 +187,20 @@ namespace ObviLia.Tests.Chrome
         }
 
         [Fact]
-        public async Task RtfToPdfRendersTheRtfText()
+        public void RtfToPdfRendersTheRtfText()
         {
             var rtf = @"{\rtf1\ansi{\fonttbl{\f0 Helvetica;}}\f0\pard Dear reader,\par This letter came as RTF.\par}";
             var requests = new[] { new ChromeRenderPdfDocumentFromRtfStringRequestStreamP { Info = new() { RenderOptions = new() } } }
                 .Concat(rtf.Chunk(10).Select(chunk => new ChromeRenderPdfDocumentFromRtfStringRequestStreamP { RtfStringChunk = new string(chunk) }));
 
-            var document = Document(await Send(Client.Chrome_Render_RtfToPdf(), requests));
+            var document = Result(Send(Client.Chrome_Render_RtfToPdf(), requests));
 
-            Assert.Equal((1, 595, 842), Layout(document));
+            Assert.Equal((1, 595, 842), _server.Layout(document));
             Assert.Matches(@"^Dear reader,\s+This letter came as RTF\.$", Text(document));
         }
 
         [Fact]
-        public async Task MeasureHtmlGivesTheSizeOfTheLayoutInPixels()
+        public void MeasureHtmlGivesTheSizeOfTheLayoutInPixels()
         {
             var requests = new[]
             {
@@ -263,7 +209,7 @@ namespace ObviLia.Tests.Chrome
                 new ChromeRenderMeasureHtmlRequestStreamP { HtmlChunk = "<p>three</p>" }
             };
 
-            var size = await Send(Client.Chrome_Render_MeasureHtml(), requests);
+            var size = Send(Client.Chrome_Render_MeasureHtml(), requests);
 
             // A4 inside the margins: 190 mm = 718 px wide; three lines of 12 pt type at 1.2 spacing.
             Assert.Null(size.Exception?.Message);
@@ -271,7 +217,7 @@ namespace ObviLia.Tests.Chrome
         }
 
         [Fact]
-        public async Task ImageToPdfMakesOnePagePerImage()
+        public void ImageToPdfMakesOnePagePerImage()
         {
             var wide = Png(80, 40);
             var requests = new[]
@@ -282,15 +228,15 @@ namespace ObviLia.Tests.Chrome
                 new ChromeImageToPdfRequestStreamP { RawImagesChunk = new() { ImageIndex = 1, RawImageChunk = ByteString.CopyFrom(Png(40, 80)) } }
             };
 
-            var document = Document(await Send(Client.Chrome_Image_ImageToPdf(), requests));
+            var document = Result(Send(Client.Chrome_Image_ImageToPdf(), requests));
 
             // CropPage: each page takes its image's size (80 x 40 px = 60 x 30 pt).
-            Assert.Equal((2, 60, 30), Layout(document));
-            Assert.Equal(2, ImageCount(document));
+            Assert.Equal((2, 60, 30), _server.Layout(document));
+            Assert.Equal(2, _server.ImageCount(document));
         }
 
         [Fact]
-        public async Task ImageFilesToPdfPlacesTheImagesOnPagesOfTheOptions()
+        public void ImageFilesToPdfPlacesTheImagesOnPagesOfTheOptions()
         {
             var requests = new[]
             {
@@ -298,10 +244,10 @@ namespace ObviLia.Tests.Chrome
                 new ChromeImageFilesToPdfRequestStreamP { RawImagesFileChunk = new() { ImageIndex = 0, FileType = "png", RawImageChunk = ByteString.CopyFrom(Png(30, 30)) } }
             };
 
-            var document = Document(await Send(Client.Chrome_Image_ImageFilesToPdf(), requests));
+            var document = Result(Send(Client.Chrome_Image_ImageFilesToPdf(), requests));
 
-            Assert.Equal((1, 420, 595), Layout(document));
-            Assert.Equal(1, ImageCount(document));
+            Assert.Equal((1, 420, 595), _server.Layout(document));
+            Assert.Equal(1, _server.ImageCount(document));
         }
 
         [Fact]
@@ -326,7 +272,7 @@ namespace ObviLia.Tests.Chrome
         }
 
         [Fact]
-        public async Task ApplyStampDrawsHtmlTextAndImageStamps()
+        public void ApplyStampDrawsHtmlTextAndImageStamps()
         {
             var document = _server.NewDocument();
             var stamps = new[]
@@ -341,11 +287,11 @@ namespace ObviLia.Tests.Chrome
 
             foreach (var stamp in stamps)
             {
-                Assert.Null((await Send(Client.Chrome_Stamp_ApplyStamp(), stamp)).Exception?.Message);
+                Assert.Null(Send(Client.Chrome_Stamp_ApplyStamp(), stamp).Exception?.Message);
             }
 
             Assert.Matches(@"^Approved\s+Confidential$", Text(document));
-            Assert.Equal(1, ImageCount(document));
+            Assert.Equal(1, _server.ImageCount(document));
         }
     }
 }

@@ -1,9 +1,9 @@
 using System.Text;
 using Dalranor;
 using Google.Protobuf;
-using Grpc.Core;
 using ObviLia.Tests.Server;
 using Xunit;
+using static ObviLia.Tests.Pdfium2.Rpc;
 
 namespace ObviLia.Tests.Cleaner
 {
@@ -40,24 +40,18 @@ namespace ObviLia.Tests.Cleaner
                 + "7 0 obj << /Type /Annot /Subtype /Link /Rect [80 20 130 40] /A << /S /JavaScript /JS (this.print\\(\\)) >> >> endobj\n"
                 + "trailer << /Root 1 0 R >>\n%%EOF\n"));
             var index = Client.Pdfium_Attachment_AddPdfAttachment(new PdfiumAddPdfAttachmentRequestP { Document = document, Name = "run.js" }).Result;
-            using var call = Client.Pdfium_Attachment_SetPdfAttachmentData();
-            call.RequestStream.WriteAsync(new PdfiumSetPdfAttachmentDataRequestStreamP { Info = new() { Document = document, Index = index } }).Wait();
-            call.RequestStream.WriteAsync(new PdfiumSetPdfAttachmentDataRequestStreamP { AttachmentChunk = ByteString.CopyFromUtf8("app.launchURL('http://attacker.test/');") }).Wait();
-            call.RequestStream.CompleteAsync().Wait();
-            Assert.Null(call.ResponseAsync.Result.Exception);
+            Ok(Send(Client.Pdfium_Attachment_SetPdfAttachmentData(), new[]
+            {
+                new PdfiumSetPdfAttachmentDataRequestStreamP { Info = new() { Document = document, Index = index } },
+                new PdfiumSetPdfAttachmentDataRequestStreamP { AttachmentChunk = ByteString.CopyFromUtf8("app.launchURL('http://attacker.test/');") }
+            }));
             return document;
         }
 
         private List<string> Scan(PdfDocumentP document, params (int FileIndex, string Text)[] chunks)
         {
-            using var call = Client.Cleaner_ScanPdf();
-            call.RequestStream.WriteAsync(new ScanPdfRequestStreamP { Info = new() { Document = document } }).Wait();
-            foreach (var chunk in chunks)
-            {
-                call.RequestStream.WriteAsync(new ScanPdfRequestStreamP { RawTextFileChunk = new() { FileIndex = chunk.FileIndex, TextChunk = chunk.Text } }).Wait();
-            }
-            call.RequestStream.CompleteAsync().Wait();
-            var result = call.ResponseAsync.Result;
+            var result = Send(Client.Cleaner_ScanPdf(), chunks.Select(chunk => new ScanPdfRequestStreamP { RawTextFileChunk = new() { FileIndex = chunk.FileIndex, TextChunk = chunk.Text } })
+                .Prepend(new ScanPdfRequestStreamP { Info = new() { Document = document } }));
             Assert.Null(result.Exception?.Message);
             return result.Risks.Risks.ToList();
         }
@@ -65,17 +59,6 @@ namespace ObviLia.Tests.Cleaner
         private string Text(PdfDocumentP document)
         {
             return Client.Pdfium_Text_ExtractAllText(new PdfiumExtractAllTextRequestP { Document = document }).Result.Split("\n\n\n\n")[0].Trim();
-        }
-
-        private int ImageCount(PdfDocumentP document)
-        {
-            using var call = Client.Pdfium_Image_ExtractAllImages(new PdfiumExtractAllImagesRequestP { Document = document });
-            var images = new HashSet<int>();
-            while (call.ResponseStream.MoveNext().Result)
-            {
-                images.Add(call.ResponseStream.Current.RawImagesChunk.ImageIndex);
-            }
-            return images.Count;
         }
 
         /// <summary>
@@ -86,13 +69,11 @@ namespace ObviLia.Tests.Cleaner
         {
             Assert.Null(result.Exception?.Message);
             var document = result.Result;
-            var bounds = Client.Pdfium_Page_GetPageBounds(new PdfiumGetPageBoundsRequestP { Document = document }).Result;
             Assert.NotEqual(source.DocumentId, document.DocumentId);
-            Assert.Equal(1, Client.Pdfium_Page_GetPageCount(new PdfiumGetPageCountRequestP { Document = document }).Result);
-            Assert.Equal((300, 200), (Math.Round(bounds.Right - bounds.Left), Math.Round(bounds.Top - bounds.Bottom)));
+            Assert.Equal((1, 300, 200), _server.Layout(document));
             Assert.Empty(Scan(document));
             Assert.Equal(1, Client.Pdfium_Attachment_GetPdfAttachmentCount(new PdfiumGetPdfAttachmentCountRequestP { Document = source }).Result);
-            return (Text(document), Client.Pdfium_Annotation_GetAnnotationCountRequestP(new PdfiumGetAnnotationCountRequestP { Document = document }).Result, ImageCount(document));
+            return (Text(document), Client.Pdfium_Annotation_GetAnnotationCountRequestP(new PdfiumGetAnnotationCountRequestP { Document = document }).Result, _server.ImageCount(document));
         }
 
         [Fact]

@@ -147,19 +147,11 @@ namespace ObviLia.Tests.Engine
             public double MarginTop { get; set; } = 10;
         }
 
-        private static byte[] FontFile()
-        {
-            using var stream = IronSoftware.Pdfium.Extensions.Util.GetEmbeddingFontFile();
-            using var copy = new MemoryStream();
-            stream.CopyTo(copy);
-            return copy.ToArray();
-        }
-
         [Fact]
         public void FontsAreAddedDrawnWithListedUnembeddedAndFound()
         {
             var id = MakeDocument();
-            var file = Client.AddFont(id, FontFile());
+            var file = Client.AddFont(id, Pdfium2.Rpc.FontFile());
             var courier = Client.AddFont(id, "Courier");
             Assert.True(file.IsEmbedded && !courier.IsEmbedded);
             Client.DrawText(id, "Grüße", file, 20, 0, 72, 600, Color.Black, 1, 0);

@@ -1,6 +1,5 @@
 using System.Collections.Concurrent;
 using System.Net;
-using System.Net.Sockets;
 using Dalranor;
 using Grpc.Core;
 using Grpc.Core.Interceptors;
@@ -22,10 +21,7 @@ namespace ObviLia.Tests.Licensing
         [Fact]
         public void CallsAreCountedAndUploadedOnlyWhenTheUserAllowsIt()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var url = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/";
-            probe.Stop();
+            var url = ObviLia.Tests.Server.ServerFixture.FreeLoopbackUrl();
             var uploads = new ConcurrentQueue<string>();
             using var endpoint = new HttpListener { Prefixes = { url } };
             endpoint.Start();

@@ -1,5 +1,3 @@
-using System.Net;
-using System.Net.Sockets;
 using IronPdf.Licensing;
 using IronSoftware.Licenses;
 using IronSoftware.Licenses.Common;
@@ -15,11 +13,7 @@ namespace ObviLia.Tests.Licensing
         public LicenseTests()
         {
             // Online validation runs only in a development environment; there it must fail at once.
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            Environment.SetEnvironmentVariable("IRON_KEY_VALIDATOR_ENDPOINT_IKVE", $"http://127.0.0.1:{port}/");
+            Environment.SetEnvironmentVariable("IRON_KEY_VALIDATOR_ENDPOINT_IKVE", ObviLia.Tests.Server.ServerFixture.FreeLoopbackUrl());
         }
 
         public void Dispose() => IronPdf.License.LicenseKey = null;

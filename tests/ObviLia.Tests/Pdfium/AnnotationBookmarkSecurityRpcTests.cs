@@ -2,6 +2,7 @@ using Dalranor;
 using Google.Protobuf;
 using ObviLia.Tests.Server;
 using Xunit;
+using static ObviLia.Tests.Pdfium2.Rpc;
 
 namespace ObviLia.Tests.Pdfium
 {
@@ -180,11 +181,11 @@ namespace ObviLia.Tests.Pdfium
         /// </summary>
         private RemoteExceptionP OpenWithoutPassword(byte[] pdf)
         {
-            using var call = Client.Pdfium_FromBytes();
-            call.RequestStream.WriteAsync(new PdfiumPdfDocumentConstructorStreamP { Info = new PdfiumPdfDocumentConstructorStreamP.Types.InfoP() }).Wait();
-            call.RequestStream.WriteAsync(new PdfiumPdfDocumentConstructorStreamP { PdfBytesChunk = ByteString.CopyFrom(pdf) }).Wait();
-            call.RequestStream.CompleteAsync().Wait();
-            return call.ResponseAsync.Result.Exception;
+            return Send(Client.Pdfium_FromBytes(), new[]
+            {
+                new PdfiumPdfDocumentConstructorStreamP { Info = new PdfiumPdfDocumentConstructorStreamP.Types.InfoP() },
+                new PdfiumPdfDocumentConstructorStreamP { PdfBytesChunk = ByteString.CopyFrom(pdf) }
+            }).Exception;
         }
 
         [Fact]

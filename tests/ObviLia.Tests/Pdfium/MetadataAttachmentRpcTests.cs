@@ -1,8 +1,8 @@
 using Dalranor;
-using Google.Protobuf;
 using Grpc.Core;
 using ObviLia.Tests.Server;
 using Xunit;
+using static ObviLia.Tests.Pdfium2.Rpc;
 
 namespace ObviLia.Tests.Pdfium
 {
@@ -127,16 +127,8 @@ namespace ObviLia.Tests.Pdfium
             var index = Add(document, "data.bin");
             var data = Enumerable.Range(0, 70000).Select(i => (byte)(i * 7)).ToArray();
 
-            using (var call = Client.Pdfium_Attachment_SetPdfAttachmentData())
-            {
-                call.RequestStream.WriteAsync(new PdfiumSetPdfAttachmentDataRequestStreamP { Info = new PdfiumSetPdfAttachmentDataRequestStreamP.Types.InfoP { Document = document, Index = index } }).Wait();
-                foreach (var chunk in data.Chunk(30000))
-                {
-                    call.RequestStream.WriteAsync(new PdfiumSetPdfAttachmentDataRequestStreamP { AttachmentChunk = ByteString.CopyFrom(chunk) }).Wait();
-                }
-                call.RequestStream.CompleteAsync().Wait();
-                Assert.Null(call.ResponseAsync.Result.Exception);
-            }
+            Ok(Send(Client.Pdfium_Attachment_SetPdfAttachmentData(), Chunks(data, 30000).Select(chunk => new PdfiumSetPdfAttachmentDataRequestStreamP { AttachmentChunk = chunk })
+                .Prepend(new PdfiumSetPdfAttachmentDataRequestStreamP { Info = new PdfiumSetPdfAttachmentDataRequestStreamP.Types.InfoP { Document = document, Index = index } })));
 
             Assert.Equal(data, Data(document, index));
             Assert.Equal(data, Data(Reopened(document), index));

@@ -1,5 +1,5 @@
 using Dalranor;
-using Grpc.Core;
+using ObviLia.Tests.Pdfium2;
 using ObviLia.Tests.Server;
 using Xunit;
 
@@ -172,13 +172,7 @@ namespace ObviLia.Tests.Pdfium
         /// </summary>
         private SixLabors.ImageSharp.Rectangle Ink(PdfDocumentP document)
         {
-            using var call = Client.Pdfium_Image_PdfToImages(new PdfiumPdfToImagesRequestP { Document = document, PageIndexes = { 0 }, Dpi = 72 });
-            var bytes = new List<byte>();
-            while (call.ResponseStream.MoveNext().Result)
-            {
-                bytes.AddRange(call.ResponseStream.Current.RawImagesChunk.RawImageChunk);
-            }
-            using var image = SixLabors.ImageSharp.Image.Load<SixLabors.ImageSharp.PixelFormats.Rgba32>(bytes.ToArray());
+            using var image = _server.Render(document);
             int left = image.Width, top = image.Height, right = 0, bottom = 0;
             for (var y = 0; y < image.Height; y++)
             {

@@ -1,10 +1,10 @@
 using Dalranor;
-using Google.Protobuf;
 using Grpc.Core;
 using ObviLia.Tests.Server;
 using SixLabors.ImageSharp;
 using SixLabors.ImageSharp.PixelFormats;
 using Xunit;
+using static ObviLia.Tests.Pdfium2.Rpc;
 
 namespace ObviLia.Tests.Pdfium
 {
@@ -61,14 +61,8 @@ namespace ObviLia.Tests.Pdfium
             using var image = new Image<Rgba32>(4, 2, new Rgba32(255, 0, 0));
             using var png = new MemoryStream();
             image.SaveAsPng(png);
-            using var call = Client.Pdfium_Image_DrawBitmap();
-            call.RequestStream.WriteAsync(new PdfiumDrawBitmapRequestStreamP { Info = new PdfiumDrawBitmapRequestStreamP.Types.InfoP { Document = document, PageIndexes = { pages }, X = 10, Y = 20, DesiredWidth = 40, DesiredHeight = 20 } }).Wait();
-            foreach (var chunk in png.ToArray().Chunk(50))
-            {
-                call.RequestStream.WriteAsync(new PdfiumDrawBitmapRequestStreamP { RawImageChunk = ByteString.CopyFrom(chunk) }).Wait();
-            }
-            call.RequestStream.CompleteAsync().Wait();
-            return call.ResponseAsync.Result;
+            return Send(Client.Pdfium_Image_DrawBitmap(), Chunks(png.ToArray(), 50).Select(chunk => new PdfiumDrawBitmapRequestStreamP { RawImageChunk = chunk })
+                .Prepend(new PdfiumDrawBitmapRequestStreamP { Info = new PdfiumDrawBitmapRequestStreamP.Types.InfoP { Document = document, PageIndexes = { pages }, X = 10, Y = 20, DesiredWidth = 40, DesiredHeight = 20 } }));
         }
 
         private PdfDocumentP TwoPages()

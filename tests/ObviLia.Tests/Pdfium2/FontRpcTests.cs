@@ -22,14 +22,6 @@ namespace ObviLia.Tests.Pdfium2
             _client = server.Client;
         }
 
-        private static byte[] FontFile()
-        {
-            using var stream = IronSoftware.Pdfium.Extensions.Util.GetEmbeddingFontFile();
-            using var copy = new MemoryStream();
-            stream.CopyTo(copy);
-            return copy.ToArray();
-        }
-
         private PdfiumFontInfoP FontAt(PdfDocumentP document, uint num) =>
             _client.Pdfium_Font_GetFontInfoAt(new PdfiumGetFontInfoAtRequestP { Document = document, FontObjNum = num }).Result;
 

@@ -7,8 +7,9 @@ using Xunit;
 namespace ObviLia.Tests.Pdfium2
 {
     /// <summary>
-    /// Calls the tests of this folder share: drawing onto a document made through the server, its
-    /// text objects, and client streams of one info message and byte chunks.
+    /// Calls the server tests share: drawing onto a document made through the server, its text
+    /// objects, images, layout and rendering, client streams of one info message and byte chunks, and
+    /// the test files they send.
     /// </summary>
     internal static class Rpc
     {
@@ -38,6 +39,41 @@ namespace ObviLia.Tests.Pdfium2
             return string.Concat(result.Result.Value.Select(c => c.Contents)).Replace("\r\n", "");
         }
 
+        /// <summary>
+        /// The page count and the first page's size in points, rounded.
+        /// </summary>
+        public static (int Pages, double Width, double Height) Layout(this ServerFixture server, PdfDocumentP document)
+        {
+            var bounds = server.Client.Pdfium_Page_GetPageBounds(new PdfiumGetPageBoundsRequestP { Document = document }).Result;
+            return (server.Client.Pdfium_Page_GetPageCount(new PdfiumGetPageCountRequestP { Document = document }).Result,
+                Math.Round(bounds.Right - bounds.Left), Math.Round(bounds.Top - bounds.Bottom));
+        }
+
+        public static int ImageCount(this ServerFixture server, PdfDocumentP document)
+        {
+            using var call = server.Client.Pdfium_Image_ExtractAllImages(new PdfiumExtractAllImagesRequestP { Document = document });
+            var images = new HashSet<int>();
+            while (call.ResponseStream.MoveNext().Result)
+            {
+                Assert.Null(call.ResponseStream.Current.Exception?.Message);
+                images.Add(call.ResponseStream.Current.RawImagesChunk.ImageIndex);
+            }
+            return images.Count;
+        }
+
+        /// <summary>The first page rendered at 72 dpi (one pixel a point).</summary>
+        public static SixLabors.ImageSharp.Image<SixLabors.ImageSharp.PixelFormats.Rgba32> Render(this ServerFixture server, PdfDocumentP document)
+        {
+            using var call = server.Client.Pdfium_Image_PdfToImages(new PdfiumPdfToImagesRequestP { Document = document, PageIndexes = { 0 }, Dpi = 72 });
+            var bytes = new List<byte>();
+            while (call.ResponseStream.MoveNext().Result)
+            {
+                Assert.Null(call.ResponseStream.Current.Exception);
+                bytes.AddRange(call.ResponseStream.Current.RawImagesChunk.RawImageChunk);
+            }
+            return SixLabors.ImageSharp.Image.Load<SixLabors.ImageSharp.PixelFormats.Rgba32>(bytes.ToArray());
+        }
+
         public static void Ok(EmptyResultP result)
         {
             Assert.Null(result.Exception);
@@ -57,6 +93,14 @@ namespace ObviLia.Tests.Pdfium2
                 call.RequestStream.CompleteAsync().Wait();
                 return call.ResponseAsync.Result;
             }
+        }
+
+        public static byte[] FontFile()
+        {
+            using var stream = IronSoftware.Pdfium.Extensions.Util.GetEmbeddingFontFile();
+            using var copy = new MemoryStream();
+            stream.CopyTo(copy);
+            return copy.ToArray();
         }
 
         public static IEnumerable<ByteString> Chunks(byte[] bytes, int size = 4096)

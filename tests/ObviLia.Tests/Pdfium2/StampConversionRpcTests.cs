@@ -1,6 +1,5 @@
 using System.Text;
 using Dalranor;
-using Grpc.Core;
 using ObviLia.Tests.Server;
 using SixLabors.ImageSharp;
 using SixLabors.ImageSharp.PixelFormats;
@@ -26,19 +25,6 @@ namespace ObviLia.Tests.Pdfium2
             _client = server.Client;
         }
 
-        /// <summary>The first page rendered at 72 dpi (one pixel a point).</summary>
-        private Image<Rgba32> Render(PdfDocumentP document)
-        {
-            using var call = _client.Pdfium_Image_PdfToImages(new PdfiumPdfToImagesRequestP { Document = document, PageIndexes = { 0 }, Dpi = 72 });
-            var bytes = new List<byte>();
-            while (call.ResponseStream.MoveNext().Result)
-            {
-                Assert.Null(call.ResponseStream.Current.Exception);
-                bytes.AddRange(call.ResponseStream.Current.RawImagesChunk.RawImageChunk);
-            }
-            return Image.Load<Rgba32>(bytes.ToArray());
-        }
-
         private string Saved(PdfDocumentP document) => Encoding.Latin1.GetString(_server.GetBytes(document));
 
         [Fact]
@@ -50,7 +36,7 @@ namespace ObviLia.Tests.Pdfium2
                 .Prepend(new PdfiumStampBackgroundWatermarkRequestStreamP { Info = new() { Document = document } })));
 
             // Three tiles across, 204 x 102 points each, rows from the top down.
-            using var page = Render(document);
+            using var page = _server.Render(document);
             Assert.Equal((255, 0), (page[50, 50].R, page[50, 50].B));
             Assert.Equal((0, 255), (page[150, 50].R, page[150, 50].B));
             Assert.Equal((255, 0), (page[254, 780].R, page[254, 780].B));
@@ -65,7 +51,7 @@ namespace ObviLia.Tests.Pdfium2
                 .Prepend(new PdfiumStampFooterWatermarkRequestStreamP { Info = new() { Document = document } })));
 
             // 60% of the page width, centred on the foot: x 122.4 to 489.6, 183.6 high.
-            using var page = Render(document);
+            using var page = _server.Render(document);
             Assert.Equal((255, 0), (page[130, 780].R, page[130, 780].B));
             Assert.Equal((0, 255), (page[480, 700].R, page[480, 700].B));
             Assert.Equal(new Rgba32(255, 255, 255), page[100, 780]);

@@ -1,3 +1,5 @@
+using System.Net;
+using System.Net.Sockets;
 using Dalranor;
 using Google.Protobuf;
 using Grpc.Core;
@@ -80,10 +82,22 @@ namespace ObviLia.Tests.Server
             return bytes.ToArray();
         }
 
-        private static PdfDocumentP Result(PdfDocumentResultP result)
+        public static PdfDocumentP Result(PdfDocumentResultP result)
         {
             Assert.Null(result.Exception);
             return result.Result;
+        }
+
+        /// <summary>
+        /// The URL of a loopback port free when asked.
+        /// </summary>
+        public static string FreeLoopbackUrl()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return $"http://127.0.0.1:{port}/";
         }
 
         public void Dispose()

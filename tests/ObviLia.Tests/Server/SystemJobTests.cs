@@ -1,5 +1,3 @@
-using System.Net;
-using System.Net.Sockets;
 using Dalranor;
 using IronPdf;
 using Xunit;
@@ -16,10 +14,7 @@ namespace ObviLia.Tests.Server
         {
             _server = server;
             // Online validation runs only in a development environment; there it must fail at once.
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Environment.SetEnvironmentVariable("IRON_KEY_VALIDATOR_ENDPOINT_IKVE", $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/");
-            listener.Stop();
+            Environment.SetEnvironmentVariable("IRON_KEY_VALIDATOR_ENDPOINT_IKVE", ServerFixture.FreeLoopbackUrl());
         }
 
         public void Dispose()
