@@ -232,13 +232,10 @@ PE_EXPORT int32_t DrawDividerLine(int32_t id, int32_t pageIndex, double height, 
     FPDF_PAGE page = d ? pe_page(d, pageIndex) : NULL;
     if (!page)
         return -1;
-    float l, bo, ri, t;
-    if (!FPDFPage_GetCropBox(page, &l, &bo, &ri, &t) && !FPDFPage_GetMediaBox(page, &l, &bo, &ri, &t)) {
-        l = bo = 0;
-        ri = 612;
-    }
-    FPDF_PAGEOBJECT path = FPDFPageObj_CreateNewPath(l + (float)marginLeft, (float)height);
-    FPDFPath_LineTo(path, ri - (float)marginRight, (float)height);
+    FS_RECTF box;
+    FPDF_GetPageBoundingBox(page, &box);
+    FPDF_PAGEOBJECT path = FPDFPageObj_CreateNewPath(box.left + (float)marginLeft, (float)height);
+    FPDFPath_LineTo(path, box.right - (float)marginRight, (float)height);
     FPDFPageObj_SetStrokeColor(path, (unsigned)r, (unsigned)g, (unsigned)b, (unsigned)a);
     FPDFPageObj_SetStrokeWidth(path, 1);
     FPDFPath_SetDrawMode(path, 0, 1);

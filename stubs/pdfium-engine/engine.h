@@ -168,6 +168,7 @@ int FPDFPage_GetRotation(FPDF_PAGE page);
 void FPDFPage_SetRotation(FPDF_PAGE page, int rotate);
 FPDF_BOOL FPDFPage_GetMediaBox(FPDF_PAGE page, float* left, float* bottom, float* right, float* top);
 FPDF_BOOL FPDFPage_GetCropBox(FPDF_PAGE page, float* left, float* bottom, float* right, float* top);
+FPDF_BOOL FPDF_GetPageBoundingBox(FPDF_PAGE page, FS_RECTF* rect);
 void FPDFPage_SetMediaBox(FPDF_PAGE page, float left, float bottom, float right, float top);
 void FPDFPage_SetCropBox(FPDF_PAGE page, float left, float bottom, float right, float top);
 FPDF_BOOL FPDFPage_TransFormWithClip(FPDF_PAGE page, const FS_MATRIX* matrix, const FS_RECTF* clip);

@@ -14,14 +14,15 @@ PE_EXPORT int32_t GetPageCount(int32_t id)
     return d ? FPDF_GetPageCount(d->doc) : -1;
 }
 
-/* The visible box (crop box, else media box) in points, in the order left, right, top, bottom. */
+/* The visible box (crop box, else media box, inherited ones included) in points. */
 static void page_box(FPDF_PAGE page, float* l, float* b, float* r, float* t)
 {
-    if (!FPDFPage_GetCropBox(page, l, b, r, t) && !FPDFPage_GetMediaBox(page, l, b, r, t)) {
-        *l = *b = 0;
-        *r = 612;
-        *t = 792;
-    }
+    FS_RECTF box;
+    FPDF_GetPageBoundingBox(page, &box);
+    *l = box.left;
+    *b = box.bottom;
+    *r = box.right;
+    *t = box.top;
 }
 
 PE_EXPORT int32_t GetPageBounds(int32_t id, int32_t pageIndex, double* left, double* right, double* top, double* bottom)

@@ -150,6 +150,19 @@ namespace ObviLia.Tests.Pdfium
         }
 
         [Fact]
+        public void APageTakesTheMediaBoxItInheritsFromThePagesNode()
+        {
+            var document = _server.FromBytes(System.Text.Encoding.ASCII.GetBytes("%PDF-1.4\n1 0 obj <</Type/Catalog/Pages 2 0 R>> endobj\n" +
+                "2 0 obj <</Type/Pages/Kids[3 0 R]/Count 1/MediaBox[0 0 595 842]>> endobj\n3 0 obj <</Type/Page/Parent 2 0 R>> endobj\n" +
+                "trailer <</Root 1 0 R>>\n%%EOF\n"));
+            Assert.Equal((595d, 842d), (Bounds(document).Right, Bounds(document).Top));
+
+            Client.Pdfium_Page_ExtendPage(new PdfiumExtendPageRequestP { Document = document, PageIndex = 0, ExtRight = 10 });
+
+            Assert.Equal((605d, 842d), (Bounds(document).Right, Bounds(document).Top));
+        }
+
+        [Fact]
         public void TransformPageScalesThenMovesTheContentAndAnnotations()
         {
             var document = _server.NewDocument(300, 300);
