@@ -259,6 +259,7 @@ typedef struct {
     const char* title;
     const char* previous;
     const char* parent;
+    int any_previous;
     bm_node* found;
 } match_ctx;
 
@@ -273,14 +274,15 @@ static int match_fn(bm_node* n, const char* path, void* ctx)
     while (n->parent->kids[at] != n)
         at++;
     const char* previous = at > 0 ? n->parent->kids[at - 1]->title : "";
-    if (strcmp(parent, c->parent) != 0 || strcmp(previous, c->previous) != 0)
+    if (strcmp(parent, c->parent) != 0 || (!c->any_previous && strcmp(previous, c->previous) != 0))
         return 0;
     c->found = n;
     return 1;
 }
 
 /* Removes the bookmark (and its children) titled title whose previous sibling and parent have
- * the given titles; falls back to the first one with that title. None: nothing happens. */
+ * the given titles; falls back to the first one with that title under that parent (descriptors
+ * carry no previous title), then to the first one with that title. None: nothing happens. */
 PE_EXPORT int32_t RemoveBookmark(int32_t id, const char* title, const char* previous, const char* parent)
 {
     PE_GUARD;
@@ -288,8 +290,10 @@ PE_EXPORT int32_t RemoveBookmark(int32_t id, const char* title, const char* prev
     outline* o = d ? get_outline(d) : NULL;
     if (!o)
         return -1;
-    match_ctx c = { title ? title : "", previous ? previous : "", parent ? parent : "", NULL };
+    match_ctx c = { title ? title : "", previous ? previous : "", parent ? parent : "", 0, NULL };
     walk(&o->root, "", match_fn, &c);
+    if (!c.found && (c.any_previous = 1))
+        walk(&o->root, "", match_fn, &c);
     if (!c.found)
         c.found = find_title(o, c.title);
     if (c.found) {

@@ -155,6 +155,22 @@ namespace ObviLia.Tests.Pdfium
         }
 
         [Fact]
+        public void RemoveBookmarksRemovesTheDescribedOneOfARepeatedTitle()
+        {
+            var document = TwoPages();
+            Insert(document, "Ch A", 0);
+            Insert(document, "Summary", 0, parent: "Ch A");
+            Insert(document, "Ch B", 1, previous: "Ch A");
+            Insert(document, "Intro B", 1, parent: "Ch B");
+            Insert(document, "Summary", 1, parent: "Ch B", previous: "Intro B");
+            var summaryOfB = Client.Pdfium_Bookmark_GetBookmarksDescriptor(new PdfiumGetBookmarksDescriptorRequestP { Document = document }).Result.Bookmarks.Last();
+
+            Assert.Null(Client.Pdfium_Bookmark_RemoveBookmarks(new PdfiumRemoveBookmarksRequestP { Document = document, Bookmarks = new() { Bookmarks = { summaryOfB } } }).Exception);
+
+            Assert.Equal(new[] { "Ch A<@0", "Summary<Ch A@0", "Ch B<@1", "Intro B<Ch B@1" }, Bookmarks(document));
+        }
+
+        [Fact]
         public void BookmarkToAPagePastTheEndIsReportedInTheReply()
         {
             var result = Insert(_server.NewDocument(), "Nowhere", 1);
