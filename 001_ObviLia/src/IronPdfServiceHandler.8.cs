@@ -150,7 +150,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
             // document's own bytes are checked. Otherwise the uploaded bytes are checked against
             // the fetched document.
             var verifiedSignatures = dataBytes.Length == 0
-                ? this.PdfClientAccessor.PdfClient.GetVerifiedSignatures(this.ObjectStore.FetchDocument(documentId), this.PdfClientAccessor.PdfClient.GetBytes(this.ObjectStore.FetchDocument(documentId), false, false, false, null))
+                ? this.PdfClientAccessor.PdfClient.GetVerifiedSignatures(this.ObjectStore.FetchDocument(documentId), this.PdfClientAccessor.PdfClient.GetBytes(this.ObjectStore.FetchDocument(documentId), true, false, false, null))
                 : this.PdfClientAccessor.PdfClient.GetVerifiedSignatures(this.ObjectStore.FetchDocument(documentId), dataBytes);
             var result = new Dalranor.PdfiumVerifiedSignatureCollectionP();
             // Each signature is converted to its proto form and kept in the order the client

@@ -120,6 +120,20 @@ namespace ObviLia.Tests.Pdfium2
         }
 
         [Fact]
+        public void GetVerifiedSignatureWithNoBytesVerifiesTheStoredDocument()
+        {
+            var engine = new IronPdf.Engines.Pdfium.LocalPdfClient();
+            var id = engine.OpenDocument(_server.GetBytes(_server.NewDocument()), null, null);
+            var signature = new IronPdf.Signing.PdfSignature(Certificate, "pw");
+            signature.InternalIndex = engine.AddSignature(id, signature, 0, IronPdf.Signing.SignaturePermissions.NoChangesAllowed);
+            var document = _server.FromBytes(engine.GetBytes(id, true, signatures: new() { signature }));
+
+            var result = Send(_client.Pdfium_Signature_GetVerifiedSignature(), new[] { new PdfiumGetVerifiedSignatureRequestStreamP { Info = new() { Document = document } } });
+
+            Assert.True(Assert.Single(result.VerifiedSignatures.VerifiedSignatures).IsValid);
+        }
+
+        [Fact]
         public void AddSignatureImageDrawsTheImageWhereTheSignatureIs()
         {
             var document = Signed();
