@@ -19,6 +19,7 @@ void FPDFFont_Close(FPDF_FONT font);
 FPDF_BOOL FPDFFont_GetFontData(FPDF_FONT font, uint8_t* buffer, size_t buflen, size_t* out_buflen);
 FPDF_PAGEOBJECT FPDFPageObj_CreateTextObj(FPDF_DOCUMENT doc, FPDF_FONT font, float size);
 
+#define FONT_TYPE_TYPE1 1      /* FPDF_FONT_TYPE1 */
 #define FONT_TYPE_TRUETYPE 2   /* FPDF_FONT_TRUETYPE */
 
 typedef struct pe_font_info {        /* IronPdf.Fonts.PdfFont.InteropStruct */
@@ -697,6 +698,45 @@ static int descriptor_owner(const font_rec* f)
     return f->type == 1 && f->descendant ? f->descendant : f->num;
 }
 
+/* Gives font dictionary num what PDFium writes for the font file (FPDFText_LoadFont on a scratch
+ * document): its type, name, first and last character, widths and a new descriptor of its
+ * metrics (returned; its font file is the caller's). The encoding stays. */
+static int file_font(pe_pdfw* w, int num, const unsigned char* data, size_t len, int type)
+{
+    FPDF_DOCUMENT scratch = FPDF_CreateNewDocument();
+    FPDF_FONT font = FPDFText_LoadFont(scratch, data, (uint32_t)len, type, 0);
+    pe_buf b = { 0 };
+    pe_pdf p = { 0 };
+    pe_pdfw sw;
+    int ok = font && pe_save_pdfium(scratch, FPDF_NO_INCREMENTAL, &b) == 0 && pe_pdf_parse(&p, b.data, b.len) == 0;
+    pe_pdfw_init(&sw, &p);
+    font_rec* all = NULL;
+    int n = ok ? fonts_all(&sw, &all) : 0, desc = -1;
+    const char *body = NULL, *v;
+    size_t blen = 0, vlen;
+    if (n > 0 && pe_pdfw_get(&sw, all[0].num, &body, &blen) == 0 &&
+        pe_pdfw_value(&sw, body, blen, "/FontDescriptor", &v, &vlen) == 0)
+        desc = pe_pdfw_add(w, v, vlen);
+    else
+        pe_fail("the font data could not be loaded");
+    char ref[32];
+    snprintf(ref, sizeof ref, "%d 0 R", desc);
+    for (const char* k = "/Subtype\0/BaseFont\0/FirstChar\0/LastChar\0/Widths\0"; desc > 0 && *k; k += strlen(k) + 1) {
+        char* value = pe_pdfw_value(&sw, body, blen, k, &v, &vlen) == 0 ? strndup(v, vlen) : NULL;
+        desc = value && pe_pdfw_set(w, num, k, value) == 0 ? desc : -1;
+        free(value);
+    }
+    desc = desc > 0 && pe_pdfw_set(w, num, "/FontDescriptor", ref) == 0 ? desc : -1;
+    fonts_free(all, n);
+    pe_pdfw_free(&sw);
+    pe_pdf_free(&p);
+    pe_buf_free(&b);
+    if (font)
+        FPDFFont_Close(font);
+    FPDF_CloseDocument(scratch);
+    return desc;
+}
+
 static int edit_embed(pe_doc* d, pe_pdfw* w, void* ctx)
 {
     (void)d;
@@ -706,19 +746,9 @@ static int edit_embed(pe_doc* d, pe_pdfw* w, void* ctx)
         return -1;
     int owner = descriptor_owner(&f);
     int desc = pe_pdfw_dict_obj(w, owner, "/FontDescriptor", 0);
-    int r = 0;
-    if (desc == 0) {   /* a standard font has no descriptor: a plain one */
-        pe_buf b = { 0 };
-        pe_buf_puts(&b, "<< /Type /FontDescriptor /FontName ");
-        pe_buf_pdf_name(&b, f.name);
-        pe_buf_puts(&b, " /Flags 32 /FontBBox [-200 -250 1200 950] /ItalicAngle 0 /Ascent 900 /Descent -220"
-                        " /CapHeight 700 /StemV 80 >>");
-        desc = pe_pdfw_add(w, (const char*)b.data, b.len);
-        pe_buf_free(&b);
-        char ref[32];
-        snprintf(ref, sizeof ref, "%d 0 R", desc);
-        r = desc < 0 ? -1 : pe_pdfw_set(w, owner, "/FontDescriptor", ref);
-    }
+    if (desc == 0)   /* a standard font has no descriptor: the font file's dictionary */
+        desc = file_font(w, owner, e->data, e->len, e->type == 2 ? FONT_TYPE_TYPE1 : FONT_TYPE_TRUETYPE);
+    int r = desc < 0 ? -1 : 0;
     /* FontType 2 Type1 -> FontFile, 5 TrueType / 7 CIDFontType2 -> FontFile2, others FontFile3. */
     const char* key = e->type == 2 ? "/FontFile" : e->type == 5 || e->type == 7 ? "/FontFile2" : "/FontFile3";
     char entries[64];
@@ -749,32 +779,23 @@ static int edit_unembed(pe_doc* d, pe_pdfw* w, void* ctx)
     return r;
 }
 
-/* The font object keeps its number and becomes the standard font, or the font file given (a
- * TrueType font over the same character codes). */
+/* The font object keeps its number and becomes the standard font, or the font file given (its
+ * dictionary over the same character codes). */
 static int edit_replace(pe_doc* d, pe_pdfw* w, void* ctx)
 {
     font_edit* e = ctx;
     font_rec f;
     if (edit_font(w, e, &f) < 0)
         return -1;
-    int r;
-    if (e->standard) {
-        pe_buf b = { 0 };
-        standard_dict(&b, e->standard);
-        r = pe_pdfw_put(w, f.num, (const char*)b.data, b.len) < 0 ? -1 : 0;
-        pe_buf_free(&b);
-    } else {
-        pe_buf b = { 0 };
-        char name[64];
-        snprintf(name, sizeof name, "ReplacedFont%d", f.num);
-        pe_buf_printf(&b, "<< /Type /Font /Subtype /TrueType /BaseFont /%s /Encoding /WinAnsiEncoding >>", name);
-        r = pe_pdfw_put(w, f.num, (const char*)b.data, b.len) < 0 ? -1 : 0;
-        pe_buf_free(&b);
+    pe_buf b = { 0 };
+    standard_dict(&b, e->standard ? e->standard : f.name);
+    int r = pe_pdfw_put(w, f.num, (const char*)b.data, b.len) < 0 ? -1 : 0;
+    pe_buf_free(&b);
+    if (r == 0 && !e->standard) {   /* the file embedded into it */
         font_edit embed = *e;
         embed.num = f.num;
         embed.type = e->type ? e->type : 5;
-        if (r == 0)
-            r = edit_embed(d, w, &embed);
+        r = edit_embed(d, w, &embed);
     }
     e->result = f.num;
     free(f.name);

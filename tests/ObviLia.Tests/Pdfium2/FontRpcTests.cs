@@ -179,6 +179,7 @@ namespace ObviLia.Tests.Pdfium2
             Assert.Equal(courier, result.Result);
             var font = FontAt(document, courier);
             Assert.Equal((true, TrueType), (font.IsEmbedded, font.Type));
+            Assert.Matches("<</BaseFont/LiberationSans/[^>]*/Subtype/TrueType/Type/Font/Widths", System.Text.Encoding.Latin1.GetString(_server.GetBytes(document)));
         }
 
         [Fact]
