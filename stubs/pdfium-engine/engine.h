@@ -552,6 +552,9 @@ void pe_fonts_release(pe_doc* d);               /* fonts.c: closes the font hand
 void pe_signatures_patch(pe_doc* d, pe_buf* out); /* signatures.c: byte ranges into saved bytes */
 /* fonts.c: a text object in font object objnum, else in the standard font name stands for. */
 FPDF_PAGEOBJECT pe_font_text(pe_doc* d, uint32_t objnum, const char* name, float size);
+/* fonts.c: the standard font a default appearance names ("/Courier 12 Tf 0 g") goes into the
+ * default resources of form acro under that name, unless they have a font of that name. */
+int pe_form_da_font(pe_pdfw* w, int acro, const char* da);
 /* text.c: sets obj's text, colour (RGBA, may be NULL) and placement, puts it on the page and
  * finishes the page (pe_page_finish). */
 int pe_text_draw(FPDF_PAGE page, FPDF_PAGEOBJECT obj, const char* text, double x, double y, const uint8_t* color,

@@ -503,6 +503,33 @@ static int edit_add_standard(pe_doc* d, pe_pdfw* w, void* ctx)
     return f->num < 0 ? -1 : doc_font_resource(w, f->num);
 }
 
+int pe_form_da_font(pe_pdfw* w, int acro, const char* da)
+{
+    const char* s = strchr(da, '/');
+    char name[64];
+    snprintf(name, sizeof name, "%.*s", s ? (int)strcspn(s + 1, " \t\r\n/") : 0, s ? s + 1 : "");
+    const char* std = standard_name(name);
+    int dr = std ? pe_pdfw_dict_obj(w, acro, "/DR", 1) : 0;
+    int fonts = dr > 0 ? pe_pdfw_dict_obj(w, dr, "/Font", 1) : dr;
+    const char *body, *v;
+    size_t len, vlen;
+    if (fonts <= 0 || pe_pdfw_get(w, fonts, &body, &len) < 0)
+        return fonts > 0 ? -1 : fonts;
+    pe_buf key = { 0 }, b = { 0 };
+    pe_buf_pdf_name(&key, name);
+    int r = 0;
+    if (pe_dict_find(body, len, (const char*)key.data, &v, &vlen) < 0) {
+        standard_dict(&b, std);
+        int num = pe_pdfw_add(w, (const char*)b.data, b.len);
+        b.len = 0;
+        pe_buf_printf(&b, "%d 0 R", num);
+        r = num < 0 ? -1 : pe_pdfw_set(w, fonts, (const char*)key.data, (const char*)b.data);
+    }
+    pe_buf_free(&key);
+    pe_buf_free(&b);
+    return r;
+}
+
 /* A font dictionary of the standard font (PDFium's stock fonts have none of their own). */
 PE_EXPORT int32_t IRS_AddFont(int32_t id, const char* standardFontName, void** fontInfo)
 {

@@ -1,3 +1,6 @@
+using System.IO.Compression;
+using System.Text;
+using System.Text.RegularExpressions;
 using Dalranor;
 using ObviLia.Tests.Server;
 using Xunit;
@@ -54,6 +57,21 @@ namespace ObviLia.Tests.Pdfium2
             return result.Result.Fields.Select(f => f.FormObject).Single(f => f.Name == name);
         }
 
+        /// <summary>The saved file's text with its Flate streams inflated in place.</summary>
+        private static string Inflated(byte[] pdf) =>
+            Regex.Replace(Encoding.Latin1.GetString(pdf), @"(?s)stream\r?\n(.*?)endstream", m =>
+            {
+                try
+                {
+                    using var zlib = new ZLibStream(new MemoryStream(Encoding.Latin1.GetBytes(m.Groups[1].Value)), CompressionMode.Decompress);
+                    return new StreamReader(zlib, Encoding.Latin1).ReadToEnd();
+                }
+                catch (InvalidDataException)
+                {
+                    return m.Value;
+                }
+            });
+
         [Fact]
         public void AddFormFieldKeepsTheFieldInTheSavedDocument()
         {
@@ -77,6 +95,14 @@ namespace ObviLia.Tests.Pdfium2
             Assert.Equal((num, "size", "M", 72d, 500d, 120d), (field.AnnotationIndex, field.Name, field.Value, field.X, field.Y, field.Width));
             Assert.Equal(new[] { "S", "M", "L" }, field.ComboBoxField.Options);
             Assert.Equal(1, field.ComboBoxField.SelectedIndex);
+        }
+
+        [Fact]
+        public void GetFormReadsAnAddedCheckedCheckBoxAsChecked()
+        {
+            var (document, _) = WithField(Field("agree", "Yes", "Btn"));
+
+            Assert.True(_client.Pdfium_Form_GetForm(new PdfiumGetFormRequestP { Document = document }).Result.FormFields.Single().CheckBoxField.BooleanValue);
         }
 
         [Fact]
@@ -247,6 +273,21 @@ namespace ObviLia.Tests.Pdfium2
         }
 
         [Fact]
+        public void FlattenFormDrawsAValueThatHasNoAppearance()
+        {
+            var document = _server.FromBytes(Encoding.Latin1.GetBytes("%PDF-1.7\n"
+                + "1 0 obj << /Type /Catalog /Pages 2 0 R /AcroForm << /Fields [4 0 R] /DA (/Helv 12 Tf 0 g) >> >> endobj\n"
+                + "2 0 obj << /Type /Pages /Kids [3 0 R] /Count 1 >> endobj\n"
+                + "3 0 obj << /Type /Page /Parent 2 0 R /MediaBox [0 0 300 200] /Annots [4 0 R] >> endobj\n"
+                + "4 0 obj << /Type /Annot /Subtype /Widget /FT /Tx /T (name) /V (Jane Roe) /Rect [20 100 200 120] /P 3 0 R /F 4 >> endobj\n"
+                + "trailer << /Root 1 0 R >>\n%%EOF\n"));
+
+            Ok(_client.Pdfium_Form_FlattenForm(new PdfiumFlattenFormRequestP { Document = document }));
+
+            Assert.Contains("Jane Roe", _server.PageText(document));
+        }
+
+        [Fact]
         public void SetFieldFontWritesTheFontIntoTheDefaultAppearance()
         {
             var (document, _) = WithField(Field("name"));
@@ -254,6 +295,18 @@ namespace ObviLia.Tests.Pdfium2
             Ok(_client.Pdfium_Form_SetFieldFont(new PdfiumSetFormFieldFontRequestP { Document = document, FieldName = "name", FontType = new FontTypeP { Name = "Courier" }, FontSize = 14 }));
 
             Assert.StartsWith("/Courier 14 Tf", ReadField(document, "name").DefaultAppearance);
+        }
+
+        [Fact]
+        public void SetFieldFontDrawsTheFieldInTheFontPutIntoTheFormResources()
+        {
+            var (document, _) = WithField(Field("size", "M", "Ch", Combo, "S", "M", "L"));
+
+            Ok(_client.Pdfium_Form_SetFieldFont(new PdfiumSetFormFieldFontRequestP { Document = document, FieldName = "size", FontType = new FontTypeP { Name = "Courier" }, FontSize = 20 }));
+
+            var saved = Inflated(_server.GetBytes(document));
+            Assert.Contains("/Courier 20 Tf\n(M) Tj", saved);
+            Assert.Contains("/BaseFont/Courier", saved);
         }
 
         [Fact]
