@@ -138,6 +138,36 @@ namespace ObviLia.Tests.Pdfium
         }
 
         [Fact]
+        public void RedactRegionsRemovesTextAndImagesInsideFormObjectsFromTheSavedFile()
+        {
+            var stamp = _server.NewDocument();
+            Draw(stamp, "Secret", y: 30);
+            var document = _server.NewDocument();
+            Assert.Null(Client.Pdfium_Page_MergePageObjectsAppend(new PdfiumMergePageObjectsAppendRequestP { SrcDocument = stamp, DestDocument = document }).Exception);
+            DrawBitmap(document, 0);
+
+            var result = Client.Pdfium_Text_RedactRegions(new PdfiumRedactRegionsRequestP { Document = document, PageIndex = 0, Regions = { new Dalranor.Rectangle { X = 0, Y = 0, Width = 300, Height = 60 } } });
+
+            Assert.Null(result.Exception);
+            var saved = _server.FromBytes(_server.GetBytes(document));
+            // 15, 25 was in the image (10, 20 to 50, 40).
+            Assert.Equal(("", new Rgba32(255, 255, 255)), (_server.PageText(saved), _server.Render(saved)[15, 792 - 25]));
+        }
+
+        [Fact]
+        public void RedactRegionsLeavesTheKeptTextWhereItWas()
+        {
+            var document = _server.NewDocument();
+            Draw(document, "Drop words");
+            double WordsLeft() => Client.Pdfium_Form_GetCharObjectCollection(new PdfiumGetCharObjectCollectionRequestP { Document = document }).Result.Value.Single(c => c.Contents == "w").Left;
+            var before = WordsLeft();
+
+            Assert.Null(Client.Pdfium_Text_RedactRegions(new PdfiumRedactRegionsRequestP { Document = document, PageIndex = 0, Regions = { new Dalranor.Rectangle { X = 0, Y = 90, Width = 45, Height = 30 } } }).Exception);
+
+            Assert.Equal(before, WordsLeft(), 2);
+        }
+
+        [Fact]
         public void DrawBitmapPlacesTheImageOnEachGivenPageAndExtractionReadsItBack()
         {
             var document = TwoPages();
