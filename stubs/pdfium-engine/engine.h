@@ -561,6 +561,12 @@ int pe_form_da_font(pe_pdfw* w, int acro, const char* da);
 int pe_text_draw(FPDF_PAGE page, FPDF_PAGEOBJECT obj, const char* text, double x, double y, const uint8_t* color,
                  double scale, double rotation);
 int pe_png(FPDF_BITMAP bmp, int rgba_order, pe_buf* out);      /* images.c: bitmap -> PNG file */
+/* images.c: the page's n-th image (form objects included; -1 counts them into *count), and the
+ * matrix from its form space to the page. */
+FPDF_PAGEOBJECT pe_nth_image(FPDF_PAGE page, int n, int* count, FS_MATRIX* within);
+/* redact.c: puts the objects of a form object taken off the page (drawn there with m) onto the
+ * page at index at, and frees it: PDFium writes no change to a form object's objects. */
+void pe_unform(FPDF_PAGE page, FPDF_PAGEOBJECT form, FS_MATRIX m, int at);
 FPDF_PAGEOBJECT pe_path_make(const pe_path_object* p);         /* draw.c: path object of the struct */
 
 #endif

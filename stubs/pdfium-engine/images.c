@@ -176,7 +176,7 @@ static void find_images(FPDF_PAGE page, FPDF_PAGEOBJECT form, FS_MATRIX m, int n
     }
 }
 
-static FPDF_PAGEOBJECT nth_image(FPDF_PAGE page, int n, int* count, FS_MATRIX* within)
+FPDF_PAGEOBJECT pe_nth_image(FPDF_PAGE page, int n, int* count, FS_MATRIX* within)
 {
     int k = 0;
     FPDF_PAGEOBJECT found = NULL;
@@ -195,7 +195,7 @@ PE_EXPORT int32_t GetPageImageCount(int32_t id, int32_t pageIndex)
     if (!page)
         return -1;
     int count;
-    nth_image(page, -1, &count, NULL);
+    pe_nth_image(page, -1, &count, NULL);
     FPDF_ClosePage(page);
     return count;
 }
@@ -214,7 +214,7 @@ PE_EXPORT int32_t GetPageImage(int32_t id, int32_t pageIndex, int32_t imageIndex
         return -1;
     int count;
     FS_MATRIX m;
-    FPDF_PAGEOBJECT obj = nth_image(page, imageIndex, &count, &m);
+    FPDF_PAGEOBJECT obj = pe_nth_image(page, imageIndex, &count, &m);
     if (!obj) {
         FPDF_ClosePage(page);
         return pe_fail("image index %d out of range (page %d has %d images)", imageIndex, pageIndex, count);

@@ -13,6 +13,9 @@
 
 FPDF_BOOL FPDFPageObj_HasTransparency(FPDF_PAGEOBJECT obj);
 unsigned long FPDFImageObj_GetImageDataRaw(FPDF_PAGEOBJECT obj, void* buffer, unsigned long buflen);
+FPDF_BOOL FPDFPage_RemoveObject(FPDF_PAGE page, FPDF_PAGEOBJECT obj);
+int FPDFFormObj_CountObjects(FPDF_PAGEOBJECT form);
+FPDF_PAGEOBJECT FPDFFormObj_GetObject(FPDF_PAGEOBJECT form, unsigned long index);
 int pe_image_load_jpeg(FPDF_PAGE page, FPDF_PAGEOBJECT obj, const void* data, size_t len); /* pageobjects.c */
 
 static const unsigned char g_luma[64] = {
@@ -356,7 +359,31 @@ static FPDF_BITMAP scale_down(FPDF_BITMAP bmp, int w, int h)
     return out;
 }
 
-/* Re-encodes each opaque image of the pages as a JPEG of the quality (1..100) where that is
+/* Whether obj is in the form object (or in one inside it). */
+static int holds(FPDF_PAGEOBJECT form, FPDF_PAGEOBJECT obj)
+{
+    for (int i = 0; i < FPDFFormObj_CountObjects(form); i++) {
+        FPDF_PAGEOBJECT o = FPDFFormObj_GetObject(form, (unsigned long)i);
+        if (o == obj || (FPDFPageObj_GetType(o) == FPDF_PAGEOBJ_FORM && holds(o, obj)))
+            return 1;
+    }
+    return 0;
+}
+
+/* Makes obj one of the page's: the form object holding it is replaced by its objects. */
+static void to_page(FPDF_PAGE page, FPDF_PAGEOBJECT obj)
+{
+    FS_MATRIX identity = { 1, 0, 0, 1, 0, 0 };
+    for (int i = 0; i < FPDFPage_CountObjects(page); i++) {
+        FPDF_PAGEOBJECT top = FPDFPage_GetObject(page, i);
+        if (FPDFPageObj_GetType(top) == FPDF_PAGEOBJ_FORM && holds(top, obj) && FPDFPage_RemoveObject(page, top)) {
+            pe_unform(page, top, identity, i);
+            return;
+        }
+    }
+}
+
+/* Re-encodes each opaque image of the pages (in form objects too) as a JPEG of the quality (1..100) where that is
  * smaller; useVisible first scales images down to their size on the page (150 dpi, 300 with
  * highQualitySampling, which also keeps full chroma). Returns 0. */
 PE_EXPORT int32_t CompressImages(int32_t id, int32_t quality, int32_t useVisible, int32_t highQualitySampling)
@@ -372,10 +399,12 @@ PE_EXPORT int32_t CompressImages(int32_t id, int32_t quality, int32_t useVisible
         FPDF_PAGE page = pe_page(d, i);
         if (!page)
             return -1;
-        int changed = 0;
-        for (int k = 0; k < FPDFPage_CountObjects(page); k++) {
-            FPDF_PAGEOBJECT obj = FPDFPage_GetObject(page, k);
-            if (FPDFPageObj_GetType(obj) != FPDF_PAGEOBJ_IMAGE || FPDFPageObj_HasTransparency(obj))
+        int changed = 0, count;
+        pe_nth_image(page, -1, &count, NULL);
+        for (int k = 0; k < count; k++) {
+            FS_MATRIX m;
+            FPDF_PAGEOBJECT obj = pe_nth_image(page, k, NULL, &m);
+            if (FPDFPageObj_HasTransparency(obj))
                 continue;
             FPDF_BITMAP bmp = FPDFImageObj_GetBitmap(obj);
             if (!bmp)
@@ -383,7 +412,7 @@ PE_EXPORT int32_t CompressImages(int32_t id, int32_t quality, int32_t useVisible
             float l, b, r, t;
             int w = FPDFBitmap_GetWidth(bmp), h = FPDFBitmap_GetHeight(bmp);
             if (useVisible && FPDFPageObj_GetBounds(obj, &l, &b, &r, &t)) {
-                int vw = (int)ceil((r - l) * dpi / 72), vh = (int)ceil((t - b) * dpi / 72);
+                int vw = (int)ceil((r - l) * hypot(m.a, m.b) * dpi / 72), vh = (int)ceil((t - b) * hypot(m.c, m.d) * dpi / 72);
                 if (vw > 0 && vh > 0 && vw < w && vh < h) {
                     FPDF_BITMAP small = scale_down(bmp, vw, vh);
                     if (small) {
@@ -395,7 +424,7 @@ PE_EXPORT int32_t CompressImages(int32_t id, int32_t quality, int32_t useVisible
             pe_buf jpg = { 0 };
             if (w >= 8 && h >= 8 && jpeg_encode(bmp, quality, highQualitySampling, &jpg) == 0 &&
                 jpg.len < FPDFImageObj_GetImageDataRaw(obj, NULL, 0) &&
-                pe_image_load_jpeg(page, obj, jpg.data, jpg.len) == 0)
+                (to_page(page, obj), pe_image_load_jpeg(page, obj, jpg.data, jpg.len) == 0))
                 changed = 1;
             pe_buf_free(&jpg);
             FPDFBitmap_Destroy(bmp);

@@ -87,7 +87,7 @@ static int collect(redaction* r, FPDF_PAGEOBJECT form, FPDF_PAGEOBJECT top, FS_M
 
 /* Puts the objects of the form object (on the page with m) onto the page at index at, those of
  * form objects in it too, and frees the form object. */
-static void unform(redaction* r, FPDF_PAGEOBJECT form, FS_MATRIX m, int at)
+void pe_unform(FPDF_PAGE page, FPDF_PAGEOBJECT form, FS_MATRIX m, int at)
 {
     FS_MATRIX f;
     if (FPDFPageObj_GetMatrix(form, &f))
@@ -97,12 +97,12 @@ static void unform(redaction* r, FPDF_PAGEOBJECT form, FS_MATRIX m, int at)
         if (!FPDFFormObj_RemoveObject(form, obj))
             continue;
         if (FPDFPageObj_GetType(obj) == FPDF_PAGEOBJ_FORM) {
-            unform(r, obj, m, at);
+            pe_unform(page, obj, m, at);
             continue;
         }
         FPDFPageObj_Transform(obj, m.a, m.b, m.c, m.d, m.e, m.f);
         FPDFPageObj_TransformClipPath(obj, m.a, m.b, m.c, m.d, m.e, m.f);
-        FPDFPage_InsertObjectAtIndex(r->page, obj, (size_t)at);
+        FPDFPage_InsertObjectAtIndex(page, obj, (size_t)at);
     }
     FPDFPageObj_Destroy(form);
 }
@@ -122,7 +122,7 @@ static void to_page(redaction* r, placed* p)
     for (placed* q = r->objs; q < r->objs + r->nobjs; q++)
         if (q->top == top)
             *q = (placed){ FPDFPageObj_GetType(q->obj) == FPDF_PAGEOBJ_FORM ? NULL : q->obj, q->obj, identity };
-    unform(r, top, identity, at);
+    pe_unform(r->page, top, identity, at);
 }
 
 /* Takes the object out of the page (or of its form object) and frees it. */

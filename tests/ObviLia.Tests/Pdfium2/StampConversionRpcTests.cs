@@ -132,8 +132,8 @@ namespace ObviLia.Tests.Pdfium2
             Assert.Contains("<pdfuaid:part>1</pdfuaid:part>", saved);
         }
 
-        [Fact]
-        public void CompressImagesRewritesTheImagesAsJpeg()
+        /// <summary>A 96 x 64 pixel PNG of gradients.</summary>
+        private static byte[] Gradient()
         {
             var image = new Image<Rgba32>(96, 64);
             for (var y = 0; y < 64; y++)
@@ -141,8 +141,29 @@ namespace ObviLia.Tests.Pdfium2
                     image[x, y] = new Rgba32((byte)(x * 2), (byte)(y * 3), (byte)(x * y % 251));
             using var png = new MemoryStream();
             image.SaveAsPng(png);
-            var document = _server.FromBytes(_server.GetBytes(_server.ImageDocument(png.ToArray())));
+            return png.ToArray();
+        }
+
+        [Fact]
+        public void CompressImagesRewritesTheImagesAsJpeg()
+        {
+            var document = _server.FromBytes(_server.GetBytes(_server.ImageDocument(Gradient())));
             Assert.DoesNotContain("/DCTDecode", Saved(document));
+
+            Ok(_client.Pdfium_Compress_CompressImages(new PdfiumCompressImagesRequestP { Document = document, Quality = 60 }));
+
+            var saved = Saved(document);
+            Assert.Matches(@"/DCTDecode[^>]*/Height 64[^>]*/Width 96", saved);
+            Assert.DoesNotMatch(@"/FlateDecode[^>]*/Height 64[^>]*/Width 96", saved);
+        }
+
+        [Fact]
+        public void CompressImagesRewritesAnImageDrawnInAFormObject()
+        {
+            var drawn = _server.NewDocument();
+            Ok(Send(_client.Pdfium_Image_DrawBitmap(), Chunks(Gradient()).Select(c => new PdfiumDrawBitmapRequestStreamP { RawImageChunk = c })
+                .Prepend(new PdfiumDrawBitmapRequestStreamP { Info = new() { Document = drawn, PageIndexes = { 0 }, X = 10, Y = 20, DesiredWidth = 96, DesiredHeight = 64 } })));
+            var document = _server.FromBytes(_server.GetBytes(drawn));
 
             Ok(_client.Pdfium_Compress_CompressImages(new PdfiumCompressImagesRequestP { Document = document, Quality = 60 }));
 
