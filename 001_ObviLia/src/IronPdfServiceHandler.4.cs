@@ -57,7 +57,9 @@ public partial class IronPdfServiceHandler : IronPdfService.IronPdfServiceBase
 
     public override Task<EmptyResultP> System_Logger_SetIsDebug(SystemSetIsDebugRequestP request, ServerCallContext context)
     {
-        return Task.FromResult(new EmptyResultP());
+        // As the enable_debug argument does at start.
+        Logger.LoggingMode = request.IsDebug ? Logger.LoggingModes.All : Logger.LoggingModes.None;
+        return Task.FromResult(new EmptyResultP { Result = new EmptyP() });
     }
 
     public override Task<PdfiumMetadataFieldResultP> Pdfium_Metadata_GetMetadata(PdfiumGetMetadataRequestP request, ServerCallContext context)

@@ -394,7 +394,8 @@ namespace IronPdf.Engines.Chrome
                     : Encoding.UTF8.GetBytes(WebUtility.UrlDecode(data));
             }
 
-            if (!Uri.TryCreate(src, UriKind.Absolute, out var uri))
+            // A src with no scheme is relative, "/x.png" too (which .NET on Linux takes for a file path).
+            if (src.StartsWith('/') || !Uri.TryCreate(src, UriKind.Absolute, out var uri))
             {
                 if (basePath == null)
                 {

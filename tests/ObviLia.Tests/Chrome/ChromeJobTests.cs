@@ -66,6 +66,7 @@ namespace ObviLia.Tests.Chrome
 
         /// <summary>
         /// Serves one page on a free loopback port; the page shows the Cookie header it was sent.
+        /// "/images" is a page of the image "/dot.png".
         /// </summary>
         private sealed class Site : IDisposable
         {
@@ -81,7 +82,9 @@ namespace ObviLia.Tests.Chrome
                     while (_listener.IsListening)
                     {
                         var context = await _listener.GetContextAsync();
-                        var page = Encoding.UTF8.GetBytes($"<html><body><p>Served page</p><p>Cookie: {context.Request.Headers["Cookie"]}</p></body></html>");
+                        var path = context.Request.Url.AbsolutePath;
+                        var page = path == "/dot.png" ? Png(20, 20) : Encoding.UTF8.GetBytes(path == "/images" ? "<html><body><img src=\"/dot.png\"></body></html>"
+                            : $"<html><body><p>Served page</p><p>Cookie: {context.Request.Headers["Cookie"]}</p></body></html>");
                         context.Response.OutputStream.Write(page);
                         context.Response.Close();
                     }
@@ -161,6 +164,14 @@ namespace ObviLia.Tests.Chrome
 
             Assert.Equal((1, 612, 1008), _server.Layout(document));
             Assert.Matches(@"^Served page\s+Cookie: .*visit=first", Text(document));
+        }
+
+        [Fact]
+        public void FromUriLoadsARootRelativeImageFromTheSite()
+        {
+            using var site = new Site();
+
+            Assert.Equal(1, _server.ImageCount(FromUri(site.Url + "images")));
         }
 
         [Fact]
@@ -248,6 +259,20 @@ namespace ObviLia.Tests.Chrome
 
             Assert.Equal((1, 420, 595), _server.Layout(document));
             Assert.Equal(1, _server.ImageCount(document));
+        }
+
+        [Fact]
+        public void ImageFilesToPdfWithNoImageBehaviorTakesTheDefault()
+        {
+            var requests = new[]
+            {
+                new ChromeImageFilesToPdfRequestStreamP { Info = new() { RenderOptions = new() { PaperSize = new() { EnumValue = 4 } } } },
+                new ChromeImageFilesToPdfRequestStreamP { RawImagesFileChunk = new() { ImageIndex = 0, FileType = "png", RawImageChunk = ByteString.CopyFrom(Png(30, 30)) } }
+            };
+
+            var document = Result(Send(Client.Chrome_Image_ImageFilesToPdf(), requests));
+
+            Assert.Equal((1, 420, 595), _server.Layout(document));
         }
 
         [Fact]

@@ -35,12 +35,12 @@ namespace ObviLia.Tests.Pdfium2
             return certificate.Export(X509ContentType.Pfx, "pw");
         }
 
-        private PdfiumSignResultP Sign(PdfDocumentP document, string password = "pw")
+        private PdfiumSignResultP Sign(PdfDocumentP document, string password = "pw", int? permission = 1)
         {
             var info = new PdfiumSignRequestStreamP.Types.InfoP
             {
                 Document = document, Password = password, SigningReason = "Approval", SigningLocation = "Here",
-                SignaturePermission = new PdfiumSignaturePermissionsP { EnumValue = 1 }
+                SignaturePermission = permission is int p ? new PdfiumSignaturePermissionsP { EnumValue = p } : null
             };
             return Send(_client.Pdfium_Signature_Sign(), Chunks(Certificate, 1000).Select(c => new PdfiumSignRequestStreamP { CertificateFileBytesChunk = c })
                 .Prepend(new PdfiumSignRequestStreamP { Info = info }));
@@ -78,6 +78,16 @@ namespace ObviLia.Tests.Pdfium2
 
             Assert.NotNull(result.Exception);
             Assert.Equal(0, Count(document));
+        }
+
+        [Fact]
+        public void SignWithNoPermissionSignsWithTheDefault()
+        {
+            var document = _server.NewDocument();
+
+            Assert.Null(Sign(document, permission: null).Exception);
+
+            Assert.Equal(1, Count(document));
         }
 
         [Fact]

@@ -56,11 +56,20 @@ namespace ObviLia.Tests.Server
         }
 
         [Fact]
-        public void SetIsDebugAnswers()
+        public void SetIsDebugLogsEverythingAsEnableDebugDoes()
         {
-            var result = _server.Client.System_Logger_SetIsDebug(new SystemSetIsDebugRequestP());
+            var mode = IronSoftware.Logger.LoggingMode;
+            try
+            {
+                var result = _server.Client.System_Logger_SetIsDebug(new SystemSetIsDebugRequestP { IsDebug = true });
 
-            Assert.Null(result.Exception);
+                Assert.NotNull(result.Result);
+                Assert.Equal(IronSoftware.Logger.LoggingModes.All, IronSoftware.Logger.LoggingMode);
+            }
+            finally
+            {
+                IronSoftware.Logger.LoggingMode = mode;
+            }
         }
     }
 }

@@ -7,43 +7,43 @@ using IronPdf.Signing;
 namespace IronPdf.GrpcLayer.Converters
 {
     /// <summary>
-    /// Enums travel as their numeric values.
+    /// Enums travel as their numeric values; an unset enum message stands for 0, as an unset enum field does.
     /// </summary>
     public static class EnumConverter
     {
         public static ImageBehavior FromProto(ChromeImageBehaviorP value)
         {
-            return (ImageBehavior)value.EnumValue;
+            return (ImageBehavior)(value?.EnumValue ?? 0);
         }
 
         public static LayerMode FromProto(PdfiumLayerModeP value)
         {
-            return (LayerMode)value.EnumValue;
+            return (LayerMode)(value?.EnumValue ?? 0);
         }
 
         public static PdfPageRotation FromProto(PdfiumPdfPageRotationP value)
         {
-            return (PdfPageRotation)value.EnumValue;
+            return (PdfPageRotation)(value?.EnumValue ?? 0);
         }
 
         public static HorizontalAlignment FromProto(this HorizontalAlignmentP value)
         {
-            return (HorizontalAlignment)value.EnumValue;
+            return (HorizontalAlignment)(value?.EnumValue ?? 0);
         }
 
         public static VerticalAlignment FromProto(this VerticalAlignmentP value)
         {
-            return (VerticalAlignment)value.EnumValue;
+            return (VerticalAlignment)(value?.EnumValue ?? 0);
         }
 
         public static PixelFormat FromProto(this PdfiumPixelFormatP value)
         {
-            return (PixelFormat)value.EnumValue;
+            return (PixelFormat)(value?.EnumValue ?? 0);
         }
 
         public static SignaturePermissions FromProto(this PdfiumSignaturePermissionsP value)
         {
-            return (SignaturePermissions)value.EnumValue;
+            return (SignaturePermissions)(value?.EnumValue ?? 0);
         }
     }
 }
