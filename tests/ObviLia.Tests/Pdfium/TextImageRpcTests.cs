@@ -149,9 +149,11 @@ namespace ObviLia.Tests.Pdfium
             var result = Client.Pdfium_Text_RedactRegions(new PdfiumRedactRegionsRequestP { Document = document, PageIndex = 0, Regions = { new Dalranor.Rectangle { X = 0, Y = 0, Width = 300, Height = 60 } } });
 
             Assert.Null(result.Exception);
-            var saved = _server.FromBytes(_server.GetBytes(document));
-            // 15, 25 was in the image (10, 20 to 50, 40).
+            var bytes = _server.GetBytes(document);
+            var saved = _server.FromBytes(bytes);
+            // 15, 25 was in the image (10, 20 to 50, 40); nothing of the text or the 4 x 2 image stays in the file.
             Assert.Equal(("", new Rgba32(255, 255, 255)), (_server.PageText(saved), _server.Render(saved)[15, 792 - 25]));
+            Assert.DoesNotMatch(@"536563726574|\(Secret\)|/Width 4\b", Inflated(bytes));
         }
 
         [Fact]

@@ -1,6 +1,4 @@
-using System.IO.Compression;
 using System.Text;
-using System.Text.RegularExpressions;
 using Dalranor;
 using ObviLia.Tests.Server;
 using Xunit;
@@ -56,21 +54,6 @@ namespace ObviLia.Tests.Pdfium2
             Assert.Null(result.Exception);
             return result.Result.Fields.Select(f => f.FormObject).Single(f => f.Name == name);
         }
-
-        /// <summary>The saved file's text with its Flate streams inflated in place.</summary>
-        private static string Inflated(byte[] pdf) =>
-            Regex.Replace(Encoding.Latin1.GetString(pdf), @"(?s)stream\r?\n(.*?)endstream", m =>
-            {
-                try
-                {
-                    using var zlib = new ZLibStream(new MemoryStream(Encoding.Latin1.GetBytes(m.Groups[1].Value)), CompressionMode.Decompress);
-                    return new StreamReader(zlib, Encoding.Latin1).ReadToEnd();
-                }
-                catch (InvalidDataException)
-                {
-                    return m.Value;
-                }
-            });
 
         [Fact]
         public void AddFormFieldKeepsTheFieldInTheSavedDocument()

@@ -95,6 +95,21 @@ namespace ObviLia.Tests.Pdfium2
             }
         }
 
+        /// <summary>The saved file's text with its Flate streams inflated in place.</summary>
+        public static string Inflated(byte[] pdf) =>
+            System.Text.RegularExpressions.Regex.Replace(System.Text.Encoding.Latin1.GetString(pdf), @"(?s)stream\r?\n(.*?)endstream", m =>
+            {
+                try
+                {
+                    using var zlib = new System.IO.Compression.ZLibStream(new MemoryStream(System.Text.Encoding.Latin1.GetBytes(m.Groups[1].Value)), System.IO.Compression.CompressionMode.Decompress);
+                    return new StreamReader(zlib, System.Text.Encoding.Latin1).ReadToEnd();
+                }
+                catch (InvalidDataException)
+                {
+                    return m.Value;
+                }
+            });
+
         public static byte[] FontFile()
         {
             using var stream = IronSoftware.Pdfium.Extensions.Util.GetEmbeddingFontFile();

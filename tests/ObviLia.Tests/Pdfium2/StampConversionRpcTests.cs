@@ -160,10 +160,9 @@ namespace ObviLia.Tests.Pdfium2
         [Fact]
         public void CompressImagesRewritesAnImageDrawnInAFormObject()
         {
-            var drawn = _server.NewDocument();
+            var document = _server.NewDocument();
             Ok(Send(_client.Pdfium_Image_DrawBitmap(), Chunks(Gradient()).Select(c => new PdfiumDrawBitmapRequestStreamP { RawImageChunk = c })
-                .Prepend(new PdfiumDrawBitmapRequestStreamP { Info = new() { Document = drawn, PageIndexes = { 0 }, X = 10, Y = 20, DesiredWidth = 96, DesiredHeight = 64 } })));
-            var document = _server.FromBytes(_server.GetBytes(drawn));
+                .Prepend(new PdfiumDrawBitmapRequestStreamP { Info = new() { Document = document, PageIndexes = { 0 }, X = 10, Y = 20, DesiredWidth = 96, DesiredHeight = 64 } })));
 
             Ok(_client.Pdfium_Compress_CompressImages(new PdfiumCompressImagesRequestP { Document = document, Quality = 60 }));
 
