@@ -17,6 +17,7 @@ FPDF_FONT FPDFText_LoadStandardFont(FPDF_DOCUMENT doc, FPDF_BYTESTRING font);
 FPDF_FONT FPDFText_LoadFont(FPDF_DOCUMENT doc, const uint8_t* data, uint32_t size, int font_type, FPDF_BOOL cid);
 void FPDFFont_Close(FPDF_FONT font);
 FPDF_BOOL FPDFFont_GetFontData(FPDF_FONT font, uint8_t* buffer, size_t buflen, size_t* out_buflen);
+FPDF_BOOL FPDFFont_GetGlyphWidth(FPDF_FONT font, uint32_t glyph, float font_size, float* width);
 FPDF_PAGEOBJECT FPDFPageObj_CreateTextObj(FPDF_DOCUMENT doc, FPDF_FONT font, float size);
 
 #define FONT_TYPE_TYPE1 1      /* FPDF_FONT_TYPE1 */
@@ -725,13 +726,31 @@ static int descriptor_owner(const font_rec* f)
     return f->type == 1 && f->descendant ? f->descendant : f->num;
 }
 
+/* The characters of WinAnsiEncoding's codes 128 to 159 (0: none). */
+static const uint16_t g_winansi_high[32] = {
+    0x20AC, 0, 0x201A, 0x0192, 0x201E, 0x2026, 0x2020, 0x2021, 0x02C6, 0x2030, 0x0160, 0x2039, 0x0152, 0, 0x017D, 0,
+    0, 0x2018, 0x2019, 0x201C, 0x201D, 0x2022, 0x2013, 0x2014, 0x02DC, 0x2122, 0x0161, 0x203A, 0x0153, 0, 0x017E, 0x0178 };
+
 /* Gives font dictionary num what PDFium writes for the font file (FPDFText_LoadFont on a scratch
- * document): its type, name, first and last character, widths and a new descriptor of its
- * metrics (returned; its font file is the caller's). The encoding stays. */
+ * document): its type, name and a new descriptor of its metrics (returned; its font file is the
+ * caller's), and the widths of the WinAnsi codes 32 to 255, which PDFium's simple font gives only
+ * where code and character agree: they are measured in the font loaded as a CID font. The
+ * encoding stays. */
 static int file_font(pe_pdfw* w, int num, const unsigned char* data, size_t len, int type)
 {
     FPDF_DOCUMENT scratch = FPDF_CreateNewDocument();
     FPDF_FONT font = FPDFText_LoadFont(scratch, data, (uint32_t)len, type, 0);
+    FPDF_FONT cid = FPDFText_LoadFont(scratch, data, (uint32_t)len, type, 1);
+    pe_buf widths = { 0 };
+    pe_buf_puts(&widths, "[");
+    for (int c = 32; c < 256; c++) {
+        float width = 0;
+        uint32_t ch = c >= 128 && c < 160 ? g_winansi_high[c - 128] : (uint32_t)c;
+        if (ch && cid)
+            FPDFFont_GetGlyphWidth(cid, ch, 1000, &width);
+        pe_buf_printf(&widths, " %.0f", width);
+    }
+    pe_buf_puts(&widths, " ]");
     pe_buf b = { 0 };
     pe_pdf p = { 0 };
     pe_pdfw sw;
@@ -748,18 +767,22 @@ static int file_font(pe_pdfw* w, int num, const unsigned char* data, size_t len,
         pe_fail("the font data could not be loaded");
     char ref[32];
     snprintf(ref, sizeof ref, "%d 0 R", desc);
-    for (const char* k = "/Subtype\0/BaseFont\0/FirstChar\0/LastChar\0/Widths\0"; desc > 0 && *k; k += strlen(k) + 1) {
+    for (const char* k = "/Subtype\0/BaseFont\0"; desc > 0 && *k; k += strlen(k) + 1) {
         char* value = pe_pdfw_value(&sw, body, blen, k, &v, &vlen) == 0 ? strndup(v, vlen) : NULL;
         desc = value && pe_pdfw_set(w, num, k, value) == 0 ? desc : -1;
         free(value);
     }
-    desc = desc > 0 && pe_pdfw_set(w, num, "/FontDescriptor", ref) == 0 ? desc : -1;
+    desc = desc > 0 && pe_pdfw_set(w, num, "/FontDescriptor", ref) == 0 && pe_pdfw_set(w, num, "/FirstChar", "32") == 0 &&
+        pe_pdfw_set(w, num, "/LastChar", "255") == 0 && pe_pdfw_set(w, num, "/Widths", (const char*)widths.data) == 0 ? desc : -1;
     fonts_free(all, n);
     pe_pdfw_free(&sw);
     pe_pdf_free(&p);
     pe_buf_free(&b);
+    pe_buf_free(&widths);
     if (font)
         FPDFFont_Close(font);
+    if (cid)
+        FPDFFont_Close(cid);
     FPDF_CloseDocument(scratch);
     return desc;
 }

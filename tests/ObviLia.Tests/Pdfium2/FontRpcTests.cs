@@ -179,7 +179,11 @@ namespace ObviLia.Tests.Pdfium2
             Assert.Equal(courier, result.Result);
             var font = FontAt(document, courier);
             Assert.Equal((true, TrueType), (font.IsEmbedded, font.Type));
-            Assert.Matches("<</BaseFont/LiberationSans/[^>]*/Subtype/TrueType/Type/Font/Widths", System.Text.Encoding.Latin1.GetString(_server.GetBytes(document)));
+            var saved = System.Text.Encoding.Latin1.GetString(_server.GetBytes(document));
+            Assert.Matches("<</BaseFont/LiberationSans/[^>]*/Subtype/TrueType/Type/Font/Widths", saved);
+            // WinAnsi's code 150 is the en dash, 556 units wide in the font.
+            var widths = System.Text.RegularExpressions.Regex.Match(saved, @"/FirstChar 32/[^>]*/Widths\[([^\]]*)\]").Groups[1].Value.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal("556", widths[150 - 32]);
         }
 
         [Fact]
