@@ -565,6 +565,10 @@ int pe_png(FPDF_BITMAP bmp, int rgba_order, pe_buf* out);      /* images.c: bitm
 /* images.c: the page's n-th image (form objects included; -1 counts them into *count), and the
  * matrix from its form space to the page. */
 FPDF_PAGEOBJECT pe_nth_image(FPDF_PAGE page, int n, int* count, FS_MATRIX* within);
+/* images.c: the matrix of f, then m; the box of an object's corners on the page, m taking its
+ * space to the page's (0 when it has no bounds). */
+FS_MATRIX pe_matrix_mul(FS_MATRIX f, FS_MATRIX m);
+int pe_obj_box(FPDF_PAGEOBJECT obj, FS_MATRIX m, double* left, double* bottom, double* right, double* top);
 /* redact.c: puts the objects of a form object taken off the page (drawn there with m) onto the
  * page at index at, and frees it: PDFium writes no change to a form object's objects. */
 void pe_unform(FPDF_PAGE page, FPDF_PAGEOBJECT form, FS_MATRIX m, int at);

@@ -155,6 +155,30 @@ PE_EXPORT int32_t RenderPageBitmap(int32_t id, int32_t pageIndex, int32_t width,
 int FPDFFormObj_CountObjects(FPDF_PAGEOBJECT form);
 FPDF_PAGEOBJECT FPDFFormObj_GetObject(FPDF_PAGEOBJECT form, unsigned long index);
 
+FS_MATRIX pe_matrix_mul(FS_MATRIX f, FS_MATRIX m)
+{
+    return (FS_MATRIX){ f.a * m.a + f.b * m.c, f.a * m.b + f.b * m.d, f.c * m.a + f.d * m.c,
+                        f.c * m.b + f.d * m.d, f.e * m.a + f.f * m.c + m.e, f.e * m.b + f.f * m.d + m.f };
+}
+
+int pe_obj_box(FPDF_PAGEOBJECT obj, FS_MATRIX m, double* left, double* bottom, double* right, double* top)
+{
+    float l, b, r, t;
+    if (!FPDFPageObj_GetBounds(obj, &l, &b, &r, &t))
+        return 0;
+    float xs[4] = { l, r, l, r }, ys[4] = { b, b, t, t };
+    *left = *bottom = 1e30;
+    *right = *top = -1e30;
+    for (int i = 0; i < 4; i++) {
+        double x = m.a * xs[i] + m.c * ys[i] + m.e, y = m.b * xs[i] + m.d * ys[i] + m.f;
+        *left = x < *left ? x : *left;
+        *right = x > *right ? x : *right;
+        *bottom = y < *bottom ? y : *bottom;
+        *top = y > *top ? y : *top;
+    }
+    return 1;
+}
+
 /* Images of the page or of a form object on it (DrawImages places its image in one), in content
  * order; *within is set to the matrix from the found image's form space to the page. */
 static void find_images(FPDF_PAGE page, FPDF_PAGEOBJECT form, FS_MATRIX m, int n, int* k, FPDF_PAGEOBJECT* found,
@@ -166,9 +190,7 @@ static void find_images(FPDF_PAGE page, FPDF_PAGEOBJECT form, FS_MATRIX m, int n
         int type = FPDFPageObj_GetType(obj);
         FS_MATRIX f;
         if (type == FPDF_PAGEOBJ_FORM && FPDFPageObj_GetMatrix(obj, &f)) {
-            FS_MATRIX t = { f.a * m.a + f.b * m.c, f.a * m.b + f.b * m.d, f.c * m.a + f.d * m.c,
-                            f.c * m.b + f.d * m.d, f.e * m.a + f.f * m.c + m.e, f.e * m.b + f.f * m.d + m.f };
-            find_images(page, obj, t, n, k, found, within);
+            find_images(page, obj, pe_matrix_mul(f, m), n, k, found, within);
         } else if (type == FPDF_PAGEOBJ_IMAGE && (*k)++ == n) {
             *found = obj;
             *within = m;
@@ -219,20 +241,7 @@ PE_EXPORT int32_t GetPageImage(int32_t id, int32_t pageIndex, int32_t imageIndex
         FPDF_ClosePage(page);
         return pe_fail("image index %d out of range (page %d has %d images)", imageIndex, pageIndex, count);
     }
-    float l, b, r, t;
-    if (FPDFPageObj_GetBounds(obj, &l, &b, &r, &t)) {
-        /* the box of the image's corners on the page */
-        float xs[4] = { l, r, l, r }, ys[4] = { b, b, t, t };
-        *left = *bottom = 1e30;
-        *right = *top = -1e30;
-        for (int i = 0; i < 4; i++) {
-            double x = m.a * xs[i] + m.c * ys[i] + m.e, y = m.b * xs[i] + m.d * ys[i] + m.f;
-            *left = x < *left ? x : *left;
-            *right = x > *right ? x : *right;
-            *bottom = y < *bottom ? y : *bottom;
-            *top = y > *top ? y : *top;
-        }
-    }
+    pe_obj_box(obj, m, left, bottom, right, top);
     FPDF_BITMAP bmp = options == 1 ? FPDFImageObj_GetRenderedBitmap(d->doc, page, obj) : FPDFImageObj_GetBitmap(obj);
     int res = bmp ? bitmap_out(bmp, 0, bytes) : pe_fail("unsupported bpp value: image %d could not be decoded", imageIndex);
     if (bmp)

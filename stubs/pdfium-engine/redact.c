@@ -58,12 +58,6 @@ typedef struct {
     int nobjs;
 } redaction;
 
-static FS_MATRIX mul(FS_MATRIX f, FS_MATRIX m)   /* f, then m */
-{
-    return (FS_MATRIX){ f.a * m.a + f.b * m.c, f.a * m.b + f.b * m.d, f.c * m.a + f.d * m.c,
-                        f.c * m.b + f.d * m.d, f.e * m.a + f.f * m.c + m.e, f.e * m.b + f.f * m.d + m.f };
-}
-
 /* Lists the objects of the page (form NULL) or of a form object drawn with m, each form object's
  * own after it. */
 static int collect(redaction* r, FPDF_PAGEOBJECT form, FPDF_PAGEOBJECT top, FS_MATRIX m)
@@ -79,7 +73,7 @@ static int collect(redaction* r, FPDF_PAGEOBJECT form, FPDF_PAGEOBJECT top, FS_M
         np[r->nobjs++] = (placed){ obj, on_page, m };
         FS_MATRIX f;
         if (FPDFPageObj_GetType(obj) == FPDF_PAGEOBJ_FORM && FPDFPageObj_GetMatrix(obj, &f) &&
-            collect(r, obj, on_page, mul(f, m)) < 0)
+            collect(r, obj, on_page, pe_matrix_mul(f, m)) < 0)
             return -1;
     }
     return 0;
@@ -91,7 +85,7 @@ void pe_unform(FPDF_PAGE page, FPDF_PAGEOBJECT form, FS_MATRIX m, int at)
 {
     FS_MATRIX f;
     if (FPDFPageObj_GetMatrix(form, &f))
-        m = mul(f, m);
+        m = pe_matrix_mul(f, m);
     for (int i = FPDFFormObj_CountObjects(form) - 1; i >= 0; i--) {
         FPDF_PAGEOBJECT obj = FPDFFormObj_GetObject(form, (unsigned long)i);
         if (!FPDFFormObj_RemoveObject(form, obj))
@@ -211,7 +205,7 @@ static void place_run(redaction* r, const placed* p, pe_buf* run, int from)
         FPDFTextObj_GetFontSize(p->obj, &size) && pe_buf_put(run, u"", 2) == 0)
         t = FPDFPageObj_CreateTextObj(r->doc, FPDFTextObj_GetFont(p->obj), size);
     if (t) {
-        FS_MATRIX m = mul(tm, p->m);
+        FS_MATRIX m = pe_matrix_mul(tm, p->m);
         m.e = (float)x;
         m.f = (float)y;
         FPDFText_SetText(t, (uint16_t*)run->data);
@@ -372,18 +366,9 @@ PE_EXPORT int32_t RedactRegions(int32_t id, int32_t pageIndex, int32_t regionCou
     for (int i = 0; i < r.nobjs; i++) {
         placed* p = &r.objs[i];
         int type = FPDFPageObj_GetType(p->obj);
-        float l, b, rt, t;
-        if ((type != FPDF_PAGEOBJ_PATH && type != FPDF_PAGEOBJ_IMAGE) || !FPDFPageObj_GetBounds(p->obj, &l, &b, &rt, &t))
+        double x0, y0, x1, y1;
+        if ((type != FPDF_PAGEOBJ_PATH && type != FPDF_PAGEOBJ_IMAGE) || !pe_obj_box(p->obj, p->m, &x0, &y0, &x1, &y1))
             continue;
-        /* the box of its corners on the page */
-        double xs[4] = { l, rt, l, rt }, ys[4] = { b, b, t, t }, x0 = 1e30, y0 = 1e30, x1 = -1e30, y1 = -1e30;
-        for (int c = 0; c < 4; c++) {
-            double x = p->m.a * xs[c] + p->m.c * ys[c] + p->m.e, y = p->m.b * xs[c] + p->m.d * ys[c] + p->m.f;
-            x0 = x < x0 ? x : x0;
-            x1 = x > x1 ? x : x1;
-            y0 = y < y0 ? y : y0;
-            y1 = y > y1 ? y : y1;
-        }
         for (int k = 0; k < regionCount; k++)
             if (x0 < rights[k] && x1 > lefts[k] && y0 < tops[k] && y1 > bottoms[k]) {
                 remove_object(&r, p);
