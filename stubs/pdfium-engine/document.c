@@ -86,9 +86,9 @@ static int doc_write(pe_doc* d, int incremental, const pe_crypt* crypt, int set_
 int pe_doc_save_ex(pe_doc* d, int incremental, const pe_crypt* crypt, int set_crypt, pe_buf* out)
 {
     int appended;
-    /* PDFium writes every object of a document made in memory, those nothing refers to (what was
-     * removed or replaced) too; reopened from its bytes, the document is saved without them. */
-    if (!d->src && pe_doc_edit(d, NULL, NULL) < 0)
+    /* PDFium writes every object made in memory, those nothing refers to (what was removed or
+     * replaced) too; reopened from its bytes, the document is saved whole without them. */
+    if (!(incremental && d->keep && !set_crypt) && pe_doc_edit(d, NULL, NULL) < 0)
         return -1;
     return doc_write(d, incremental, crypt, set_crypt, NULL, NULL, out, &appended);
 }

@@ -34,8 +34,8 @@
  *    save, the result is appended after the given bytes (else written whole) and the document
  *    reopened from it (pe_doc_swap keeps the state). Updates after keep are squashed into one
  *    when the document is saved incrementally (pe_pdf_squash). Objects nothing refers to are
- *    dropped when PDFium saves a document it read (one made in memory is reopened from its bytes
- *    when first saved), so edits anchor what they add.
+ *    dropped when PDFium saves a document it read (one is reopened from its bytes before it is
+ *    saved whole, as PDFium writes all it made in memory), so edits anchor what they add.
  *    Per-document state of what PDFium cannot write lives in slots: pe_slot(d, PE_SLOT_x, size,
  *    free_fn) returns the slot's zeroed block (made on first use; free_fn NULL = free()),
  *    pe_slot_peek(d, slot) returns it or NULL. Slots are freed before the document is closed.

@@ -157,6 +157,19 @@ namespace ObviLia.Tests.Pdfium
         }
 
         [Fact]
+        public void RedactTextLeavesNoneOfTextMergedIntoAReadDocumentInTheSavedFile()
+        {
+            var stamp = _server.NewDocument();
+            Draw(stamp, "Merged secret word");
+            var document = _server.FromBytes(_server.GetBytes(_server.NewDocument()));
+            Assert.Null(Client.Pdfium_Page_MergePageObjectsAppend(new PdfiumMergePageObjectsAppendRequestP { SrcDocument = stamp, DestDocument = document }).Exception);
+
+            Assert.Null(Client.Pdfium_Text_RedactText(new PdfiumRedactTextRequestP { Document = document, PageIndex = 0, ReplaceText = "secret", ReplacementText = "*" }).Exception);
+
+            Assert.DoesNotMatch("(?i)736563726574|secret", Inflated(_server.GetBytes(document)));
+        }
+
+        [Fact]
         public void RedactRegionsLeavesTheKeptTextWhereItWas()
         {
             var document = _server.NewDocument();
