@@ -569,6 +569,10 @@ FPDF_PAGEOBJECT pe_nth_image(FPDF_PAGE page, int n, int* count, FS_MATRIX* withi
  * space to the page's (0 when it has no bounds). */
 FS_MATRIX pe_matrix_mul(FS_MATRIX f, FS_MATRIX m);
 int pe_obj_box(FPDF_PAGEOBJECT obj, FS_MATRIX m, double* left, double* bottom, double* right, double* top);
+/* pageobjects.c: g = the 14 doubles Left, Right, Top, Bottom, ScaleX, ScaleY, TranslateX, TranslateY,
+ * MatrixA..MatrixF that the text, path and image object structs hold in that order: obj's bounds
+ * and matrix. */
+void pe_obj_geometry(FPDF_PAGEOBJECT obj, double* g);
 /* redact.c: puts the objects of a form object taken off the page (drawn there with m) onto the
  * page at index at, and frees it: PDFium writes no change to a form object's objects. */
 void pe_unform(FPDF_PAGE page, FPDF_PAGEOBJECT form, FS_MATRIX m, int at);

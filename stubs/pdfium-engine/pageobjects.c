@@ -65,22 +65,14 @@ static int open_page(int32_t id, int32_t pageIndex, page_ref* p)
     return p->page ? 0 : -1;
 }
 
-static void geometry(FPDF_PAGEOBJECT obj, double* box, double* m6)
+void pe_obj_geometry(FPDF_PAGEOBJECT obj, double* g)
 {
     float l = 0, b = 0, r = 0, t = 0;
     FPDFPageObj_GetBounds(obj, &l, &b, &r, &t);
-    box[0] = l;
-    box[1] = r;
-    box[2] = t;
-    box[3] = b;
     FS_MATRIX m = { 1, 0, 0, 1, 0, 0 };
     FPDFPageObj_GetMatrix(obj, &m);
-    m6[0] = m.a;
-    m6[1] = m.b;
-    m6[2] = m.c;
-    m6[3] = m.d;
-    m6[4] = m.e;
-    m6[5] = m.f;
+    double v[14] = { l, r, t, b, hypot(m.a, m.b), hypot(m.c, m.d), m.e, m.f, m.a, m.b, m.c, m.d, m.e, m.f };
+    memcpy(g, v, sizeof v);
 }
 
 /* Out: array of count pointers to structs made by fill for each object of the type (each its own
@@ -117,17 +109,7 @@ static void* fill_image(page_ref* p, FPDF_PAGEOBJECT obj, int pageIndex, int obj
         return NULL;
     o->PageIndex = (uint32_t)pageIndex;
     o->ObjNum = (uint32_t)objnum;
-    double box[4], m[6];
-    geometry(obj, box, m);
-    o->Left = box[0];
-    o->Right = box[1];
-    o->Top = box[2];
-    o->Bottom = box[3];
-    o->MatrixA = m[0]; o->MatrixB = m[1]; o->MatrixC = m[2]; o->MatrixD = m[3]; o->MatrixE = m[4]; o->MatrixF = m[5];
-    o->ScaleX = hypot(m[0], m[1]);
-    o->ScaleY = hypot(m[2], m[3]);
-    o->TranslateX = m[4];
-    o->TranslateY = m[5];
+    pe_obj_geometry(obj, &o->Left);
     FPDF_IMAGEOBJ_METADATA meta;
     memset(&meta, 0, sizeof meta);
     if (FPDFImageObj_GetImageMetadata(obj, p->page, &meta)) {
@@ -156,17 +138,7 @@ static void* fill_path(page_ref* p, FPDF_PAGEOBJECT obj, int pageIndex, int objn
         return NULL;
     o->PageIndex = (uint32_t)pageIndex;
     o->ObjNum = (uint32_t)objnum;
-    double box[4], m[6];
-    geometry(obj, box, m);
-    o->Left = box[0];
-    o->Right = box[1];
-    o->Top = box[2];
-    o->Bottom = box[3];
-    o->MatrixA = m[0]; o->MatrixB = m[1]; o->MatrixC = m[2]; o->MatrixD = m[3]; o->MatrixE = m[4]; o->MatrixF = m[5];
-    o->ScaleX = hypot(m[0], m[1]);
-    o->ScaleY = hypot(m[2], m[3]);
-    o->TranslateX = m[4];
-    o->TranslateY = m[5];
+    pe_obj_geometry(obj, &o->Left);
     FPDFPageObj_GetFillColor(obj, &o->FillR, &o->FillG, &o->FillB, &o->FillA);
     FPDFPageObj_GetStrokeColor(obj, &o->StrokeR, &o->StrokeG, &o->StrokeB, &o->StrokeA);
     int mode = 0;

@@ -179,24 +179,7 @@ PE_EXPORT int32_t GetTextInfo(int32_t id, int32_t page_index, void** objects)
         if (u)
             t->Content = pe_out_wide_sub(t, u, len16, &t->ContentLength);
         free(u);
-        float l = 0, b = 0, r = 0, tp_ = 0;
-        FPDFPageObj_GetBounds(obj, &l, &b, &r, &tp_);
-        t->Left = l;
-        t->Right = r;
-        t->Top = tp_;
-        t->Bottom = b;
-        FS_MATRIX m = { 1, 0, 0, 1, 0, 0 };
-        FPDFPageObj_GetMatrix(obj, &m);
-        t->MatrixA = m.a;
-        t->MatrixB = m.b;
-        t->MatrixC = m.c;
-        t->MatrixD = m.d;
-        t->MatrixE = m.e;
-        t->MatrixF = m.f;
-        t->ScaleX = hypot(m.a, m.b);
-        t->ScaleY = hypot(m.c, m.d);
-        t->TranslateX = m.e;
-        t->TranslateY = m.f;
+        pe_obj_geometry(obj, &t->Left);
         FPDFPageObj_GetFillColor(obj, &t->FillR, &t->FillG, &t->FillB, &t->FillA);
         FPDFPageObj_GetStrokeColor(obj, &t->StrokeR, &t->StrokeG, &t->StrokeB, &t->StrokeA);
         t->RenderMode = FPDFTextObj_GetTextRenderMode(obj);
