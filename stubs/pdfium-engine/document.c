@@ -22,6 +22,12 @@ int pe_doc_save(pe_doc* d, int incremental, pe_buf* out)
     return pe_doc_save_ex(d, incremental, NULL, 0, out);
 }
 
+/* Whether a save is appended to the given bytes: asked for, there are some, and it sets no encryption. */
+static int appends(const pe_doc* d, int incremental, int set_crypt)
+{
+    return incremental && d->keep && !set_crypt;
+}
+
 /* The document's bytes: PDFium's save with what the writers (and an edit) add. *appended tells
  * whether they were appended to the given bytes (incremental) or written whole. */
 static int doc_write(pe_doc* d, int incremental, const pe_crypt* crypt, int set_crypt, pe_edit_fn edit, void* ctx,
@@ -30,7 +36,7 @@ static int doc_write(pe_doc* d, int incremental, const pe_crypt* crypt, int set_
     int dirty = 0;
     for (int i = 0; i < WRITER_COUNT; i++)
         dirty |= pe_writers[i].dirty(d) ? 1 << i : 0;
-    incremental = incremental && d->keep && !set_crypt;
+    incremental = appends(d, incremental, set_crypt);
     *appended = 0;
     if (!dirty && !set_crypt && !edit) {
         int r = pe_save_pdfium(d->doc, incremental ? FPDF_INCREMENTAL : FPDF_NO_INCREMENTAL, out);
@@ -88,7 +94,7 @@ int pe_doc_save_ex(pe_doc* d, int incremental, const pe_crypt* crypt, int set_cr
     int appended;
     /* PDFium writes every object made in memory, those nothing refers to (what was removed or
      * replaced) too; reopened from its bytes, the document is saved whole without them. */
-    if (!(incremental && d->keep && !set_crypt) && pe_doc_edit(d, NULL, NULL) < 0)
+    if (!appends(d, incremental, set_crypt) && pe_doc_edit(d, NULL, NULL) < 0)
         return -1;
     return doc_write(d, incremental, crypt, set_crypt, NULL, NULL, out, &appended);
 }
