@@ -315,10 +315,9 @@ namespace ObviLia
                 PdfClientAccessor.PdfClient.RemoveBookmarks(document,
                           request.Bookmarks.Bookmarks.Select(b => IronPdf.GrpcLayer.Converters.BookmarkConverter.FromProto(b)).Cast<IPdfBookmark>().ToList());
 
-                // Unlike the other empty-result handlers, Result is left unset here. Clients that
-                // check which field of the result is set will see neither Result nor Exception on
-                // success.
-                var result = new EmptyResultP();
+                // As in the other empty-result handlers, Result is set on success, so clients that
+                // check which field of the result is set can tell that the call succeeded.
+                var result = new EmptyResultP { Result = new EmptyP() };
                 return Task.FromResult(result);
             }
             catch (Exception e)

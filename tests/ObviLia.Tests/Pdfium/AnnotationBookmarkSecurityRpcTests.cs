@@ -151,6 +151,7 @@ namespace ObviLia.Tests.Pdfium
             var result = Client.Pdfium_Bookmark_RemoveBookmarks(new PdfiumRemoveBookmarksRequestP { Document = document, Bookmarks = new PdfiumBookmarkDescriptorCollectionP { Bookmarks = { new PdfiumBookmarkDescriptorP { Text = "One" } } } });
 
             Assert.Null(result.Exception);
+            Assert.NotNull(result.Result);
             Assert.Equal(new[] { "Two<@1" }, Bookmarks(document));
         }
 
