@@ -176,11 +176,21 @@ public class MemoryObjectStore : IObjectStore
 
         foreach (var item in store)
         {
-            // An entry stale for longer than removeStaleObjects is removed without disposing its
-            // document.
+            // An entry stale for longer than removeStaleObjects has its document closed and
+            // disposed, then is removed.
             if (item.Value.LastTouched + removeStaleObjects < DateTime.UtcNow)
             {
                 // cleanup
+                var staleDocument = item.Value.Document;
+                if (staleDocument != null)
+                {
+                    // Every reference is closed, as no holder can reach the entry once removed.
+                    while (pdfClient.CloseDocument(staleDocument) > 0)
+                    {
+                    }
+                    staleDocument.Dispose();
+                    item.Value.Document = null;
+                }
                 store[item.Key] = null;
                 store.Remove(item.Key, out _);
             }

@@ -90,6 +90,20 @@ namespace ObviLia.Tests.Server
         }
 
         [Fact]
+        public void StoreClosesDocumentsLeftUntouchedWhenItDropsThem()
+        {
+            var engine = new IronPdf.Engines.Pdfium.LocalPdfClient();
+            var store = new MemoryObjectStore(engine) { RemoveStaleObjects = TimeSpan.FromMilliseconds(300), Tick = TimeSpan.Zero };
+            var stale = IronPdf.DocumentIdExtensions.ToDocument(engine.OpenEmptyDocument(612, 792));
+            store.IncrementReference(store.AddDocument(stale));
+            Thread.Sleep(500);
+
+            store.AddDocument(IronPdf.DocumentIdExtensions.ToDocument(engine.OpenEmptyDocument(612, 792)));
+
+            Assert.ThrowsAny<Exception>(() => engine.GetPageCount(stale));
+        }
+
+        [Fact]
         public void DocumentNotInTheStoreIsReportedAsRemoteException()
         {
             var unknown = new PdfDocumentP { DocumentId = Guid.NewGuid().ToString() };
