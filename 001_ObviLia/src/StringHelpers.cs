@@ -42,7 +42,12 @@ public static class StringHelpers
     /// </summary>
     internal static IEnumerable<T>? NullIfEmpty<T>(this IEnumerable<T>? input)
     {
-        var list = input!.ToList();
+        if (input == null)
+        {
+            return null;
+        }
+
+        var list = input.ToList();
         if (!list.Any())
         {
             return null;
