@@ -166,9 +166,9 @@ namespace IronSoftware.Deployment
                         result = 0;
                         Thread.Sleep(100);
                     }
-                    else if (outputWaitHandle.WaitOne(300000) && errorWaitHandle.WaitOne(300000))
+                    else if (outputWaitHandle.WaitOne(300000) && errorWaitHandle.WaitOne(300000) && process.WaitForExit(300000))
                     {
-                        result = 0;
+                        result = process.ExitCode;
                     }
                     else
                     {
