@@ -157,9 +157,9 @@ namespace IronSoftware
                 yield break;
             }
 
-            // Keyed on Revision but returns three fields, so a build number without a revision is
-            // skipped.
-            if (osInformation.Version.Revision > 0)
+            // Keyed on Build, so the three-field form is returned whenever a build number is
+            // present.
+            if (osInformation.Version.Build > 0)
             {
                 yield return osInformation.Version.ToString(3);
             }
