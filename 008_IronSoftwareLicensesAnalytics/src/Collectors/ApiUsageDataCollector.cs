@@ -315,7 +315,7 @@ namespace IronSoftware.Licenses.Analytics.Collectors
 
             // For example, method "N.C.M" with a = 5 and b = true gives "N.C.M.a_5.b_True".
             var parametersDetailsList = string.Join(".", parameters
-                .Select(kv => $"{kv.Key}_{GetParameterValue(kv.Value)}"));
+                .Select(kv => $"{kv.Key}_{kv.Value}"));
 
             return $"{methodName}.{parametersDetailsList}";
         }
