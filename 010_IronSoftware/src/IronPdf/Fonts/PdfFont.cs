@@ -143,6 +143,10 @@ namespace IronPdf.Fonts
         public PdfFont ReplaceWith(string FontName)
         {
             var NewStandardFontName = FontName.GetStandardFontName();
+            if (NewStandardFontName == null)
+            {
+                throw new ArgumentException("Input standard font string is invalid, and not represention of one of standard fonts within PDF document.");
+            }
             ObjNum = client.ReplaceFont(DocumentId, ObjNum, NewStandardFontName);
             Name = NewStandardFontName;
             return this;
