@@ -26,23 +26,32 @@ namespace ObviLia.Tests.Pdfium2
             _client = server.Client;
         }
 
-        /// <summary>A self-signed certificate with its key, as PKCS#12 bytes under the password "pw".</summary>
-        private static byte[] MakeCertificate()
+        /// <summary>A certificate with its key, as PKCS#12 bytes under the password "pw"; self-signed, or issued by a CA of that name.</summary>
+        private static byte[] MakeCertificate(string issuer = null)
         {
             using var rsa = RSA.Create(2048);
             var request = new CertificateRequest("CN=ObviLia Test Signer", rsa, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+            if (issuer != null)
+            {
+                using var caKey = RSA.Create(2048);
+                var caRequest = new CertificateRequest("CN=" + issuer, caKey, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+                caRequest.CertificateExtensions.Add(new X509BasicConstraintsExtension(true, false, 0, true));
+                using var ca = caRequest.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-2), DateTimeOffset.UtcNow.AddDays(2));
+                using var issued = request.Create(ca, DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddDays(1), new byte[] { 1 });
+                return issued.CopyWithPrivateKey(rsa).Export(X509ContentType.Pfx, "pw");
+            }
             using var certificate = request.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddDays(1));
             return certificate.Export(X509ContentType.Pfx, "pw");
         }
 
-        private PdfiumSignResultP Sign(PdfDocumentP document, string password = "pw", int? permission = 1)
+        private PdfiumSignResultP Sign(PdfDocumentP document, string password = "pw", int? permission = 1, byte[] certificate = null)
         {
             var info = new PdfiumSignRequestStreamP.Types.InfoP
             {
                 Document = document, Password = password, SigningReason = "Approval", SigningLocation = "Here",
                 SignaturePermission = permission is int p ? new PdfiumSignaturePermissionsP { EnumValue = p } : null
             };
-            return Send(_client.Pdfium_Signature_Sign(), Chunks(Certificate, 1000).Select(c => new PdfiumSignRequestStreamP { CertificateFileBytesChunk = c })
+            return Send(_client.Pdfium_Signature_Sign(), Chunks(certificate ?? Certificate, 1000).Select(c => new PdfiumSignRequestStreamP { CertificateFileBytesChunk = c })
                 .Prepend(new PdfiumSignRequestStreamP { Info = info }));
         }
 
@@ -67,6 +76,18 @@ namespace ObviLia.Tests.Pdfium2
 
             Assert.Equal(1, Count(saved));
             Assert.Contains("/Reason(Approval)", System.Text.Encoding.Latin1.GetString(_server.GetBytes(saved)));
+        }
+
+        [Fact]
+        public void SignNamesTheCertificatesSubjectNotItsIssuer()
+        {
+            var document = _server.NewDocument();
+
+            Assert.Null(Sign(document, certificate: MakeCertificate("ObviLia Test CA")).Exception);
+
+            var saved = System.Text.Encoding.Latin1.GetString(_server.GetBytes(document));
+            Assert.Contains("/Name(ObviLia Test Signer)", saved);
+            Assert.DoesNotContain("ObviLia Test CA", saved);
         }
 
         [Fact]

@@ -236,7 +236,7 @@ namespace IronPdf.Signing
         /// </summary>
         private void ExtractDetails()
         {
-            string[] splitSrc = GetRawCertificate.IssuerName.Name.Split(',');
+            string[] splitSrc = GetRawCertificate.SubjectName.Name.Split(',');
 
             foreach (var dnEntryStr in splitSrc)
             {
