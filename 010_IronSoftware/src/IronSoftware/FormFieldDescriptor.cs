@@ -36,14 +36,17 @@ namespace IronSoftware
 		public string Name { get; set; }
 
         /// <summary>
-        /// The setter only ever adds the ReadOnly flag, whatever value is assigned, so assigning
-        /// false leaves an already read-only field read-only.
+        /// The setter adds the ReadOnly flag when true is assigned and clears it when false is
+        /// assigned.
         /// </summary>
         public bool ReadOnly { get {
 				return this.FormFlags.HasFlag(PdfFormFieldFlags.ReadOnly);
 			}
 			set {
-				this.FormFlags |= PdfFormFieldFlags.ReadOnly;
+				if (value)
+					this.FormFlags |= PdfFormFieldFlags.ReadOnly;
+				else
+					this.FormFlags &= ~PdfFormFieldFlags.ReadOnly;
 			}
 		}
 
