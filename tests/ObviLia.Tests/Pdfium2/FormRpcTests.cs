@@ -89,6 +89,18 @@ namespace ObviLia.Tests.Pdfium2
         }
 
         [Fact]
+        public void GetFormReadsAPushButtonWithAScriptAsAnImageField()
+        {
+            var button = Field("photo", "", "Btn", 1 << 16);
+            button.Annotations[0].Javascript = "event.target.buttonImportIcon();";
+            var (document, _) = WithField(button);
+
+            var field = _client.Pdfium_Form_GetForm(new PdfiumGetFormRequestP { Document = document }).Result.FormFields.Single();
+
+            Assert.NotNull(field.ImageField);
+        }
+
+        [Fact]
         public void GetFormFieldsGivesTheFieldsWithTheirWidgets()
         {
             var (document, num) = WithField(Field("name", "Jane", flags: ReadOnly));

@@ -304,7 +304,7 @@ namespace IronSoftware.Forms
         /// <summary>
         /// The type of this form field element
         /// </summary>
-        public PdfFormFieldType Type => PdfFormFieldType.Textfield;
+        public PdfFormFieldType Type => PdfFormFieldType.Pushbutton;
 
         /// <summary>
         /// Returns a list of all annotations attached to this specific field. (Annotations are the actual field widget coordinates vs the field itself, which does not have a set location.)
