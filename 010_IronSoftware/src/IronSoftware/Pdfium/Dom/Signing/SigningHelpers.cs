@@ -178,7 +178,7 @@ namespace IronSoftware.Pdfium.Dom.Signing
                     isPss = true;
                     break;
                 case "VeriSign.PPKVS":
-                    hashAlgorithm = "MD5";
+                    hashAlgorithm = "SHA256";
                     subFilter = "adbe.pkcs7.detached";
                     isPss = false;
                     break;
