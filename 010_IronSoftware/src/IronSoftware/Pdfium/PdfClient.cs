@@ -3560,6 +3560,8 @@ where T : PdfiumDeploymentBase
                                             alphaDataLength);
             }
         }
+        // The alpha buffer is released right after the call, before the status check.
+        Marshal.FreeHGlobal(firstPixelAlphaData);
 
         if (result < 0)
         {
