@@ -38,6 +38,22 @@ namespace ObviLia.Tests.Engine
         }
 
         [Fact]
+        public void DatesKeepTheirYearUnderACultureWithAnotherCalendar()
+        {
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("th-TH");
+            try
+            {
+                Assert.Equal("D:20240102030405Z", new FixedOffsetFormatter(TimeSpan.Zero).Convert(new DateTime(2024, 1, 2, 3, 4, 5)));
+                Assert.Equal(new DateTime(2020, 1, 1), new PdfDateFormatter().Convert("D:20200101Z"));
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void TextWithoutAYearIsNoDate()
         {
             Assert.Throws<FormatException>(() => new PdfDateFormatter().Convert("D:20"));

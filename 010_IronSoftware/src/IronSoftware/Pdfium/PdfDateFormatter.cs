@@ -38,7 +38,7 @@ namespace IronSoftware.Pdfium
             DateTime time = date.Kind == DateTimeKind.Utc ? date.ToLocalTime(): date;
             TimeSpan offset = GetTimeZoneOffset();
 
-            var constantPart = time.ToString("yyyyMMddHHmmss");
+            var constantPart = time.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture);
 
             string timeZoneOffsetPart;
             if (offset.TotalMinutes == 0)
@@ -94,7 +94,7 @@ namespace IronSoftware.Pdfium
             string timerelRelation = m.Groups["relation"].Value;
 
             // An out-of-range field such as month 13 throws ArgumentOutOfRangeException here.
-            DateTime result = new DateTime(year, month, day, hour, minute, second, CultureInfo.CurrentCulture.Calendar);
+            DateTime result = new DateTime(year, month, day, hour, minute, second, CultureInfo.InvariantCulture.Calendar);
             TimeSpan resultTimezoneOffset;
             switch (timerelRelation)
             {
