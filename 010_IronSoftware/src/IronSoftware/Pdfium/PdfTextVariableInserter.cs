@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Net;
 
 using IronSoftware.Drawing;
 
@@ -104,10 +105,9 @@ internal static class PdfTextVariableInserter
     {
         string headerDividerColor = header_divider_color == null ? "none" : "1px solid " + header_divider_color.ToHtmlCssColorCode();
         string footerDividerColor = footer_divider_color == null ? "none" : "1px solid " + footer_divider_color.ToHtmlCssColorCode();
-        // Header and footer go into single-quoted srcdoc attributes unescaped, so a single quote
-        // in either ends the attribute. width.ToString uses the current culture, so a comma
-        // decimal separator yields invalid CSS.
-        string strOut = HEADER_FOOTER.Replace("^HEADER^", header).Replace("^FOOTER^", footer).Replace("^WIDTH^", width.ToString()).
+        // Header and footer are HTML-encoded for the single-quoted srcdoc attributes, and width
+        // is formatted with the invariant culture so the CSS stays valid.
+        string strOut = HEADER_FOOTER.Replace("^HEADER^", WebUtility.HtmlEncode(header)).Replace("^FOOTER^", WebUtility.HtmlEncode(footer)).Replace("^WIDTH^", width.ToString(CultureInfo.InvariantCulture)).
         Replace("^HEADER_HEIGHT^", header_height.ToString()).Replace("^FOOTER_HEIGHT^", footer_height.ToString()).
         Replace("^HEADER_DIVIDER^", headerDividerColor).Replace("^FOOTER_DIVIDER^", footerDividerColor);
         return strOut;
