@@ -74,6 +74,7 @@ namespace IronSoftware
             FillColor = Color.FromArgb((int)structure.FillA, (int)structure.FillR, (int)structure.FillG, (int)structure.FillB);
             StrokeColor = Color.FromArgb((int)structure.StrokeA, (int)structure.StrokeR, (int)structure.StrokeG, (int)structure.StrokeB);
             FontSize = structure.FontSize;
+            RenderMode = (TextRenderModes)structure.RenderMode;
             ObjNum = structure.ObjNum;
             DocumentId = id;
             Scale = new PointF((float)structure.ScaleX, (float)structure.ScaleY);
