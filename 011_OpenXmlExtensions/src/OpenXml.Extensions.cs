@@ -123,7 +123,7 @@ namespace OpenXml.Extensions
             {"iCs", typeof(DocumentFormat.OpenXml.Wordprocessing.ItalicComplexScript)},
             {"color", typeof(DocumentFormat.OpenXml.Wordprocessing.Color)},
             {"rFonts", typeof(DocumentFormat.OpenXml.Wordprocessing.RunFonts)},
-            {"stroke", typeof(DocumentFormat.OpenXml.Wordprocessing.Color)},
+            {"stroke", typeof(DocumentFormat.OpenXml.Vml.Stroke)},
         };
 
         /// <summary>
