@@ -240,7 +240,7 @@ namespace ObviLia
                     request.PdfTitle
                     );
                 
-                return Task.FromResult(new EmptyResultP());
+                return Task.FromResult(new EmptyResultP { Result = new EmptyP() });
             }
             catch (Exception e)
             {

@@ -182,7 +182,7 @@ public partial class IronPdfServiceHandler : IronPdfServiceBase
 
             PdfClientAccessor.PdfClient.RedactRegions(documentId, request.PageIndex, regions, request.IsDrawBoxes);
 
-            return Task.FromResult(new EmptyResultP());
+            return Task.FromResult(new EmptyResultP { Result = new EmptyP() });
         }
         catch (Exception ex)
         {

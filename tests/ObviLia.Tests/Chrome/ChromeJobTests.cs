@@ -293,6 +293,7 @@ namespace ObviLia.Tests.Chrome
             });
 
             Assert.Null(result.Exception?.Message);
+            Assert.NotNull(result.Result);
             Assert.Matches(@"^Minutes of the meeting\s+Page 7$", Text(document));
         }
 

@@ -134,6 +134,7 @@ namespace ObviLia.Tests.Pdfium
             var result = Client.Pdfium_Text_RedactRegions(new PdfiumRedactRegionsRequestP { Document = document, PageIndex = 0, Regions = { new Dalranor.Rectangle { X = 0, Y = 90, Width = 300, Height = 30 } } });
 
             Assert.Null(result.Exception);
+            Assert.NotNull(result.Result);
             Assert.StartsWith("Keep" + Notice, Text(document));
         }
 
