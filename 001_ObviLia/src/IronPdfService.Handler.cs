@@ -139,11 +139,8 @@ namespace ObviLia
 
                 var imagesWithFileFormats = ImageHelpers.PrepareImageByteArraysWithFileFormats(images);
 
-                // The null first argument is cast to List<string> to pick one overload of
-                // RenderPDFFromImages. The result is cast to PdfDocument, so a different return
-                // type would fail here at run time.
-                var pdf = (PdfDocument)ChromeClient.RenderPDFFromImages(
-                    (List<string>)null,
+                var pdf = ChromeClient.RenderPDFFromImages(
+                    null,
                     imagesWithFileFormats,
                     info != null ? EnumConverter.FromProto(info.ImageBehavior) : 0,
                     info != null ? RenderingConverter.FromProto(info.RenderOptions, PdfClientAccessor.PdfClient, null) : null);

@@ -264,10 +264,8 @@ namespace ObviLia
         {
             try
             {
-                // A negative FontObjNum wraps around to a large unsigned value when cast.
-                uint fontObjNum = (uint)request.FontObjNum;
                 IronSoftware.IDocumentId doc= ObjectStore.FetchDocument(new IronSoftware.DocumentId(request.Document.DocumentId));
-                var replaced = PdfClientAccessor.PdfClient.ReplaceFont(doc, fontObjNum, request.StandardFontName);
+                var replaced = PdfClientAccessor.PdfClient.ReplaceFont(doc, request.FontObjNum, request.StandardFontName);
 
                 return Task.FromResult(new PdfiumReplaceFontViaStandardFontNameResultP()
                 {

@@ -146,12 +146,12 @@ namespace IronSoftware
             // with XOR, so the order of annotations or choices does not change the hash, and two
             // equal entries cancel each other out.
             int hash = (int)this.ObjNum + (int)this.FormFlags;
-            hash ^= ((string)Name).Hash();
-            hash ^= ((string)FullName).Hash();
-            hash ^= ((string)Value).Hash();
-            hash ^= ((string)ObjType).Hash();
-            hash ^= ((string)FormType).Hash();
-            hash ^= ((string)DefaultAppearance).Hash();
+            hash ^= Name.Hash();
+            hash ^= FullName.Hash();
+            hash ^= Value.Hash();
+            hash ^= ObjType.Hash();
+            hash ^= FormType.Hash();
+            hash ^= DefaultAppearance.Hash();
             foreach (int hashitem in Annotations.Select(a => a.GetHashCode()))
 			{
                 hash ^= hashitem;
@@ -183,9 +183,9 @@ namespace IronSoftware
 
             unsafe
 			{
-                fs.Value = StringMarshaler.StringToWidePointer((string)this.Value, out fs.ValueLength);
+                fs.Value = StringMarshaler.StringToWidePointer(this.Value, out fs.ValueLength);
                 fs.RichTextValue = StringMarshaler.StringToWidePointer(this.RichText, out fs.RichTextValueLength);
-                fs.DefaultAppearance = StringMarshaler.StringToWidePointer((string)this.DefaultAppearance, out fs.DefaultAppearanceLength);
+                fs.DefaultAppearance = StringMarshaler.StringToWidePointer(this.DefaultAppearance, out fs.DefaultAppearanceLength);
                 fs.FullName = StringMarshaler.StringToWidePointer(this.FullName, out fs.FullNameLength);
                 fs.ObjType = StringMarshaler.StringToWidePointer(this.ObjType, out fs.ObjTypeLength);
                 fs.FormType = StringMarshaler.StringToWidePointer(this.FormType, out fs.FormTypeLength);

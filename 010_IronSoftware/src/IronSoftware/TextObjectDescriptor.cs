@@ -87,7 +87,7 @@ namespace IronSoftware
             // text and font, has been copied out, so this step must stay last.
             if (structure.IsManagedMemory == 0)
             {
-                PdfiumInterop.FreeStruct(out ptr, 3);
+                PdfiumInterop.FreeStruct(out ptr, (int)IronSoftware.Pdfium.Structs.NativeStructTypes.TextInfoStruct);
             }
         }
 

@@ -2627,14 +2627,14 @@ where T : PdfiumDeploymentBase
         }
 
         double left = 0, bottom = 0, right = 0, top = 0;
-        var failedStatus = PdfiumInterop.GetPageBounds(id.NativeId, page_index, ref left, ref bottom, ref right, ref top);
+        var failedStatus = PdfiumInterop.GetPageBounds(id.NativeId, page_index, ref left, ref right, ref top, ref bottom);
 
         if (failedStatus < 0)
         {
             RetrieveNativeErrorAndThrow($"Error while retrieving bounds for page {page_index} in document {id.NativeId}");
         }
 
-        var widthAndHeight = CalculateWidthAndHeightByDPI(maxWidthPx, maxHeightPx, dpi, left, bottom, right, top);
+        var widthAndHeight = CalculateWidthAndHeightByDPI(maxWidthPx, maxHeightPx, dpi, left, right, top, bottom);
         var width = widthAndHeight.width;
         var height = widthAndHeight.height;
 
@@ -2719,14 +2719,14 @@ where T : PdfiumDeploymentBase
            
 
             double left = 0, bottom = 0, right = 0, top = 0;
-            var failedStatus = PdfiumInterop.GetPageBounds(id.NativeId, page, ref left, ref bottom, ref right, ref top);
+            var failedStatus = PdfiumInterop.GetPageBounds(id.NativeId, page, ref left, ref right, ref top, ref bottom);
 
             if (failedStatus < 0)
             {
                 RetrieveNativeErrorAndThrow($"Error while retrieving bounds for page {page} in document {id.NativeId}");
             }
 
-            var widthAndHeight = CalculateWidthAndHeightByDPI(maxWidthPx, maxHeightPx, dpi, left, bottom, right, top);
+            var widthAndHeight = CalculateWidthAndHeightByDPI(maxWidthPx, maxHeightPx, dpi, left, right, top, bottom);
             var width = widthAndHeight.width;
             var height = widthAndHeight.height;
 
