@@ -164,8 +164,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
                     pages2[pageSize]);
             }
 
-            // On success the reply has neither a Result nor an Exception set.
-            return new Dalranor.EmptyResultP();
+            return new Dalranor.EmptyResultP { Result = new Dalranor.EmptyP() };
         }
         catch (Exception e)
         {

@@ -313,7 +313,9 @@ namespace ObviLia.Tests.Chrome
 
             foreach (var stamp in stamps)
             {
-                Assert.Null(Send(Client.Chrome_Stamp_ApplyStamp(), stamp).Exception?.Message);
+                var result = Send(Client.Chrome_Stamp_ApplyStamp(), stamp);
+                Assert.Null(result.Exception?.Message);
+                Assert.NotNull(result.Result);
             }
 
             Assert.Matches(@"^Approved\s+Confidential$", Text(document));
