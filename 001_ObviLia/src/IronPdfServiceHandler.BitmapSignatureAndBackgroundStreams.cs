@@ -31,7 +31,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
     {
         try
         {
-            var bytesArray = new List<byte[]>();
+            var dataChunks = new List<byte[]>();
             // Info starts as an empty message rather than null. A stream with no Info part still
             // reaches the document lookup, with default field values.
             Dalranor.PdfiumDrawBitmapRequestStreamP.Types.InfoP info = new();
@@ -42,7 +42,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
                         info = message.Info;
                         break;
                     case Dalranor.PdfiumDrawBitmapRequestStreamP.RequestOneofCase.RawImageChunk:
-                        bytesArray.Add(message.RawImageChunk.ToByteArray());
+                        dataChunks.Add(message.RawImageChunk.ToByteArray());
                         break;
                     case Dalranor.PdfiumDrawBitmapRequestStreamP.RequestOneofCase.None:
                     default:
@@ -53,19 +53,19 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
 
             // Chunks are joined in arrival order. The image is only whole once the stream has
             // ended, so decoding waits until then.
-            var dataBytes = bytesArray.SelectMany(x => x).ToArray();
+            var dataBytes = dataChunks.SelectMany(x => x).ToArray();
             using var stream = new MemoryStream(dataBytes);
             var bitmap = new AnyBitmap(stream);
             var documentId = this.ObjectStore.FetchDocument(new DocumentId(info.Document.DocumentId));
             // Page indexes are counted once here, and that count sizes every repeated list. The
             // lists must be as long as the page list.
             var pageIndexes = this.GetPagesOrDefault(documentId, info.PageIndexes);
-            var nPageIndexes = pageIndexes.Count();
+            var pageCount = pageIndexes.Count();
             // Each coordinate and size list repeats one value per page, so every chosen page gets
             // the same placement. Example: three page indexes and X = 10 give [10, 10, 10].
-            this.PdfClientAccessor.PdfClient.DrawImages(documentId, bitmap, pageIndexes, Enumerable.Repeat(info.X, nPageIndexes).ToList(),
-                Enumerable.Repeat(info.Y, nPageIndexes).ToList(), Enumerable.Repeat(info.DesiredWidth, nPageIndexes).ToList(),
-                Enumerable.Repeat(info.DesiredHeight, nPageIndexes).ToList(), info.PixelFormat?.FromProto() ?? IronPdf.PixelFormat.Format32bppArgb);
+            this.PdfClientAccessor.PdfClient.DrawImages(documentId, bitmap, pageIndexes, Enumerable.Repeat(info.X, pageCount).ToList(),
+                Enumerable.Repeat(info.Y, pageCount).ToList(), Enumerable.Repeat(info.DesiredWidth, pageCount).ToList(),
+                Enumerable.Repeat(info.DesiredHeight, pageCount).ToList(), info.PixelFormat?.FromProto() ?? IronPdf.PixelFormat.Format32bppArgb);
             return new Dalranor.EmptyResultP() { Result = new() };
         }
         catch(Exception e)
@@ -85,7 +85,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
     {
         try
         {
-            var bytesArray = new List<byte[]>();
+            var dataChunks = new List<byte[]>();
             // Info stays null unless the stream carries an Info part. Without one, the later
             // Document access throws and the error is returned to the client.
             Dalranor.PdfiumAddSignatureImageRequestStreamP.Types.InfoP info = null;
@@ -97,7 +97,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
                         info = requestStream.Current.Info;
                         break;
                     case Dalranor.PdfiumAddSignatureImageRequestStreamP.RequestOneofCase.DataChunk:
-                        bytesArray.Add(requestStream.Current.DataChunk.ToByteArray());
+                        dataChunks.Add(requestStream.Current.DataChunk.ToByteArray());
                         break;
                     case Dalranor.PdfiumAddSignatureImageRequestStreamP.RequestOneofCase.None:
                     default:
@@ -105,7 +105,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
                 }
             }
 
-            var dataBytes = bytesArray.SelectMany(x => x).ToArray();
+            var dataBytes = dataChunks.SelectMany(x => x).ToArray();
             var documentId = this.ObjectStore.FetchDocument(new DocumentId(info.Document.DocumentId));
 
             this.PdfClientAccessor.PdfClient.AddSignatureImage(documentId, new AnyBitmap(dataBytes), info.PageIndex, info.SignatureIndex, info.X, info.Y, info.DesiredWidth, info.DesiredHeight);
@@ -126,7 +126,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
     {
         try
         {
-            var bytesArray = new List<byte[]>();
+            var dataChunks = new List<byte[]>();
             Dalranor.PdfiumGetVerifiedSignatureRequestStreamP.Types.InfoP info = null;
             while (await requestStream.MoveNext())
             {
@@ -136,7 +136,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
                         info = requestStream.Current.Info;
                         break;
                     case Dalranor.PdfiumGetVerifiedSignatureRequestStreamP.RequestOneofCase.DataChunk:
-                        bytesArray.Add(requestStream.Current.DataChunk.ToByteArray());
+                        dataChunks.Add(requestStream.Current.DataChunk.ToByteArray());
                         break;
                     case Dalranor.PdfiumGetVerifiedSignatureRequestStreamP.RequestOneofCase.None:
                     default:
@@ -144,7 +144,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
                 }
             }
 
-            var dataBytes = bytesArray.SelectMany(x => x).ToArray();
+            var dataBytes = dataChunks.SelectMany(x => x).ToArray();
             var documentId = new DocumentId(info.Document.DocumentId);
             // An empty image stream means the client sent no document bytes, so the stored
             // document's own bytes are checked. Otherwise the uploaded bytes are checked against
@@ -175,7 +175,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
     {
         try
         {
-            var bytesArray = new List<byte[]>();
+            var dataChunks = new List<byte[]>();
             var certBytesArray = new List<byte[]>();
             Dalranor.PdfiumSignRequestStreamP.Types.InfoP info = null;
             while (await requestStream.MoveNext())
@@ -189,7 +189,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
                         certBytesArray.Add(requestStream.Current.CertificateFileBytesChunk.ToByteArray());
                         break;
                     case Dalranor.PdfiumSignRequestStreamP.RequestOneofCase.SignatureImageChunk:
-                        bytesArray.Add(requestStream.Current.SignatureImageChunk.ToByteArray());
+                        dataChunks.Add(requestStream.Current.SignatureImageChunk.ToByteArray());
                         break;
                     case Dalranor.PdfiumSignRequestStreamP.RequestOneofCase.None:
                     default:
@@ -207,9 +207,9 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
             };
             // The signature image is optional. Without image chunks the signature has no visible
             // image.
-            if (bytesArray.Any())
+            if (dataChunks.Any())
             {
-                using var stream = new MemoryStream(bytesArray.SelectMany(x => x).ToArray());
+                using var stream = new MemoryStream(dataChunks.SelectMany(x => x).ToArray());
                 // The image is placed on the same PageIndex as the signature, inside the given
                 // crop rectangle.
                 pdfSignature.SignatureImage = new PdfSignatureImage(AnyBitmap.FromStream(stream), info.PageIndex, new CropRectangle(info.SignatureImageX, info.SignatureImageY, info.SignatureImageW, info.SignatureImageH));
@@ -249,7 +249,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
     {
         try
         {
-            var bytesArray = new List<byte[]>();
+            var dataChunks = new List<byte[]>();
             Dalranor.PdfiumStampBackgroundWatermarkRequestStreamP.Types.InfoP info = null;
             while (await requestStream.MoveNext())
             {
@@ -259,7 +259,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
                         info = requestStream.Current.Info;
                         break;
                     case Dalranor.PdfiumStampBackgroundWatermarkRequestStreamP.RequestOneofCase.ImageBytes:
-                        bytesArray.Add(requestStream.Current.ImageBytes.ToByteArray());
+                        dataChunks.Add(requestStream.Current.ImageBytes.ToByteArray());
                         break;
                     case Dalranor.PdfiumStampBackgroundWatermarkRequestStreamP.RequestOneofCase.None:
                     default:
@@ -267,7 +267,7 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
                 }
             }
 
-            var dataBytes = bytesArray.SelectMany(x => x).ToArray();
+            var dataBytes = dataChunks.SelectMany(x => x).ToArray();
             var documentId = this.ObjectStore.FetchDocument(new DocumentId(info.Document.DocumentId));
             this.PdfClientAccessor.PdfClient.StampBackgroundWatermark(documentId, new AnyBitmap(dataBytes));
             return new Dalranor.EmptyResultP() { Result = new() };

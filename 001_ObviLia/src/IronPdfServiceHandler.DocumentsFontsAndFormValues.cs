@@ -288,8 +288,7 @@ namespace ObviLia
             {
                 var fields = PdfClientAccessor.PdfClient.GetFormFields(ObjectStore.FetchDocument(PdfDocumentApi.FromProto(request.Document)));
                 // The field is matched by object number, not by its position in the field list.
-                var selectedForms = fields.FirstOrDefault(x => x.ObjNum == request.AnnotationIndex);
-                var combobox = selectedForms;
+                var combobox = fields.FirstOrDefault(x => x.ObjNum == request.AnnotationIndex);
                 // A missing field gives 0. A value that is not among the choices gives -1, because
                 // FindIndex returns -1 when nothing matches.
                 var selectedIndex = combobox?.Choices.FindIndex(x => x == combobox.Value) ?? 0;
@@ -337,9 +336,9 @@ namespace ObviLia
             {
                 // ComboboxValues
                 var fields = PdfClientAccessor.PdfClient.GetFormFields(ObjectStore.FetchDocument(PdfDocumentApi.FromProto(request.Document)));
-                var selectedForms = fields.FirstOrDefault(x => x.ObjNum == request.AnnotationIndex);
+                var combobox = fields.FirstOrDefault(x => x.ObjNum == request.AnnotationIndex);
                 // A missing field produces an empty option list rather than an error.
-                var comboOptions = selectedForms?.Choices ?? new List<string>();
+                var comboOptions = combobox?.Choices ?? new List<string>();
 
                 var pdfiumComboOptions = new PdfiumComboboxOptionsP();
                 pdfiumComboOptions.Value.AddRange(comboOptions);

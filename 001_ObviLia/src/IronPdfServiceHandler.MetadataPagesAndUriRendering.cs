@@ -196,9 +196,9 @@ public partial class IronPdfServiceHandler : IronPdfService.IronPdfServiceBase
     {
         try
         {
-            var file = ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId));
-            var docId = (PdfClientAccessor.PdfClient.CombinePages(file, request.NewWidth, request.NewHeight, request.Cols, request.Rows, request.DrawBorders));
-            var doc = ObjectStore.AddDocument(docId.ToDocument());
+            var document = ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId));
+            var combined = PdfClientAccessor.PdfClient.CombinePages(document, request.NewWidth, request.NewHeight, request.Cols, request.Rows, request.DrawBorders);
+            var doc = ObjectStore.AddDocument(combined.ToDocument());
 
             return Task.FromResult(new PdfDocumentResultP { Result = PdfDocumentApi.ToProto(doc) });
         }
@@ -217,8 +217,8 @@ public partial class IronPdfServiceHandler : IronPdfService.IronPdfServiceBase
     {
         try
         {
-            var file = ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId));
-            PdfClientAccessor.PdfClient.TransformPage(file, request.PageIndex, request.TranslateX, request.TranslateY, request.ScaleX, request.ScaleY);
+            var document = ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId));
+            PdfClientAccessor.PdfClient.TransformPage(document, request.PageIndex, request.TranslateX, request.TranslateY, request.ScaleX, request.ScaleY);
             return Task.FromResult(new EmptyResultP { Result = new EmptyP() });
         }
         catch (Exception e)
@@ -236,8 +236,8 @@ public partial class IronPdfServiceHandler : IronPdfService.IronPdfServiceBase
     {
         try
         {
-            var file = ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId));
-            PdfClientAccessor.PdfClient.ExtendPageSize(file, request.PageIndex, request.ExtLeft, request.ExtRight, request.ExtTop, request.ExtBot);
+            var document = ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId));
+            PdfClientAccessor.PdfClient.ExtendPageSize(document, request.PageIndex, request.ExtLeft, request.ExtRight, request.ExtTop, request.ExtBot);
             return Task.FromResult(new EmptyResultP { Result = new EmptyP() });
         }
         catch (Exception e)
@@ -280,11 +280,11 @@ public partial class IronPdfServiceHandler : IronPdfService.IronPdfServiceBase
         try
         {
             var document = ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId));
-            var page = PdfClientAccessor.PdfClient.GetPageCount(document);
+            var pageCount = PdfClientAccessor.PdfClient.GetPageCount(document);
             return Task.FromResult(
                new PdfiumGetPageCountResultP
                {
-                   Result = page
+                   Result = pageCount
                }
            );
         }
@@ -398,10 +398,10 @@ public partial class IronPdfServiceHandler : IronPdfService.IronPdfServiceBase
         try
         {
             var document = ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId));
-            var pages = PdfClientAccessor.PdfClient.RemovePages(document, GetPagesOrDefault(document, request.PageIndexes));
+            var removedCount = PdfClientAccessor.PdfClient.RemovePages(document, GetPagesOrDefault(document, request.PageIndexes));
             return Task.FromResult(new PdfiumRemovePagesResultP
             {
-                Result = pages
+                Result = removedCount
             });
         }
         catch (Exception e)
@@ -508,8 +508,8 @@ public partial class IronPdfServiceHandler : IronPdfService.IronPdfServiceBase
     {
         try
         {
-            var pdfDocumentText = (ChromeClient.RenderPDFFromURI(new Uri(request.Uri), RenderingConverter.FromProto(request.RenderOptions, PdfClientAccessor.PdfClient), RenderingConverter.FromProto(request.HttpOptions))).ToDocument();
-            var doc = ObjectStore.AddDocument(pdfDocumentText);
+            var rendered = ChromeClient.RenderPDFFromURI(new Uri(request.Uri), RenderingConverter.FromProto(request.RenderOptions, PdfClientAccessor.PdfClient), RenderingConverter.FromProto(request.HttpOptions)).ToDocument();
+            var doc = ObjectStore.AddDocument(rendered);
             return Task.FromResult(
                 new PdfDocumentResultP
                 {

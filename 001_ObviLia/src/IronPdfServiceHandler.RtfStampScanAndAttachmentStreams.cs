@@ -153,15 +153,15 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
             // Pages are grouped by orientation, and AddStamp runs once per group. For example,
             // pages 0 and 2 in portrait and page 1 in landscape give two AddStamp calls: one for
             // [0, 2] and one for [1].
-            var pages2 = pdfDocument.GroupPagesByOrientation(pages);
-            foreach (var pageSize in pages2.Keys)
+            var pagesByOrientation = pdfDocument.GroupPagesByOrientation(pages);
+            foreach (var orientation in pagesByOrientation.Keys)
             {
                 ChromeClient.AddStamp(
                     documentId,
                     info.OwnerPassword,
                     info.UserPassword,
                     stamper,
-                    pages2[pageSize]);
+                    pagesByOrientation[orientation]);
             }
 
             return new Dalranor.EmptyResultP { Result = new Dalranor.EmptyP() };
@@ -212,10 +212,10 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
 
             // The document is scanned from its stored stream, together with the extra text files.
             // An empty textFiles array is passed as-is.
-            var results = Cleaner.InternalScan(pdfDocument.Stream, null, textFiles);
+            var scanResult = Cleaner.InternalScan(pdfDocument.Stream, null, textFiles);
 
             var risks = new Dalranor.RisksP();
-            risks.Risks.Add(results.Risks);
+            risks.Risks.Add(scanResult.Risks);
 
             return new Dalranor.ScanResultP
             {
@@ -248,10 +248,10 @@ public partial class IronPdfServiceHandler : Dalranor.IronPdfService.IronPdfServ
                         break;
                     case Dalranor.PdfiumSetPdfAttachmentDataRequestStreamP.RequestOneofCase.AttachmentChunk:
                         // Null chunks are skipped, so they add no bytes to the attachment.
-                        var tmp = requestStream.Current.AttachmentChunk?.ToByteArray();
-                        if (tmp != null)
+                        var chunkBytes = requestStream.Current.AttachmentChunk?.ToByteArray();
+                        if (chunkBytes != null)
                         {
-                            chunks.Add(tmp);
+                            chunks.Add(chunkBytes);
                         }
                         break;
                     case Dalranor.PdfiumSetPdfAttachmentDataRequestStreamP.RequestOneofCase.None:

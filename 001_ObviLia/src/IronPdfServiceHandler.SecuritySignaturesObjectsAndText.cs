@@ -143,10 +143,10 @@ public partial class IronPdfServiceHandler : IronPdfServiceBase
     {
         try
         {
-            int[] r = PdfClientAccessor.PdfClient.GetSignatureByteRange(ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)), request.Index);
+            int[] byteRange = PdfClientAccessor.PdfClient.GetSignatureByteRange(ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId)), request.Index);
 
             ListIntP result = new();
-            result.Items.AddRange(r);
+            result.Items.AddRange(byteRange);
 
             return Task.FromResult(new IntListResultP
             {

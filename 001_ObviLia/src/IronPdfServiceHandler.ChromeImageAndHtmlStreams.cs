@@ -94,9 +94,9 @@ namespace ObviLia
 
         public override async Task<PdfDocumentResultP> Chrome_Image_ImageToPdf(IAsyncStreamReader<ChromeImageToPdfRequestStreamP> requestStream, ServerCallContext context)
         {
-            List<MemoryStream> listOfMs = new();
+            List<MemoryStream> imageStreams = new();
 
-            var imagesWithFormats = new List<RawImageChunkWithIndexP>();
+            var imageChunks = new List<RawImageChunkWithIndexP>();
             ChromeImageToPdfRequestStreamP.Types.InfoP? info = null;
             try
             {
@@ -108,7 +108,7 @@ namespace ObviLia
                             info = requestStream.Current.Info;
                             break;
                         case ChromeImageToPdfRequestStreamP.RequestOneofCase.RawImagesChunk:
-                            imagesWithFormats.Add(requestStream.Current.RawImagesChunk);
+                            imageChunks.Add(requestStream.Current.RawImagesChunk);
                             break;
                         default:
                             throw new ArgumentOutOfRangeException();
@@ -117,10 +117,10 @@ namespace ObviLia
 
 
                 // This query is deferred: the MemoryStreams and bitmaps are created only when
-                // PrepareImageByteArraysWithFileFormats enumerates it. listOfMs is therefore
+                // PrepareImageByteArraysWithFileFormats enumerates it. imageStreams is therefore
                 // filled during that call, before the Dispose loop runs.
                 var images =
-                    imagesWithFormats
+                    imageChunks
                         .GroupBy(x => x.ImageIndex)
                         .ToList()
                         .Select(group =>
@@ -130,7 +130,7 @@ namespace ObviLia
                         .Select(x =>
                         {
                             var ms = new MemoryStream(x);
-                            listOfMs.Add(ms);
+                            imageStreams.Add(ms);
 
                             // The stream must stay open while the bitmap is in use, so it is
                             // disposed only after rendering has finished.
@@ -146,7 +146,7 @@ namespace ObviLia
                     info != null ? RenderingConverter.FromProto(info.RenderOptions, PdfClientAccessor.PdfClient, null) : null);
                 // Disposal is reached only on success. If rendering throws, the streams collected
                 // so far are left to the garbage collector.
-                listOfMs.ForEach(x => x.Dispose());
+                imageStreams.ForEach(x => x.Dispose());
 
                 var documentId = ObjectStore.AddDocument(pdf);
 
@@ -296,9 +296,8 @@ namespace ObviLia
                 }
                 var html = string.Join("", htmlChunks);
 
-                // The variable holds a size rather than a document. Nothing is added to
-                // ObjectStore, and only the width and height are returned.
-                var pdf = ChromeClient.RenderMeasureHtml(
+                // Nothing is added to ObjectStore, and only the width and height are returned.
+                var size = ChromeClient.RenderMeasureHtml(
                         new IronPdf.Rendering.HtmlToMeasure() { Html = html },
                         RenderingConverter.FromProto(info!.RenderOptions, PdfClientAccessor.PdfClient, null),
                         RenderingConverter.FromProto(info.HttpOptions));
@@ -307,8 +306,8 @@ namespace ObviLia
                 {
                     Result = new SizeP
                     {
-                        Width = pdf.Width,
-                        Height = pdf.Height
+                        Width = size.Width,
+                        Height = size.Height
                     }
                 };
                 return response;
