@@ -102,46 +102,46 @@ namespace IronSoftware
             // next platform instead of returning.
             if (IsiOS() || IsiOSSimulator())
             {
-                var result_0 = OSInformation.GetIOSInformation();
-                if (result_0 != null)
+                var iosInformation = OSInformation.GetIOSInformation();
+                if (iosInformation != null)
                 {
-                    return result_0;
+                    return iosInformation;
                 }
             }
 
             if (IsAndroid())
             {
-                var result_0 = OSInformation.GetAndroidOSInformation();
-                if (result_0 != null)
+                var androidInformation = OSInformation.GetAndroidOSInformation();
+                if (androidInformation != null)
                 {
-                    return result_0;
+                    return androidInformation;
                 }
             }
 
             if (RuntimeInformation.IsOSPlatform(OSPlatform.OSX))
             {
-                var result_1 = OSInformation.GetMacOSInformation();
-                if (result_1 != null)
+                var macInformation = OSInformation.GetMacOSInformation();
+                if (macInformation != null)
                 {
-                    return result_1;
+                    return macInformation;
                 }
             }
 
             if (RuntimeInformation.IsOSPlatform(OSPlatform.Linux))
             {
-                var result_3 = OSInformation.GetLinuxOSInformation();
-                if (result_3 != null)
+                var linuxInformation = OSInformation.GetLinuxOSInformation();
+                if (linuxInformation != null)
                 {
-                    return result_3;
+                    return linuxInformation;
                 }
             }
 
             if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
             {
-                var result_4 = OSInformation.GetWindowsOSInformation();
-                if (result_4 != null)
+                var windowsInformation = OSInformation.GetWindowsOSInformation();
+                if (windowsInformation != null)
                 {
-                    return result_4;
+                    return windowsInformation;
                 }
             }
 

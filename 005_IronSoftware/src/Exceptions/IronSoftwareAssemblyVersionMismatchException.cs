@@ -27,12 +27,12 @@ namespace IronSoftware.Exceptions
         /// This constructor passes no message to the base class; the Message override supplies the
         /// text.
         /// </summary>
-        public IronSoftwareAssemblyVersionMismatchException(string name, Version actual, Version expected, IVersionFactory version_factory)
+        public IronSoftwareAssemblyVersionMismatchException(string name, Version actual, Version expected, IVersionFactory versionFactory)
         {
             _assemblyName = name;
             _actualVersion = actual;
             _expectedVersion = expected;
-            _versionFactory = version_factory;
+            _versionFactory = versionFactory;
         }
 
         /// <summary>
@@ -43,18 +43,18 @@ namespace IronSoftware.Exceptions
         {
             get
             {
-                var m0 = string.Empty;
+                var fullMessage = string.Empty;
                 
-                var m1 = $"Invalid assembly version for '{_assemblyName}' (actual: {_actualVersion}; expected: {_expectedVersion}).";
-                var m2 = $"This version of IronPdf requires updated native dependencies.";
-                var m3 = "Please clear your build output directory of old assemblies so IronPdf can automatically download the new dependencies at runtime.";
+                var versionMismatch = $"Invalid assembly version for '{_assemblyName}' (actual: {_actualVersion}; expected: {_expectedVersion}).";
+                var needsNativeUpdate = $"This version of IronPdf requires updated native dependencies.";
+                var clearOutput = "Please clear your build output directory of old assemblies so IronPdf can automatically download the new dependencies at runtime.";
                 // With a null factory, both operands are null and concatenate as empty, giving "
                 // version ".
-                var m4 = _versionFactory?.GetExpectedNuGetName() + " version " + _versionFactory?.GetExpectedNuGetVersion();
-                var m5 = "Alternatively, you may add NuGet package " + m4 + " to your project and rebuild.";
-                m0 += m1 + " " + m2 + " " + m3 + " " + m5;
+                var packageAndVersion = _versionFactory?.GetExpectedNuGetName() + " version " + _versionFactory?.GetExpectedNuGetVersion();
+                var addPackageHint = "Alternatively, you may add NuGet package " + packageAndVersion + " to your project and rebuild.";
+                fullMessage += versionMismatch + " " + needsNativeUpdate + " " + clearOutput + " " + addPackageHint;
 
-                return m0;
+                return fullMessage;
             }
         }
     }

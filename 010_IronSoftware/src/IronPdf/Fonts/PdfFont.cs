@@ -35,13 +35,13 @@ namespace IronPdf.Fonts
         /// </summary>
         public PdfFont(string StandardFont)
         {
-            var FontName_ = StandardFont.GetStandardFontName();
-            if (FontName_ == null)
+            var resolvedName = StandardFont.GetStandardFontName();
+            if (resolvedName == null)
             {
                 throw new ArgumentException("Input standard font string is invalid, and not represention of one of standard fonts within PDF document.");
             }
 
-            Name = FontName_;
+            Name = resolvedName;
         }
 
         public PdfFont(StandardFont font) : this(font.ToFontName())
@@ -142,13 +142,13 @@ namespace IronPdf.Fonts
         /// </summary>
         public PdfFont ReplaceWith(string FontName)
         {
-            var NewStandardFontName = FontName.GetStandardFontName();
-            if (NewStandardFontName == null)
+            var resolvedName = FontName.GetStandardFontName();
+            if (resolvedName == null)
             {
                 throw new ArgumentException("Input standard font string is invalid, and not represention of one of standard fonts within PDF document.");
             }
-            ObjNum = client.ReplaceFont(DocumentId, ObjNum, NewStandardFontName);
-            Name = NewStandardFontName;
+            ObjNum = client.ReplaceFont(DocumentId, ObjNum, resolvedName);
+            Name = resolvedName;
             return this;
         }
 

@@ -1306,13 +1306,13 @@ where T : PdfiumDeploymentBase
             throw new ArgumentException($"Invalid width ({width}) or height ({height}) when creating new document");
         }
 
-        var tmp_id = PdfiumInterop.OpenEmptyDocument(width, height);
-        if (tmp_id < 0)
+        var nativeId = PdfiumInterop.OpenEmptyDocument(width, height);
+        if (nativeId < 0)
         {
             RetrieveNativeErrorAndThrow($"Error while opening empty document of size {width}x{height}");
         }
 
-        return new DocumentId(tmp_id);
+        return new DocumentId(nativeId);
     }
 
     /// <summary>
@@ -1502,13 +1502,13 @@ where T : PdfiumDeploymentBase
         var pageCount = PdfiumInterop.GetPageCount(id.NativeId);
 
         // Height-to-width ratio of the tile bitmap, used to keep each stamped tile undistorted.
-        var spanWidth = (double)bitmap.Height / bitmap.Width;
+        var heightToWidthRatio = (double)bitmap.Height / bitmap.Width;
 
         // The five lists are parallel; entry i of each describes one tile, and they must stay the
         // same length because a single count (desiredWidth.Count) is sent for all of them.
-        List<int> px = new List<int>();
+        List<int> tilePages = new List<int>();
         List<double> x = new List<double>();
-        List<double> py = new List<double>();
+        List<double> tileYs = new List<double>();
         List<double> desiredWidth = new List<double>();
         List<double> desiredHeight = new List<double>();
         for (var page = 0; page < pageCount; page++)
@@ -1525,38 +1525,38 @@ where T : PdfiumDeploymentBase
 
             // Three tiles span each page horizontally. On a 612-point-wide page, each tile is 204
             // points wide; with a 100x50 bitmap (ratio 0.5), each tile is 102 points tall.
-            var desiredWidth1 = pageWidth / 3;
-            var desiredHeight1 = desiredWidth1 * spanWidth;
+            var tileWidth = pageWidth / 3;
+            var tileHeight = tileWidth * heightToWidthRatio;
 
             var numX = 3;
             // Rows are counted so tiles cover the page height, rounding halves up. A 792-point
             // page with 102-point tiles gives round(7.76) = 8 rows.
-            var numY = (int)Math.Round(pageHeight / desiredHeight1, MidpointRounding.AwayFromZero);
-            for (var x1 = 0; x1 < numX; x1++)
+            var numY = (int)Math.Round(pageHeight / tileHeight, MidpointRounding.AwayFromZero);
+            for (var column = 0; column < numX; column++)
             {
                 for (var y = 0; y < numY; y++)
                 {
-                    var xObj = x1 * desiredWidth1;
+                    var xObj = column * tileWidth;
                     // Rows are laid from the page top downward; row y has its lower edge at top -
                     // height * (y + 1).
-                    var yObj = top - (desiredHeight1 * (y + 1));
-                    px.Add(page);
+                    var yObj = top - (tileHeight * (y + 1));
+                    tilePages.Add(page);
                     x.Add(xObj);
-                    py.Add(yObj);
-                    desiredWidth.Add(desiredWidth1);
-                    desiredHeight.Add(desiredHeight1);
+                    tileYs.Add(yObj);
+                    desiredWidth.Add(tileWidth);
+                    desiredHeight.Add(tileHeight);
                 }
             }
         }
 
-        var pxArray = Marshal.AllocHGlobal(px.Count * sizeof(int));
-        Marshal.Copy(px.ToArray(), 0, pxArray, px.Count);
+        var tilePagesArray = Marshal.AllocHGlobal(tilePages.Count * sizeof(int));
+        Marshal.Copy(tilePages.ToArray(), 0, tilePagesArray, tilePages.Count);
 
         var xArray = Marshal.AllocHGlobal(x.Count * sizeof(double));
         Marshal.Copy(x.ToArray(), 0, xArray, x.Count);
 
-        var pyArray = Marshal.AllocHGlobal(py.Count * sizeof(double));
-        Marshal.Copy(py.ToArray(), 0, pyArray, py.Count);
+        var tileYsArray = Marshal.AllocHGlobal(tileYs.Count * sizeof(double));
+        Marshal.Copy(tileYs.ToArray(), 0, tileYsArray, tileYs.Count);
 
         var desiredWidthArray = Marshal.AllocHGlobal(desiredWidth.Count * sizeof(double));
         Marshal.Copy(desiredWidth.ToArray(), 0, desiredWidthArray, desiredWidth.Count);
@@ -1566,30 +1566,30 @@ where T : PdfiumDeploymentBase
 
         // All tiles on all pages go to the engine in one call. The trailing 4 is the channel count
         // used for Rgba32 pixel data.
-        var status1 = PdfiumInterop.DrawImages(
+        var drawStatus = PdfiumInterop.DrawImages(
                                            id.NativeId,
                                            desiredWidth.Count,
-                                               pxArray,
+                                               tilePagesArray,
                                         firstPixelData,
                                              length,
                                            xArray,
-                                             pyArray,
+                                             tileYsArray,
                                       bitmap.Width,
                                      bitmap.Height,
                             desiredWidthArray,
                            desiredHeightArray,
                                               4);
 
-        Marshal.FreeHGlobal(pxArray);
+        Marshal.FreeHGlobal(tilePagesArray);
         Marshal.FreeHGlobal(xArray);
-        Marshal.FreeHGlobal(pyArray);
+        Marshal.FreeHGlobal(tileYsArray);
         Marshal.FreeHGlobal(desiredWidthArray);
         Marshal.FreeHGlobal(desiredHeightArray);
         // The pixel buffer from GetFirstPixelData is released with FreeHGlobal, as with the array
         // buffers. It must not be freed before DrawImages returns.
         Marshal.FreeHGlobal(firstPixelData);
 
-        if (status1 < 0)
+        if (drawStatus < 0)
         {
             RetrieveNativeErrorAndThrow("Error while stamping background watermarks");
         }
@@ -2696,22 +2696,21 @@ where T : PdfiumDeploymentBase
         }
 
 
-        var originalID = id;
         var pageIndices = pages;
         // For flattening, the selected pages are copied, flattened, saved and reopened, so the
         // caller's document stays unchanged. The copy is renumbered 0 to n - 1.
         if (flatten)
         {
-            var tempCopydId = CopyPages(id, pages);
+            var flattenedCopyId = CopyPages(id, pages);
             pageIndices = Enumerable.Range(0, pages.Count());
-            FlattenPages(tempCopydId, pageIndices, PdfFlattenStyles.Normal);
+            FlattenPages(flattenedCopyId, pageIndices, PdfFlattenStyles.Normal);
 
             // The copy is saved and reopened before rendering, so the flattened form appearances
             // are part of the page content.
-            var tempBytes = GetBytes(tempCopydId, false);
-            CloseDocument(tempCopydId);
+            var flattenedBytes = GetBytes(flattenedCopyId, false);
+            CloseDocument(flattenedCopyId);
             // Use copy of the doc, which is not held by the user but in the cache. Therefore, no need to dispose it
-            id = OpenDocument(tempBytes, null, null, ChangeTrackingModes.AutoChangeTracking);
+            id = OpenDocument(flattenedBytes, null, null, ChangeTrackingModes.AutoChangeTracking);
         }
 
         foreach (var page in pageIndices)
