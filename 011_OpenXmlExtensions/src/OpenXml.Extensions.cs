@@ -186,37 +186,37 @@ namespace OpenXml.Extensions
             XNamespace wpNs = "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing";
             // Only direct children are searched. A wp:inline or wp:anchor nested deeper is not
             // found, and the method then returns null.
-            IEnumerable<XElement> element = xElement.Elements(wpNs + "inline");
+            IEnumerable<XElement> drawingChildren = xElement.Elements(wpNs + "inline");
             // An inline child takes priority over an anchor child. Either way the result is always
             // built as an inline drawing, so the anchor's positioning and wrapping are dropped.
-            if (!element.Any())
+            if (!drawingChildren.Any())
             {
-                element = xElement.Elements(wpNs + "anchor");
+                drawingChildren = xElement.Elements(wpNs + "anchor");
             }
 
-            if (element.Any())
+            if (drawingChildren.Any())
             {
                 // When several children match, only the first one is used.
-                XElement run = element.FirstOrDefault();
+                XElement inlineOrAnchor = drawingChildren.FirstOrDefault();
 
                 // extract the relative positions of the image
-                uint distT = (uint)Convert.ToInt32(run.Attribute("distT")?.Value);
+                uint distT = (uint)Convert.ToInt32(inlineOrAnchor.Attribute("distT")?.Value);
                 // Convert.ToInt32 turns a missing attribute (null) into 0. A negative value wraps
                 // when cast to uint, for example -1 becomes 4294967295. A value beyond the int
                 // range throws OverflowException. These conversions sit outside the try below, so
                 // that exception reaches the caller.
-                uint distB = (uint)Convert.ToInt32(run.Attribute("distB")?.Value);
-                uint distL = (uint)Convert.ToInt32(run.Attribute("distL")?.Value);
-                uint distR = (uint)Convert.ToInt32(run.Attribute("distR")?.Value);
+                uint distB = (uint)Convert.ToInt32(inlineOrAnchor.Attribute("distB")?.Value);
+                uint distL = (uint)Convert.ToInt32(inlineOrAnchor.Attribute("distL")?.Value);
+                uint distR = (uint)Convert.ToInt32(inlineOrAnchor.Attribute("distR")?.Value);
 
                 // create a unique image name
-                string relName = "Img" + Guid.NewGuid().ToString();
+                string imageName = "Img" + Guid.NewGuid().ToString();
 
                 // create a random image ID
-                uint relid = BitConverter.ToUInt32(Guid.NewGuid().ToByteArray(), 0);
+                uint pictureId = BitConverter.ToUInt32(Guid.NewGuid().ToByteArray(), 0);
 
                 // extract the basic dimentions of the image
-                XElement extent = run.Element(wpNs + "extent");
+                XElement extent = inlineOrAnchor.Element(wpNs + "extent");
                 // The extent child is required: if it is absent, extent is null and this line
                 // throws NullReferenceException outside the try. Sizes are read as Int32 even
                 // though they are stored in Int64, so values above 2147483647 throw
@@ -231,13 +231,13 @@ namespace OpenXml.Extensions
                 // document order, which may belong to a nested shape rather than the picture. When
                 // it is found, it overrides the wp:extent size for both the frame and the picture
                 // transform.
-                XElement xfrm = xElement.Descendants(aNs + "xfrm").Elements(aNs + "ext").FirstOrDefault();
-                if (xfrm != null)
+                XElement xfrmExtent = xElement.Descendants(aNs + "xfrm").Elements(aNs + "ext").FirstOrDefault();
+                if (xfrmExtent != null)
                 {
                     // A missing cx or cy here becomes 0 and replaces the extent value. It does not
                     // fall back to it.
-                    cx = Convert.ToInt32(xfrm.Attribute("cx")?.Value);
-                    cy = Convert.ToInt32(xfrm.Attribute("cy")?.Value);
+                    cx = Convert.ToInt32(xfrmExtent.Attribute("cx")?.Value);
+                    cy = Convert.ToInt32(xfrmExtent.Attribute("cy")?.Value);
                 }
 
                 // create the element to be returned
@@ -253,12 +253,12 @@ namespace OpenXml.Extensions
                         new DocumentFormat.OpenXml.Wordprocessing.Drawing(
                             new DW.Inline(
                                 new DW.Extent() { Cx = cx, Cy = cy },
-                                new DW.DocProperties() { Id = (UInt32Value)1U, Name = relName },
+                                new DW.DocProperties() { Id = (UInt32Value)1U, Name = imageName },
                                 new A.Graphic(
                                     new A.GraphicData(
                                         new A.Pictures.Picture(
                                                 new A.Pictures.NonVisualPictureProperties(
-                                                    new A.Pictures.NonVisualDrawingProperties() { Id = relid, Name = relName },
+                                                    new A.Pictures.NonVisualDrawingProperties() { Id = pictureId, Name = imageName },
                                                     new A.Pictures.NonVisualPictureDrawingProperties()),
                                                 new A.Pictures.BlipFill(
                                                     new A.Blip(new A.BlipExtensionList(new A.BlipExtension() { Uri = "{28A0092B-C50C-407E-A947-70E740481C1C}" })) { Embed = relationshipId, CompressionState = A.BlipCompressionValues.Print },
