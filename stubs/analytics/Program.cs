@@ -1,4 +1,4 @@
-// A stand-in for the usage-analytics service that the analytics collectors (008) upload to: the API
+// A stand-in for the usage-analytics service that the analytics collectors (IronSoftware.Licenses.Analytics) upload to: the API
 // usage counts (IRON_APP_INSIGHTS_ENDPOINT_IAIE) and the developer-seat status (IRON_DEV_STATUS_ENDPOINT_IDSE).
 // It listens on 127.0.0.1, answers every request with 200 and an empty body, and keeps each request:
 // printed, and appended to a file.

@@ -13,7 +13,7 @@
  *  Exports and the lock
  *    Each export is written `PE_EXPORT int32_t Name(...) { PE_GUARD; ... }`. PE_GUARD takes the one
  *    engine lock (recursive) and releases it at every return, so one call runs at a time.
- *    Strings, structs and freeing follow the managed marshalers in 010_IronSoftware.
+ *    Strings, structs and freeing follow the managed marshalers in IronSoftware/src/Pdfium.
  *
  *  Errors and log
  *    pe_fail(fmt, ...) sets the calling thread's error text (read back by GetError) and returns -1.

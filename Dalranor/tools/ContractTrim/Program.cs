@@ -1,4 +1,4 @@
-// Build step of 002_Dalranor: the contract's C# is generated from proto/ at build time, while the first
+// Build step of Dalranor: the contract's C# is generated from proto/ at build time, while the first
 // commit's src/ already holds part of it. This tool copies each generated file into the output folder
 // without the types and members that src/ defines, so that each class is built once, from src/ where
 // src/ has it: a type that src/ declares without `partial` is dropped whole; for a partial one, only
