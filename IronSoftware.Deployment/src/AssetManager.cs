@@ -57,10 +57,10 @@ namespace IronSoftware.Deployment
                 dir = string.IsNullOrWhiteSpace(dir) ? "./" : dir;
                 if (dir != null && Directory.Exists(Path.GetFullPath(dir)))
                 {
-                    var exesearch = SearchFiles(Path.GetFullPath(dir), filename, true);
-                    if (exesearch.Count() > 0)
+                    var matches = SearchFiles(Path.GetFullPath(dir), filename, true);
+                    if (matches.Count() > 0)
                     {
-                        return exesearch.Select(x => Path.GetFullPath(x)).First();
+                        return matches.Select(x => Path.GetFullPath(x)).First();
                     }
                 }
             }
@@ -73,10 +73,10 @@ namespace IronSoftware.Deployment
                 string dir = Directory.GetCurrentDirectory();
                 if (dir != null && Directory.Exists(Path.GetFullPath(dir)))
                 {
-                    var exesearch = SearchFiles(Path.GetFullPath(dir), filename, true);
-                    if (exesearch.Count() > 0)
+                    var matches = SearchFiles(Path.GetFullPath(dir), filename, true);
+                    if (matches.Count() > 0)
                     {
-                        return exesearch.Select(x => Path.GetFullPath(x)).First();
+                        return matches.Select(x => Path.GetFullPath(x)).First();
                     }
                 }
             }
@@ -89,10 +89,10 @@ namespace IronSoftware.Deployment
                 string dir = AppDomain.CurrentDomain.BaseDirectory;
                 if (dir != null && Directory.Exists(Path.GetFullPath(dir)))
                 {
-                    var exesearch3 = SearchFiles(Path.GetFullPath(dir), filename, true);
-                    if (exesearch3.Count() > 0)
+                    var matches = SearchFiles(Path.GetFullPath(dir), filename, true);
+                    if (matches.Count() > 0)
                     {
-                        return exesearch3.Select(x => Path.GetFullPath(x)).First();
+                        return matches.Select(x => Path.GetFullPath(x)).First();
                     }
                 }
             }
@@ -107,10 +107,10 @@ namespace IronSoftware.Deployment
                 string dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
                 if (dir != null && Directory.Exists(Path.GetFullPath(dir)))
                 {
-                    var exesearch2 = SearchFiles(Path.GetFullPath(dir), filename, true);
-                    if (exesearch2.Count() > 0)
+                    var matches = SearchFiles(Path.GetFullPath(dir), filename, true);
+                    if (matches.Count() > 0)
                     {
-                        return exesearch2.Select(x => Path.GetFullPath(x)).First();
+                        return matches.Select(x => Path.GetFullPath(x)).First();
                     }
                 }
             }
@@ -122,10 +122,10 @@ namespace IronSoftware.Deployment
                 string dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 if (dir != null && Directory.Exists(Path.GetFullPath(dir)))
                 {
-                    var exesearch2 = SearchFiles(Path.GetFullPath(dir), filename, true);
-                    if (exesearch2.Count() > 0)
+                    var matches = SearchFiles(Path.GetFullPath(dir), filename, true);
+                    if (matches.Count() > 0)
                     {
-                        return exesearch2.Select(x => Path.GetFullPath(x)).First();
+                        return matches.Select(x => Path.GetFullPath(x)).First();
                     }
                 }
             }

@@ -105,8 +105,8 @@ public class MemoryObjectStore : IObjectStore
         {
             // The client's returned count decides removal: only at zero or below is the document
             // disposed and the entry dropped, otherwise other holders keep it.
-            var i = pdfClient.CloseDocument(Store[remoteDocument.RemoteId].Document);
-            if (i <= 0)
+            var remainingReferences = pdfClient.CloseDocument(Store[remoteDocument.RemoteId].Document);
+            if (remainingReferences <= 0)
             {
                 Store[remoteDocument.RemoteId].Document.Dispose();
                 Store[remoteDocument.RemoteId].Document = null;
@@ -114,7 +114,7 @@ public class MemoryObjectStore : IObjectStore
                 Store.Remove(remoteDocument.RemoteId, out _);
             }
             CleanUp();
-            return i;
+            return remainingReferences;
         }
 
         // Unknown ids and entries without a document return 0 instead of throwing.
