@@ -64,7 +64,7 @@ namespace ObviLia
                 // image list.
                 var pdf = ImageToPdfConverter.ImageByteToPdf(
                     imagesGroup,
-                    info != null ? EnumConverter.FromProto(info.ImageBehavior) : 0,
+                    info != null ? EnumConverter.FromProto(info.ImageBehavior) : ImageBehavior.CenteredOnPage,
                     info != null ? RenderingConverter.FromProto(info.RenderOptions, PdfClientAccessor.PdfClient, null) : null);
 
                 // The stored document outlives this call. The client refers to it later only by
@@ -142,7 +142,7 @@ namespace ObviLia
                 var pdf = ChromeClient.RenderPDFFromImages(
                     null,
                     imagesWithFileFormats,
-                    info != null ? EnumConverter.FromProto(info.ImageBehavior) : 0,
+                    info != null ? EnumConverter.FromProto(info.ImageBehavior) : ImageBehavior.CenteredOnPage,
                     info != null ? RenderingConverter.FromProto(info.RenderOptions, PdfClientAccessor.PdfClient, null) : null);
                 // Disposal is reached only on success. If rendering throws, the streams collected
                 // so far are left to the garbage collector.

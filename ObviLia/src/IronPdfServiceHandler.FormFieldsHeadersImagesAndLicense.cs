@@ -257,7 +257,6 @@ namespace ObviLia
             {
                 var documentId = ObjectStore.FetchDocument(new DocumentId(request.Document.DocumentId));
                 var textHeaderFooterOptions = RenderingConverter.FromProto(request.Options, PdfClientAccessor.PdfClient, documentId);
-                var pageIndexes = request.PageIndexes.ToList();
                 
                 PdfClientAccessor.PdfClient.AddTextHeadersAndFooters(
                     documentId, 
