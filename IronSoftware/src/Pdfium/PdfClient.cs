@@ -1507,7 +1507,7 @@ where T : PdfiumDeploymentBase
         // The five lists are parallel; entry i of each describes one tile, and they must stay the
         // same length because a single count (desiredWidth.Count) is sent for all of them.
         List<int> tilePages = new List<int>();
-        List<double> x = new List<double>();
+        List<double> tileXs = new List<double>();
         List<double> tileYs = new List<double>();
         List<double> desiredWidth = new List<double>();
         List<double> desiredHeight = new List<double>();
@@ -1541,7 +1541,7 @@ where T : PdfiumDeploymentBase
                     // height * (y + 1).
                     var yObj = top - (tileHeight * (y + 1));
                     tilePages.Add(page);
-                    x.Add(xObj);
+                    tileXs.Add(xObj);
                     tileYs.Add(yObj);
                     desiredWidth.Add(tileWidth);
                     desiredHeight.Add(tileHeight);
@@ -1552,8 +1552,8 @@ where T : PdfiumDeploymentBase
         var tilePagesArray = Marshal.AllocHGlobal(tilePages.Count * sizeof(int));
         Marshal.Copy(tilePages.ToArray(), 0, tilePagesArray, tilePages.Count);
 
-        var xArray = Marshal.AllocHGlobal(x.Count * sizeof(double));
-        Marshal.Copy(x.ToArray(), 0, xArray, x.Count);
+        var tileXsArray = Marshal.AllocHGlobal(tileXs.Count * sizeof(double));
+        Marshal.Copy(tileXs.ToArray(), 0, tileXsArray, tileXs.Count);
 
         var tileYsArray = Marshal.AllocHGlobal(tileYs.Count * sizeof(double));
         Marshal.Copy(tileYs.ToArray(), 0, tileYsArray, tileYs.Count);
@@ -1572,7 +1572,7 @@ where T : PdfiumDeploymentBase
                                                tilePagesArray,
                                         firstPixelData,
                                              length,
-                                           xArray,
+                                           tileXsArray,
                                              tileYsArray,
                                       bitmap.Width,
                                      bitmap.Height,
@@ -1581,7 +1581,7 @@ where T : PdfiumDeploymentBase
                                               4);
 
         Marshal.FreeHGlobal(tilePagesArray);
-        Marshal.FreeHGlobal(xArray);
+        Marshal.FreeHGlobal(tileXsArray);
         Marshal.FreeHGlobal(tileYsArray);
         Marshal.FreeHGlobal(desiredWidthArray);
         Marshal.FreeHGlobal(desiredHeightArray);
