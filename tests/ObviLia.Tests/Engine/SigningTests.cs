@@ -3,6 +3,8 @@ using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using IronPdf.Signing;
 using IronSoftware.Pdfium.Dom.Signing;
+using Org.BouncyCastle.Asn1;
+using Org.BouncyCastle.Cms;
 using Xunit;
 
 namespace ObviLia.Tests.Engine
@@ -31,6 +33,8 @@ namespace ObviLia.Tests.Engine
             var contents = Convert.FromHexString(Encoding.ASCII.GetString(data, start + 1, end - start - 2));
             bool Verify(byte[] bytes) => SigningHelpers.VerifySignatures(new List<PdfPkcs7> { new PdfPkcs7(contents) { ByteRange = byteRange } }, bytes).Single().Valid;
 
+            var signed = new CmsSignedData(Org.BouncyCastle.Asn1.Cms.ContentInfo.GetInstance(new Asn1InputStream(contents).ReadObject()));
+            Assert.Equal("2.16.840.1.101.3.4.2.1", signed.GetSignerInfos().GetSigners().Single().DigestAlgOid);
             Assert.True(Verify(data));
             data[3] ^= 1;
             Assert.False(Verify(data));

@@ -75,7 +75,9 @@ namespace ObviLia.Tests.Pdfium2
             var saved = _server.FromBytes(_server.GetBytes(document));
 
             Assert.Equal(1, Count(saved));
-            Assert.Contains("/Reason(Approval)", System.Text.Encoding.Latin1.GetString(_server.GetBytes(saved)));
+            var text = System.Text.Encoding.Latin1.GetString(_server.GetBytes(saved));
+            Assert.Contains("/Reason(Approval)", text);
+            Assert.Contains("/SubFilter/adbe.pkcs7.detached", text);
         }
 
         [Fact]

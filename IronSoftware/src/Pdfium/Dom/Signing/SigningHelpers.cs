@@ -173,8 +173,8 @@ namespace IronSoftware.Pdfium.Dom.Signing
                     isPss = false;
                     break;
                 case "Adobe.PPKMS":
-                    hashAlgorithm = "SHA1";
-                    subFilter = "adbe.pkcs7.sha1";
+                    hashAlgorithm = "SHA256";
+                    subFilter = "adbe.pkcs7.detached";
                     isPss = true;
                     break;
                 case "VeriSign.PPKVS":
