@@ -17,13 +17,12 @@ namespace IronSoftware.Pdfium
         private const string REGEX_DATE = @"(D:)?(?<year>\d{4})(?<month>\d{0,2})(?<day>\d{0,2})(?<hour>\d{0,2})(?<minute>\d{0,2})(?<second>\d{0,2})(?<relation>\+|\-|\Z)?(?<off_hour>\d{0,2})?('(?<off_min>\d{0,2})')?";
 
         /// <summary>
-        /// Gets the local time zone offset.
+        /// Gets the local time zone offset at the given local time, daylight saving included.
         /// </summary>
-        public virtual TimeSpan GetTimeZoneOffset()
+        public virtual TimeSpan GetTimeZoneOffset(DateTime time)
         {
-            // BaseUtcOffset ignores daylight saving, so during DST the written offset differs from
-            // the local wall-clock offset. Virtual so the offset can be overridden.
-            return TimeZoneInfo.Local.BaseUtcOffset;
+            // Virtual so the offset can be overridden.
+            return TimeZoneInfo.Local.GetUtcOffset(time);
         }
 
         /// <summary>
@@ -36,7 +35,7 @@ namespace IronSoftware.Pdfium
             // Utc input is shifted to local time; Local and Unspecified values are written
             // unchanged with the local offset appended.
             DateTime time = date.Kind == DateTimeKind.Utc ? date.ToLocalTime(): date;
-            TimeSpan offset = GetTimeZoneOffset();
+            TimeSpan offset = GetTimeZoneOffset(time);
 
             var constantPart = time.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture);
 

@@ -13,7 +13,7 @@ namespace ObviLia.Tests.Engine
         {
             private readonly TimeSpan _offset;
             public FixedOffsetFormatter(TimeSpan offset) => _offset = offset;
-            public override TimeSpan GetTimeZoneOffset() => _offset;
+            public override TimeSpan GetTimeZoneOffset(DateTime time) => _offset;
         }
 
         [Fact]

@@ -44,12 +44,13 @@ namespace ObviLia.Tests.Pdfium2
             return certificate.Export(X509ContentType.Pfx, "pw");
         }
 
-        private PdfiumSignResultP Sign(PdfDocumentP document, string password = "pw", int? permission = 1, byte[] certificate = null)
+        private PdfiumSignResultP Sign(PdfDocumentP document, string password = "pw", int? permission = 1, byte[] certificate = null, DateTime? date = null)
         {
             var info = new PdfiumSignRequestStreamP.Types.InfoP
             {
                 Document = document, Password = password, SigningReason = "Approval", SigningLocation = "Here",
-                SignaturePermission = permission is int p ? new PdfiumSignaturePermissionsP { EnumValue = p } : null
+                SignaturePermission = permission is int p ? new PdfiumSignaturePermissionsP { EnumValue = p } : null,
+                SignatureDate = date is DateTime d ? Google.Protobuf.WellKnownTypes.Timestamp.FromDateTime(d) : null
             };
             return Send(_client.Pdfium_Signature_Sign(), Chunks(certificate ?? Certificate, 1000).Select(c => new PdfiumSignRequestStreamP { CertificateFileBytesChunk = c })
                 .Prepend(new PdfiumSignRequestStreamP { Info = info }));
@@ -78,6 +79,27 @@ namespace ObviLia.Tests.Pdfium2
             var text = System.Text.Encoding.Latin1.GetString(_server.GetBytes(saved));
             Assert.Contains("/Reason(Approval)", text);
             Assert.Contains("/SubFilter/adbe.pkcs7.detached", text);
+        }
+
+        [Fact]
+        public void SignWritesASummerDateWithTheSummerOffset()
+        {
+            var zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Europe/Berlin");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                var document = _server.NewDocument();
+
+                Assert.Null(Sign(document, date: new DateTime(2024, 7, 1, 10, 0, 0, DateTimeKind.Utc)).Exception);
+
+                Assert.Contains("/M(D:20240701120000+02'00')", System.Text.Encoding.Latin1.GetString(_server.GetBytes(document)));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
 
         [Fact]
