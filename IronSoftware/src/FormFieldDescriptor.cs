@@ -164,6 +164,7 @@ namespace IronSoftware
         }        
         private IntPtr currentPointer = IntPtr.Zero;
         FormFieldStruct currentStruct;
+        private readonly List<FormFieldAnnotationDescriptor> currentAnnotations = new List<FormFieldAnnotationDescriptor>();
         public void Dispose()
         {
             DeletePointer();
@@ -226,6 +227,7 @@ namespace IronSoftware
                         IntPtr pval = new IntPtr(fs.Annots.ToInt64() + ix * size);
                         FormFieldAnnotationDescriptor fad = new FormFieldAnnotationDescriptor(this.Annotations[ix]);
                         fad.GetPointer(pval);
+                        currentAnnotations.Add(fad);
                     }
                 }
                 else
@@ -240,8 +242,33 @@ namespace IronSoftware
             Marshal.StructureToPtr(fs, ptr.Value, false);
             return ptr.Value;
         }
+        /// <summary>
+        /// Frees what the last GetPointer allocated: the strings, the choice and annotation blocks
+        /// with what each entry holds, and the struct.
+        /// </summary>
         public void DeletePointer()
         {
+            if (currentPointer == IntPtr.Zero)
+            {
+                return;
+            }
+            for (int ix = 0; ix < currentStruct.ChoiceCount; ix++)
+            {
+                Marshal.FreeHGlobal(Marshal.ReadIntPtr(currentStruct.Choices, ix * IntPtr.Size));
+            }
+            foreach (var fad in currentAnnotations)
+            {
+                fad.Dispose();
+            }
+            foreach (var p in new[] { currentStruct.Value, currentStruct.RichTextValue, currentStruct.DefaultAppearance, currentStruct.FullName, currentStruct.ObjType, currentStruct.FormType, currentStruct.Name, currentStruct.Choices, currentStruct.ChoiceLengths, currentStruct.Annots })
+            {
+                if (p != IntPtr.Zero)
+                    Marshal.FreeHGlobal(p);
+            }
+            Marshal.FreeHGlobal(currentPointer);
+            currentAnnotations.Clear();
+            currentStruct = default;
+            currentPointer = IntPtr.Zero;
         }
     }
 }

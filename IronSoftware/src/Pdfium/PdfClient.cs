@@ -2221,7 +2221,8 @@ where T : PdfiumDeploymentBase
     /// </summary>
     public int AddFormField(IDocumentId id, IronSoftware.Forms.IFormFieldObject form)
     {
-        var res = PdfiumInterop.AddFormField(id.NativeId, new FormFieldDescriptor(form));
+        using var field = new FormFieldDescriptor(form);
+        var res = PdfiumInterop.AddFormField(id.NativeId, field);
 
         if (res < 0)
         {
@@ -2235,7 +2236,9 @@ where T : PdfiumDeploymentBase
     /// </summary>
     public int AddFormFieldAnnotation(IDocumentId id, IronSoftware.Forms.IFormFieldObject form, IronSoftware.Forms.IFormFieldAnnotation annot)
     {
-        var res = PdfiumInterop.AddFormFieldAnnotation(id.NativeId, new FormFieldDescriptor(form), new FormFieldAnnotationDescriptor(annot));
+        using var field = new FormFieldDescriptor(form);
+        using var annotation = new FormFieldAnnotationDescriptor(annot);
+        var res = PdfiumInterop.AddFormFieldAnnotation(id.NativeId, field, annotation);
 
         if (res < 0)
         {
@@ -2274,7 +2277,7 @@ where T : PdfiumDeploymentBase
     /// <param name="value">The new value</param>
     public void SetFormFieldValue(IDocumentId id, IronSoftware.Forms.IFormFieldObject form, string value)
     {
-        var field = new FormFieldDescriptor(form);
+        using var field = new FormFieldDescriptor(form);
         var success = PdfiumInterop.SetFormFieldValue(id.NativeId, field, value);
 
         if (success < 0)
@@ -2290,7 +2293,8 @@ where T : PdfiumDeploymentBase
     /// <param name="form">The form to remove</param>
     public void RemoveFormField(IDocumentId id, IronSoftware.Forms.IFormFieldObject form)
     {
-        var res = PdfiumInterop.RemoveFormField(id.NativeId, new FormFieldDescriptor(form));
+        using var field = new FormFieldDescriptor(form);
+        var res = PdfiumInterop.RemoveFormField(id.NativeId, field);
         if (res < 1)
         {
             RetrieveNativeErrorAndThrow("Error while removing form field");
@@ -2305,7 +2309,9 @@ where T : PdfiumDeploymentBase
     /// <param name="annot">The form field annotation to remove from the form</param>
     public void RemoveFormFieldAnnotation(IDocumentId id, IronSoftware.Forms.IFormFieldObject form, IronSoftware.Forms.IFormFieldAnnotation annot)
     {
-        var res = PdfiumInterop.RemoveFormFieldAnnotation(id.NativeId, new FormFieldDescriptor(form), new FormFieldAnnotationDescriptor(annot));
+        using var field = new FormFieldDescriptor(form);
+        using var annotation = new FormFieldAnnotationDescriptor(annot);
+        var res = PdfiumInterop.RemoveFormFieldAnnotation(id.NativeId, field, annotation);
 
         if (res < 1)
         {
@@ -2338,7 +2344,8 @@ where T : PdfiumDeploymentBase
     /// <param name="form"></param>
     public void UpdateFormField(IDocumentId id, IronSoftware.Forms.IFormFieldObject form)
     {
-        var status = PdfiumInterop.UpdateFormField(id.NativeId, new FormFieldDescriptor(form), 0);
+        using var field = new FormFieldDescriptor(form);
+        var status = PdfiumInterop.UpdateFormField(id.NativeId, field, 0);
         if (status < 1)
         {
             RetrieveNativeErrorAndThrow("Error while updating form field");
@@ -2353,7 +2360,9 @@ where T : PdfiumDeploymentBase
     /// <param name="annot"></param>
     public void UpdateFormFieldAnnotation(IDocumentId id, IronSoftware.Forms.IFormFieldObject form, IronSoftware.Forms.IFormFieldAnnotation annot)
     {
-        var status = PdfiumInterop.UpdateFormFieldAnnotation(id.NativeId, new FormFieldDescriptor(form), new FormFieldAnnotationDescriptor(annot), 0);
+        using var field = new FormFieldDescriptor(form);
+        using var annotation = new FormFieldAnnotationDescriptor(annot);
+        var status = PdfiumInterop.UpdateFormFieldAnnotation(id.NativeId, field, annotation, 0);
         if (status < 1)
         {
             RetrieveNativeErrorAndThrow("Error while updating form field annotation");
